@@ -1,0 +1,28 @@
+namespace Spy.Z_Ranking
+{
+    using FairyGUI;
+    using FairyGUI.Utils;
+
+    public class SUI_ranking_button2_liuyan : FairyGUI.GButton
+    {
+        public FairyGUI.Controller m_button;
+        public FairyGUI.GImage m_n1;
+        public FairyGUI.GImage m_n2;
+        public FairyGUI.GTextField m_font_02;
+        public const string URL = "ui://22m39x7kep5x11";
+
+        public static SUI_ranking_button2_liuyan CreateInstance()
+        {
+            return (SUI_ranking_button2_liuyan)UIPackage.CreateObject("Z_Ranking", "ranking_button2_liuyan");
+        }
+
+        public override void ConstructFromXML(FairyGUI.Utils.XML xml)
+        {
+            base.ConstructFromXML(xml);
+            this.m_button = base.GetController("button");
+            this.m_n1 = (FairyGUI.GImage)base.GetChild("n1");
+            this.m_n2 = (FairyGUI.GImage)base.GetChild("n2");
+            this.m_font_02 = (FairyGUI.GTextField)base.GetChild("font_02");
+        }
+    }
+}

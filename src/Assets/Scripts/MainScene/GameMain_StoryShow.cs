@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class GameMainStoryShowManager : MonoBehaviour {
+
+	void Start () {
+        FuiController.OpenStoryShowS1();
+    }
+}

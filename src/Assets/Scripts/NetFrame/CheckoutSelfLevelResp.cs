@@ -1,0 +1,12 @@
+using FairyGUI;
+using LitJson;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+namespace ZENDENOR
+{
+    public class CheckoutSelfLevelResp : Resp
+    {
+        public string jsonData;
+        
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+namespace ZENDENOR
+{
+    public class DownloadLevelResp : Resp
+    {
+        public int status;
+        public long level_id;
+        public byte[] bytes;
+        public string path;
+    }
+}

@@ -1,0 +1,28 @@
+namespace Spy.Z_Main
+{
+	public class SUI_main_button_set : FairyGUI.GButton
+	{
+		public FairyGUI.Controller m_button;
+		public FairyGUI.GImage m_n1;
+		public FairyGUI.GImage m_n2;
+		public const string URL = "ui://z5w1hlj1hb0mj";
+
+		public SUI_main_button_set()
+		{
+		}
+
+		public static SUI_main_button_set CreateInstance()
+		{
+			return (SUI_main_button_set)(FairyGUI.UIPackage.CreateObject("Z_Main", "main_button_set"));
+		}
+
+		public override void ConstructFromXML(FairyGUI.Utils.XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			m_button = GetController("button");
+			m_n1 = (FairyGUI.GImage)(GetChild("n1"));
+			m_n2 = (FairyGUI.GImage)(GetChild("n2"));
+		}
+	}
+}

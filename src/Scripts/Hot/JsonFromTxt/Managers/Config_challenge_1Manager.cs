@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Config_challenge_1Manager : Config_challenge_Manager
+{ 
+}

@@ -1,0 +1,38 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class Config_string_buttonManager
+{  
+	Dictionary<string, Config_string_button> dic = new Dictionary<string, Config_string_button>();
+	
+	public List<Config_string_button> datas
+	{
+		get ;
+		private set ;
+	}
+
+	public void Load()
+	{
+		if (datas != null) {
+			datas.Clear();
+		}
+		dic.Clear();
+		datas = NetConfigManager.Load<Config_string_button>();
+		for (int i = 0; i < datas.Count; i++) {
+			dic.Add( datas[i].id , datas[i] );
+		}		
+	}
+			
+	public Config_string_button GetData(string id)
+	{
+		if (!dic.ContainsKey(id)) 
+			return null;
+		return dic[id];   
+	}   
+
+	public List<Config_string_button> GetList()
+	{
+		return datas;   
+	}   
+    				 
+} 

@@ -1,0 +1,5 @@
+   
+
+public class Config_challenge_0 : Config_challenge
+{			
+}

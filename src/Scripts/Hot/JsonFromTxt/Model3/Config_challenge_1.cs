@@ -1,0 +1,5 @@
+   
+
+public class Config_challenge_1 : Config_challenge
+{			
+}

@@ -1,0 +1,5 @@
+   
+
+public class Config_string_button : Config_string
+{			
+}

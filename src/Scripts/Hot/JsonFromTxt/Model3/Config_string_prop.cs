@@ -1,0 +1,5 @@
+   
+
+public class Config_string_prop : Config_string
+{			
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+
+public class test111_test : MonoBehaviour
+{
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GameMapObj_14_SingleManager : MapObjSingleManager
+{
+    public override void Die()
+    {
+        base.Die();
+    }
+}

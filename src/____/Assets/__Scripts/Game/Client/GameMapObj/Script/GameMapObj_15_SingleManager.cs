@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class GameMapObj_15_SingleManager : MapObjSingleManager
+{
+}

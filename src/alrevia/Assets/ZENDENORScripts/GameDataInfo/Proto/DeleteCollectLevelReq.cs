@@ -1,0 +1,22 @@
+namespace ZENDENOR
+{
+    public class DeleteCollectLevelReq : Request
+    {
+        private long level_id;
+        public DeleteCollectLevelReq(long level_id)
+        {
+            this.level_id = level_id;
+        }
+
+        public override int GetProtocol()
+        {
+            return 268435523;
+        }
+
+        public override void Serialize(DataStream writer)
+        {
+            base.Serialize(writer);
+            writer.WriteSInt64(level_id);
+        }
+    }
+}
