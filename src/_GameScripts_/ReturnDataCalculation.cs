@@ -1,4 +1,3 @@
-using CSharpGame;
 using FairyGUI;
 using LitJson;
 using System;
@@ -348,7 +347,7 @@ namespace ZENDENOR
 
         private void HttpResponse(int protocol, Resp r)
         {
-            object parameter = null;
+            object parameter = r;
             switch (protocol)
             {
                 case (int)NetworkProtocol.DOWNLOAD_LEVEL_HTTP:

@@ -392,7 +392,7 @@ namespace ZENDENOR{
                     break;
             }
             if (RespEvent!=null) {                
-                RespEvent((ProtocolType)r.GetProtocol(),respResult);
+                RespEvent(r.GetProtocol(),respResult);
             }          
         }
 

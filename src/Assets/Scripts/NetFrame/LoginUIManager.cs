@@ -1,5 +1,4 @@
 using FairyGUI;
-using NetFrame;
 using UnityEngine;
 using UnityEngine.UI;
 namespace ZENDENOR

@@ -1,4 +1,3 @@
-using NetFrame;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using LitJson;

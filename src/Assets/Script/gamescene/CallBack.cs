@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using ZENDENOR;
+
+public delegate void CallBack();
+public delegate void CallBack_0();
+public delegate void CallBack_1_bool(bool value);
+public delegate void CallBack_1_int(int value);
+public delegate void CallBack_1_long(long value);
+public delegate void CallBack_1_float(float value);
+public delegate void CallBack_1_string(string value);
+public delegate void CallBack_1_stringList(List<string> list);
+public delegate void CallBack_L_int(int[] value);
+public delegate void CallBack_LevelData(LevelData data);
+public delegate void CallBack_LevelDataList(List<LevelData> list);
+public delegate void CallBack_OtherRoleData(OtherRoleData data);
+public delegate void CallBack_OtherRoleDataList(List<OtherRoleData> list);
+public delegate void CallBack_CheckoutLevelData(CheckoutOtherLevelResp data);
+public delegate void CallBack_VelocityRank(List<VelocityRankRoleData> list);
+public delegate void CallBack_LevelRankData(List<LevelRankData> list);
+public delegate void CallBack_LevelWordsData(List<LevelWordsData> list);
+public delegate void CallBack_NoticeList(List<Notice> list);

@@ -1,0 +1,10 @@
+namespace ZENDENOR
+{
+    public class BytesTestResp : Resp
+    {
+        public override int GetProtocol()
+        {
+            return 268435459;
+        }
+    }
+}

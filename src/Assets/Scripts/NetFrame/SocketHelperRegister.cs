@@ -1,0 +1,10 @@
+namespace ZENDENOR.NetFrame
+{
+    public partial class SocketHelper
+    {
+        partial void RegisterProtocols()
+        {
+            RegisterResp.RegisterAll();
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using FairyGUI;
+using FairyGUI.Utils;
+
+namespace Spy.Z_Denglu
+{
+	public class SUI_denglu_button_03 : GButton
+	{
+		public GTextField m_font_02;
+		public const string URL = "ui://let0ocjla1b6";
+
+		public static SUI_denglu_button_03 CreateInstance()
+		{
+			return (SUI_denglu_button_03)UIPackage.CreateObject("Z_Denglu", "denglu_button_03");
+		}
+
+		public override void ConstructFromXML(XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			m_font_02 = (GTextField)GetChild("font_02");
+		}
+	}
+}

@@ -1,0 +1,7 @@
+   
+
+public class Config_photo
+{			
+	public int photo_id; 
+
+}
