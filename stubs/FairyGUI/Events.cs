@@ -10,21 +10,20 @@ namespace FairyGUI
 
 	public class EventContext
 	{
-		public object sender { get; internal set; }
-		public object initiator { get; internal set; }
-		public string type { get; internal set; }
-		public object data;
+		public EventDispatcher sender { get; internal set; }
 	}
 
-	public class EventDispatcher { }
+	public class EventDispatcher
+	{
+		public string name = string.Empty;
+	}
 
 	public class EventListener
 	{
-		readonly object owner;
-		readonly string type;
+		readonly EventDispatcher owner;
 		readonly List<Delegate> calls = new List<Delegate>();
-		public EventListener(object owner, string type) { this.owner = owner; this.type = type; }
-		public bool isEmpty => calls.Count == 0;
+		public EventListener(EventDispatcher owner) { this.owner = owner; }
+		internal bool isEmpty => calls.Count == 0;
 		public void Add(EventCallback0 callback) => calls.Add(callback);
 		public void Add(EventCallback1 callback) => calls.Add(callback);
 		public void Remove(EventCallback0 callback) => calls.Remove(callback);
@@ -32,8 +31,7 @@ namespace FairyGUI
 		public void Set(EventCallback0 callback) { Clear(); Add(callback); }
 		public void Set(EventCallback1 callback) { Clear(); Add(callback); }
 		public void Clear() => calls.Clear();
-		public bool Call() => Call(null);
-		public bool Call(object data) => Call(new EventContext { sender = owner, initiator = owner, type = type, data = data });
+		public bool Call() => Call(new EventContext { sender = owner });
 		internal bool Call(EventContext c)
 		{
 			foreach (var d in calls.ToArray())
@@ -44,37 +42,34 @@ namespace FairyGUI
 
 	public class DisplayObject : EventDispatcher
 	{
-		public float x, y;
+		public float y;
 	}
 
 	public class GoWrapper : DisplayObject
 	{
-		public GameObject wrapTarget { get; private set; }
-		public GoWrapper(GameObject go) { wrapTarget = go; }
+		public GoWrapper(GameObject go) { }
 	}
 
 	public class ScrollPane : EventDispatcher
 	{
 		EventListener pull;
-		public float posX, posY;
-		public EventListener onPullDownRelease => pull ??= new EventListener(this, "onPullDownRelease");
+		internal float posY;
+		public EventListener onPullDownRelease => pull ??= new EventListener(this);
 		public void SetPosY(float value, bool ani) => posY = value;
 	}
 
 	public class LongPressGesture : EventDispatcher
 	{
 		EventListener b, e;
-		public GObject host { get; private set; }
 		public bool once;
 		public float trigger = 1.5f;
-		public LongPressGesture(GObject host) { this.host = host; }
-		public EventListener onBegin => b ??= new EventListener(this, "onLongPressBegin");
-		public EventListener onEnd => e ??= new EventListener(this, "onLongPressEnd");
+		public LongPressGesture(GObject host) { }
+		public EventListener onBegin => b ??= new EventListener(this);
+		public EventListener onEnd => e ??= new EventListener(this);
 	}
 
-	public enum FitScreen { None, FitSize, FitWidthAndSetMiddle, FitHeightAndSetMiddle }
+	public enum FitScreen { None, FitSize, FitWidthAndSetMiddle }
 	public enum AlignType { Left, Center, Right }
-	public enum ListSelectionMode { Single, Multiple, Multiple_SingleClick, None }
 	public delegate void PlayCompleteCallback();
 }
 

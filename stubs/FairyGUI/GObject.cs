@@ -8,38 +8,25 @@ namespace FairyGUI
 	public class GObject : EventDispatcher
 	{
 		EventListener click, focusIn, focusOut;
-		float _x, _y, _w, _h;
-		public string name = string.Empty;
-		public object data;
-		public float alpha = 1, rotation;
+		public float x, y, width, height, alpha = 1;
 		public bool visible = true, touchable = true, grayed, draggable;
-		public int sortingOrder;
+		internal int sortingOrder;
 		public GComponent parent { get; internal set; }
-		public bool isDisposed { get; private set; }
 		internal string resourceURL;
 
-		public float x { get => _x; set => _x = value; }
-		public float y { get => _y; set => _y = value; }
-		public float width { get => _w; set => _w = value; }
-		public float height { get => _h; set => _h = value; }
-		public Vector2 xy { get => new Vector2(_x, _y); set { _x = value.x; _y = value.y; } }
-		public Vector3 position { get => new Vector3(_x, _y); set { _x = value.x; _y = value.y; } }
-		public Vector2 size { get => new Vector2(_w, _h); set { _w = value.x; _h = value.y; } }
+		public Vector2 xy { get => new Vector2(x, y); set { x = value.x; y = value.y; } }
+		public Vector3 position { get => new Vector3(x, y); set { x = value.x; y = value.y; } }
+		public Vector2 size { get => new Vector2(width, height); set { width = value.x; height = value.y; } }
 		public bool enabled { get => !grayed && touchable; set { grayed = !value; touchable = value; } }
 		public virtual string text { get; set; }
-		public virtual string icon { get; set; }
-		public bool onStage => this == GRoot.inst || parent != null && parent.onStage;
+		internal bool onStage => this == GRoot.inst || parent != null && parent.onStage;
 
-		public EventListener onClick => click ??= new EventListener(this, "onClick");
-		public EventListener onFocusIn => focusIn ??= new EventListener(this, "onFocusIn");
-		public EventListener onFocusOut => focusOut ??= new EventListener(this, "onFocusOut");
+		public EventListener onClick => click ??= new EventListener(this);
+		public EventListener onFocusIn => focusIn ??= new EventListener(this);
+		public EventListener onFocusOut => focusOut ??= new EventListener(this);
 
-		public GComponent asCom => this as GComponent;
 		public GButton asButton => this as GButton;
-		public GList asList => this as GList;
 		public GComboBox asComboBox => this as GComboBox;
-		public GTextField asTextField => this as GTextField;
-		public GLoader asLoader => this as GLoader;
 
 		public Vector2 LocalToGlobal(Vector2 pt)
 		{
@@ -52,12 +39,8 @@ namespace FairyGUI
 			for (var o = this; o != null; o = o.parent) pt -= o.xy;
 			return pt;
 		}
-		public void RemoveFromParent() => parent?.RemoveChild(this);
-		public virtual void Dispose()
-		{
-			RemoveFromParent();
-			isDisposed = true;
-		}
+		internal void RemoveFromParent() => parent?.RemoveChild(this);
+		public virtual void Dispose() => RemoveFromParent();
 	}
 
 	public class GComponent : GObject
@@ -71,7 +54,6 @@ namespace FairyGUI
 		public DisplayObject container => box ??= new DisplayObject();
 		public ScrollPane scrollPane => pane ??= new ScrollPane();
 		public int numChildren => kids.Count;
-		public List<Controller> Controllers => ctrls;
 
 		public virtual void ConstructFromXML(Utils.XML xml) { }
 
@@ -83,20 +65,12 @@ namespace FairyGUI
 			child.parent = this;
 			return child;
 		}
-		public GObject RemoveChild(GObject child) => RemoveChild(child, false);
-		public GObject RemoveChild(GObject child, bool dispose)
+		public GObject RemoveChild(GObject child)
 		{
 			if (kids.Remove(child)) child.parent = null;
-			if (dispose) child.Dispose();
 			return child;
 		}
-		public GObject RemoveChildAt(int index) => RemoveChild(kids[index]);
-		public void RemoveChildren() => RemoveChildren(0, -1, false);
-		public void RemoveChildren(int beginIndex, int endIndex, bool dispose)
-		{
-			if (endIndex < 0 || endIndex >= kids.Count) endIndex = kids.Count - 1;
-			for (int i = beginIndex; i <= endIndex; i++) RemoveChild(kids[beginIndex], dispose);
-		}
+		public void RemoveChildren() { while (kids.Count > 0) RemoveChild(kids[0]); }
 		public GObject GetChild(string name) => kids.Find(k => k.name == name);
 		public GObject GetChildAt(int index) => kids[index];
 		public GObject[] GetChildren() => kids.ToArray();
@@ -104,48 +78,64 @@ namespace FairyGUI
 		public void SetChildIndex(GObject child, int index) { if (kids.Remove(child)) kids.Insert(Math.Clamp(index, 0, kids.Count), child); }
 		public Controller GetController(string name) => ctrls.Find(c => c.name == name);
 		public Transition GetTransition(string name) => trans.Find(t => t.name == name);
-		public override void Dispose()
-		{
-			foreach (var k in kids.ToArray()) k.Dispose();
-			base.Dispose();
-		}
 	}
 
 	public class Controller : EventDispatcher
 	{
 		EventListener changed;
 		int index;
-		public string name;
-		public GComponent parent { get; internal set; }
-		public int previsousIndex { get; private set; }
-		public EventListener onChanged => changed ??= new EventListener(this, "onChanged");
+		public EventListener onChanged => changed ??= new EventListener(this);
 		public int selectedIndex
 		{
 			get => index;
 			set { if (index == value) return; SetSelectedIndex(value); onChanged.Call(); }
 		}
-		public void SetSelectedIndex(int value)
+		public void SetSelectedIndex(int value) => index = value;
+	}
+
+	/// <summary>Takes no time: it ends at the next frame, calling its completion; Stop ends it without the call.</summary>
+	public class Transition
+	{
+		PlayCompleteCallback done;
+		public string name { get; private set; }
+		public Transition(string name) { this.name = name; }
+		public void Play() => Play(null);
+		public void Play(PlayCompleteCallback onComplete)
 		{
-			if (index == value) return;
-			previsousIndex = index;
-			index = value;
+			done = onComplete;
+			if (onComplete != null) Ticker.Later(this);
+		}
+		public void PlayReverse() => Play(null);
+		public void Stop() => done = null;
+		internal void End()
+		{
+			var d = done;
+			done = null;
+			d?.Invoke();
 		}
 	}
 
-	public class Transition
+	sealed class Ticker : MonoBehaviour
 	{
-		public string name { get; private set; }
-		public bool playing { get; private set; }
-		public Transition(string name) { this.name = name; }
-		public void Play() => Play(1, 0, null);
-		public void Play(PlayCompleteCallback onComplete) => Play(1, 0, onComplete);
-		public void Play(int times, float delay, PlayCompleteCallback onComplete)
+		static Ticker inst;
+		static readonly List<Transition> due = new List<Transition>();
+		internal static void Later(Transition t)
 		{
-			playing = times < 0;
-			if (!playing) onComplete?.Invoke();
+			if (!inst)
+			{
+				due.Clear();
+				var g = new GameObject("[FairyGUI]");
+				DontDestroyOnLoad(g);
+				inst = g.AddComponent<Ticker>();
+			}
+			due.Add(t);
 		}
-		public void PlayReverse() => Play(1, 0, null);
-		public void PlayReverse(PlayCompleteCallback onComplete) => Play(1, 0, onComplete);
-		public void Stop() => playing = false;
+		void Update()
+		{
+			var now = due.ToArray();
+			due.Clear();
+			foreach (var t in now)
+				try { t.End(); } catch (Exception e) { Debug.LogException(e); }
+		}
 	}
 }

@@ -9,22 +9,24 @@ using UnityEngine;
 
 namespace FairyGUI
 {
-	/// <summary>A package; its optional data file (Resources: "&lt;path&gt;_fui.json", {"component/child": [urls]}) names
-	/// a list child's items, or (first url) the resource of a child whose field has a plain FairyGUI type.</summary>
+	/// <summary>A package. Its optional data file (Resources: "&lt;path&gt;_fui.json") holds what the package layout says about
+	/// a component's child, keyed "component/child": {"res": url of a child whose field has a plain FairyGUI type,
+	/// "items": urls of a list's items, "controller": the component's controller a list's selection or a button's click
+	/// sets, "page": the index that button selects}.</summary>
 	public class UIPackage
 	{
+		internal class Ref { public string res, controller; public string[] items; public int page; }
 		static readonly Dictionary<string, UIPackage> packages = new Dictionary<string, UIPackage>();
-		Dictionary<string, string[]> refs = new Dictionary<string, string[]>();
-		public string name { get; private set; }
+		Dictionary<string, Ref> refs = new Dictionary<string, Ref>();
 
 		public static UIPackage AddPackage(string assetPath)
 		{
-			var p = new UIPackage { name = Path.GetFileName(assetPath) };
+			var p = new UIPackage();
 			var data = Resources.Load<TextAsset>(assetPath + "_fui");
-			if (data != null) p.refs = JsonConvert.DeserializeObject<Dictionary<string, string[]>>(data.text);
-			return packages[p.name] = p;
+			if (data != null) p.refs = JsonConvert.DeserializeObject<Dictionary<string, Ref>>(data.text);
+			return packages[Path.GetFileName(assetPath)] = p;
 		}
-		internal static string[] Refs(string pkg, string key) => packages.TryGetValue(pkg, out var p) && p.refs.TryGetValue(key, out var r) ? r : null;
+		internal static Ref Get(string pkg, string key) => packages.TryGetValue(pkg, out var p) && p.refs.TryGetValue(key, out var r) ? r : null;
 
 		public static GObject CreateObject(string pkgName, string resName)
 		{
@@ -60,25 +62,34 @@ namespace FairyGUI
 			if (!(o is GComponent c)) return o;
 			building.Add(type);
 			string pkg = Pkg(type), res = type.Name.StartsWith("SUI_") ? type.Name.Substring(4) : type.Name;
+			var links = new List<(GObject, UIPackage.Ref)>();
 			foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 			{
 				if (!f.Name.StartsWith("m_") || f.DeclaringType.Assembly == typeof(GObject).Assembly) continue;
 				var n = f.Name.Substring(2);
 				var ft = f.FieldType;
-				if (ft == typeof(Controller)) c.ctrls.Add(new Controller { name = n, parent = c });
+				if (ft == typeof(Controller)) c.ctrls.Add(new Controller { name = n });
 				else if (ft == typeof(Transition)) c.trans.Add(new Transition(n));
 				else if (typeof(GObject).IsAssignableFrom(ft))
 				{
-					var refs = UIPackage.Refs(pkg, res + "/" + n);
+					var r = UIPackage.Get(pkg, res + "/" + n);
 					GObject k;
 					if (ft.Assembly != typeof(GObject).Assembly) k = Build(ft);
-					else if (ft != typeof(GList) && refs != null && types.TryGetValue(refs[0], out var rt) && ft.IsAssignableFrom(rt)) k = Build(rt, refs[0]);
+					else if (r?.res != null && types.TryGetValue(r.res, out var rt) && ft.IsAssignableFrom(rt)) k = Build(rt, r.res);
 					else if (Find(pkg, n, ft) is Type nt) k = Build(nt);
 					else k = (GObject)Activator.CreateInstance(ft);
 					k.name = n;
 					c.AddChild(k);
-					if (k is GList l && refs != null) foreach (var u in refs) l.AddItemFromPool(u);
+					if (r == null) continue;
+					if (k is GList l && r.items != null) foreach (var u in r.items) l.AddItemFromPool(u);
+					links.Add((k, r));
 				}
+			}
+			foreach (var (k, r) in links)
+			{
+				var ctl = r.controller == null ? null : c.GetController(r.controller);
+				if (k is GList l) l.selectionController = ctl;
+				else if (k is GButton b) { b.relatedController = ctl; b.pageOption = r.page; }
 			}
 			building.Remove(type);
 			c.ConstructFromXML(null);
@@ -117,7 +128,7 @@ namespace FairyGUI
 		bool shown;
 		public string packageName, componentName;
 		public FitScreen fitScreen;
-		public int sortingOrder;
+		int sortingOrder;
 		public GComponent ui { get { if (view == null && packageName != null) CreateUI(); return view; } }
 
 		public void CreateUI()

@@ -11,7 +11,7 @@ namespace FairyGUI
 	/// of an object whose name is empty or shared by a sibling.</summary>
 	public static class StageHost
 	{
-		/// <summary>One line per visible object (images and graphs only when clickable):
+		/// <summary>One line per visible object (leaves without text only when clickable):
 		/// path, type, "text", [controller=index ...], flags.</summary>
 		public static string Dump()
 		{
@@ -40,15 +40,20 @@ namespace FairyGUI
 			return null;
 		}
 
-		/// <summary>A tap on obj: selects the list item it is in, then fires onClick on obj and each parent (bubbling).
+		/// <summary>A tap on obj: a button sets the controller page it is linked to, a list selects the item it is in
+		/// (and its linked controller); then onClick fires on obj and each parent (bubbling).
 		/// False when obj is not on screen, hidden or not touchable.</summary>
 		public static bool Click(GObject obj)
 		{
 			if (!Reachable(obj)) return false;
 			Guard(() =>
 			{
-				for (var o = obj; o.parent != null; o = o.parent) if (o.parent is GList l) l.ClickItem(o);
-				var c = new EventContext { initiator = obj, type = "onClick" };
+				for (var o = obj; o.parent != null; o = o.parent)
+				{
+					if (o is GButton b && b.relatedController != null) b.relatedController.selectedIndex = b.pageOption;
+					if (o.parent is GList l) l.ClickItem(o);
+				}
+				var c = new EventContext();
 				for (var o = obj; o != null; o = o.parent) { c.sender = o; o.onClick.Call(c); }
 			});
 			return true;
@@ -90,7 +95,7 @@ namespace FairyGUI
 		static void Walk(GObject o, string path, StringBuilder sb)
 		{
 			if (!o.visible) return;
-			if (!(o is GImage || o is GGraph || o is GMovieClip) || !o.onClick.isEmpty) sb.AppendLine(Line(o, path));
+			if (o is GComponent || o is GTextInput || !o.onClick.isEmpty || !string.IsNullOrEmpty(o.text ?? (o as GLoader)?.url)) sb.AppendLine(Line(o, path));
 			if (!(o is GComponent c)) return;
 			for (int i = 0; i < c.numChildren; i++)
 			{

@@ -45,6 +45,12 @@ namespace LitJson
         public static implicit operator JsonData(bool v) { return new JsonData(new JValue(v)); }
         public static implicit operator JsonData(double v) { return new JsonData(new JValue(v)); }
 
+        public static explicit operator int(JsonData d) { return d.token.Value<int>(); }
+        public static explicit operator long(JsonData d) { return d.token.Value<long>(); }
+        public static explicit operator string(JsonData d) { return d.token.Value<string>(); }
+        public static explicit operator bool(JsonData d) { return d.token.Value<bool>(); }
+        public static explicit operator double(JsonData d) { return d.token.Value<double>(); }
+
         internal JToken Token { get { return token; } }
     }
 
@@ -61,8 +67,22 @@ namespace LitJson
 
         public static JsonData ToObject(string json) { return new JsonData(JToken.Parse(json)); }
 
-        public static T ToObject<T>(string json) { return JsonConvert.DeserializeObject<T>(json, settings); }
+        // Like LitJson, public static fields of T are filled from the object too.
+        public static T ToObject<T>(string json)
+        {
+            T obj = JsonConvert.DeserializeObject<T>(json, settings);
+            if (JToken.Parse(json) is JObject o)
+                foreach (var f in typeof(T).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+                    if (o.TryGetValue(f.Name, out JToken t) && !f.IsLiteral && !f.IsInitOnly)
+                        f.SetValue(null, t.ToObject(f.FieldType));
+            return obj;
+        }
 
-        public static string ToJson(object obj) { return JsonConvert.SerializeObject(obj, settings); }
+        // Like LitJson, a byte array is written as an array of numbers.
+        public static string ToJson(object obj)
+        {
+            if (obj is byte[] b) { var a = new JArray(); foreach (byte x in b) a.Add(x); return a.ToString(Formatting.None); }
+            return JsonConvert.SerializeObject(obj, settings);
+        }
     }
 }

@@ -7,6 +7,7 @@ using ICSharpCode.SharpZipLib.GZip;
 public class GameCommon
 {
 	public static float GAME_DATA_VERSION = 0.00f;
+	public const float PerGridLength = 1f;
 	
 	//base64解密
 	public static string UnBase64String(string value) {
@@ -214,7 +215,7 @@ public class GameCommon
 	}
 
 
-	public static void SetObjOrder(BaseMapObject obj, int changeorder, int i)
+	public static void SetObjOrder(BaseMapObject obj, int changeorder, ChildrendOrder i)
 	{
 		int order = changeorder;
 		obj.sprite.sortingOrder = order;

@@ -274,7 +274,7 @@ public class GameEditorManager : BaseUnityObject
         return GameObject.Find("Game2DWorld").GetComponent<GameEditorManager>();        
     }
 
-    public void RegisterObj(MapObjSingleManager obj, bool exist)
+    public void RegisterObj(MapObjSingleManager obj, bool exist = false)
     {
         if (obj.myConf.GetId() == "Prop_004" && obj.myData.OnlySceneId == 0)//说明是出生创建的
         { 
@@ -404,7 +404,7 @@ public class GameEditorManager : BaseUnityObject
             m_Prop_018.Add(obj);
         }
     }
-    public bool RemoveObj(MapObjSingleManager obj, bool delete)
+    public bool RemoveObj(MapObjSingleManager obj, bool delete = false)
     {
         foreach (KeyValuePair<Vector3, Dictionary<int,MapObjSingleManager>> kvp in m_MapObjDict)
         {
@@ -800,7 +800,7 @@ public class GameEditorManager : BaseUnityObject
         return null;
     }
 
-    public bool Save(string name)
+    public bool Save(string name = null)
     {
         bool isLevel_Bool = true;
 

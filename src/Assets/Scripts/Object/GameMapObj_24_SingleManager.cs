@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using TableConf;
 using UnityEngine;
 
 public class GameMapObj_24_SingleManager : MapObjSingleManager

@@ -3,10 +3,7 @@ using System.Collections;
 using ZENDENOR;
 using System.Collections.Generic;
 using FairyGUI;
-using snakebattle;
-using MiniJSON;
 using LitJson;
-using snakebattle;
 using DG.Tweening;
 
 public class GamePlayManager : BaseUnityObject {

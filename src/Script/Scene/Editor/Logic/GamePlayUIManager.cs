@@ -5,11 +5,6 @@ using System;
 using ZENDENOR;
 using System.Collections.Generic;
 using DG.Tweening;
-using Tool.Lang;
-using TestConditionLibrary.Fun;
-using TestConditionTool;
-using ExcelTool;
-using GameMysteryCode;
 /// <summary>
 /// 编辑器场景管理
 /// </summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using DG.Tweening;
 
-using Game.Servers.Proto;
 
 /// <summary>
 /// 场景实体对象
@@ -182,6 +181,8 @@ public class BaseMapObject : BaseUnityObject {
 
 
 	#region //对象操作
+	public virtual void MapObjUpdate() { }
+
 	public virtual bool MoveByDirection(GameDir dir, int force)
 	{
 		return this.Move(dir, force);

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using HedgehogTeam.EasyTouch;
 
 /// <summary>
 /// 添加物体时，每一个物体自动带有的管理器，因为这里的回掉与变量都没有统一化

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using HedgehogTeam.EasyTouch;
 
 /// <summary>
 /// 地图组件移动管理器
