@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Spy;
 using UnityEngine;
-using MobileGame;
 using ZENDENOR;
 
 /// <summary>

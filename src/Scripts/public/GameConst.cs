@@ -44,11 +44,17 @@ public class GameConst
 	}
 
 	/// <summary>
-	/// 剧情关卡随游戏发布 (StreamingAssets/Story)
+	/// 剧情关卡随游戏发布 (Resources/Story/{id}.bytes), 读取前写到 persistentDataPath/Story/{id}.lmd
 	/// </summary>
 	public static string GetStoryLevelFilePath(string filename)
 	{
-		return Application.streamingAssetsPath + "/Story/" + filename;
+		string dir = Dir(Application.persistentDataPath + "/Story/");
+		TextAsset level = Resources.Load<TextAsset>("Story/" + Path.GetFileNameWithoutExtension(filename));
+		if (level != null)
+		{
+			File.WriteAllBytes(dir + Path.GetFileNameWithoutExtension(filename) + ".lmd", level.bytes);
+		}
+		return dir + filename;
 	}
 
 	public static string GetLevelImagePath()

@@ -1,11 +1,7 @@
-using MapCoreUnit.data;
-using MapCoreUnit.roomcontroller;
-using MapCoreUnit.uicontroller;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using NETHelper;
 using ZENDENOR;
 using LitJson;
 using System;
@@ -219,7 +215,7 @@ public partial class GameGetDataManager : MonoBehaviour
 
     public void GetPlayerData()
     {
-        GameSceneNetManager.GetInstance().DownLoadRoleData(true);
+        GameSceneNetManager.GetInstance().DownLoadRoleData(true, RoleData.uid);
     }
 
     public void SavePlayerData()
@@ -239,7 +235,7 @@ public partial class GameGetDataManager : MonoBehaviour
     }
 
 
-    public void GetPlayerData(long uid, CallBack_OtherRoleData cb, CallBack_0 fcb)
+    public void GetPlayerData(long uid, CallBack_OtherRoleData cb, CallBack_0 fcb = null)
     {
         Debug.Log(uid);
         m_CallBackTag_DOWNLOADROLEDATA = CallBackTag_DOWNLOADROLEDATA.Other;

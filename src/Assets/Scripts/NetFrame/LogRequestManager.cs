@@ -51,7 +51,7 @@ public class LogRequestManager
         SendLog("Video", type, ad_point, status, data);
     }
 
-    public void ResOutputLog(int res_type, int value, int count, int model, int level_id)
+    public void ResOutputLog(int res_type, int value, int count, int model, string level_id)
     {
         SendLog("ResOutput", res_type, value, count, model, level_id);
     }

@@ -1,8 +1,5 @@
 using ZENDENOR;
-using Spy.Z_Edit;
-using Spy.Z_For;
 using Spy.Z_Ranking;
-using Spy.Z_Setting;
 using Spy.Z_Task_Chit;
 using Spy.Z_Zhizao;
 using System.Collections.Generic;

@@ -1,8 +1,6 @@
 using ZENDENOR;
-using Spy.Z_Editor;
 using Spy.Z_Email;
 using Spy.Z_Ranking;
-using Spy.Z_Setting;
 using Spy.Z_Task_Chit;
 using Spy.Z_Zhizao;
 using UnityEngine;

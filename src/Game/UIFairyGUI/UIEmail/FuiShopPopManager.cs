@@ -12,6 +12,7 @@ public class FuiShopPopManager :FuiBaseSingleManager
     private SUI_Shop_mainPop m_Main;
 
     public SUI_Shop_main m_ShopMain;
+    public CallBack_0 m_OnClose_CallBack;
     /// <summary>
     /// 整个界面的初始化工作
     /// </summary>
@@ -43,6 +44,12 @@ public class FuiShopPopManager :FuiBaseSingleManager
         m_Main.m_c1.SetSelectedIndex(0);
         base.OnOpenPanel();
         m_Main.m_t_Enter.Play();
+    }
+    public override void OnClosePanel(){
+        base.OnClosePanel();
+        CallBack_0 cb = m_OnClose_CallBack;
+        m_OnClose_CallBack = null;
+        if (cb != null) cb();
     }
     private void AnimExit(){
         AudioManager.ButtonClick();

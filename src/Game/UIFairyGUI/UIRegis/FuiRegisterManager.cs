@@ -1,5 +1,4 @@
 using Spy.Z_Denglu;
-using Spy.Z_Setting;
 using System;
 using System.Text;
 using UnityEngine;

@@ -1,6 +1,7 @@
 using FairyGUI;
 using ZENDENOR;
 using Spy.Z_Ranking;
+using Spy.Z_Huodong;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -136,8 +137,8 @@ public partial class FuiLevelModeManager
         var levelID = data.level_id;
         m_RecommendItemDic.Add(levelID, item);
 
-        this.InitLevelData(item, data, index, 3);
-        this.InitLevelData(item, data.level_id, HuodongRecommendOpenItem_CallBack, () =>
+        InitLevelData(item, data, index, 3);
+        InitLevelData(item, data.level_id, HuodongRecommendOpenItem_CallBack, () =>
         {
             if (GamePlayManager.CanLoad(enPlayMode.every))
             {

@@ -164,7 +164,7 @@ public class FuiTryPlayManager : FuiBaseSingleManager
 
         if (GamePlayManager.playMode == enPlayMode.world || GamePlayManager.playMode == enPlayMode.every || GamePlayManager.playMode == enPlayMode.story)
         {
-            FuiController.TipsPop("title_1", "notice_31", "button_82", "button_32", Flush_CallBack);
+            FuiController.TipsPop("title_1", "notice_31", "button_82", "button_32", Flush_CallBack, null, null);
         }
         else
         {
@@ -189,7 +189,7 @@ public class FuiTryPlayManager : FuiBaseSingleManager
                 break;
             case enPlayMode.challenge:
                 {
-                    if (GameSceneData.PlayEnter2 == Challenge.enEntrance.board)
+                    if (GameSceneData.PlayEnter2 == enPlayEnter.Rank)
                         GameEventLog.BattleRecord(GameEventLog.BattleRecord_Type.Rank, GameSceneData._MapData.Name, cost, BattleResult.exited);
                     else
                         GameEventLog.BattleRecord(GameEventLog.BattleRecord_Type.Challenge, GameSceneData._MapData.Name, cost, BattleResult.exited);
@@ -221,7 +221,7 @@ public class FuiTryPlayManager : FuiBaseSingleManager
         {
             if (ZENDENOR.RoleData.life <= 0)
             {
-                FuiController.TipsPop("title_1", "notice_30");
+                FuiController.TipsPop("title_1", "notice_30", null, null);
             }
             else if (GamePlayManager.playMode == enPlayMode.world || GamePlayManager.playMode == enPlayMode.every || GamePlayManager.playMode == enPlayMode.story)
             {

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using UnityEngine;
-using SharpZipLibHelper;
 using ZENDENOR;
 using FairyGUI;
 using LitJson;
-using ZENDENOR.Net;
 using Spy.Z_Guanqia;
 using Spy.Z_Player;
 using Spy.Z_Ranking;

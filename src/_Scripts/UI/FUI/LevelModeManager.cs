@@ -5,13 +5,10 @@ using FairyGUI;
 using UnityEngine;
 
 using ZENDENOR;
-using Spy.Z_Data;
 using Spy.Z_Ranking;
 using Spy.Z_Huodong;
-using Spy.Z_Messages;
 using Spy.Z_Player;
 
-using LibMsg;
 
 public partial class FuiLevelModeManager : FuiBaseSingleManager
 {

@@ -46,7 +46,7 @@ public class AudioManager
 		m_BGName = string.Empty;
 	}
 
-	public void Play(string name)
+	public void Play(string name, float volume = 1f)
 	{
 		m_AudioName = name;
 	}

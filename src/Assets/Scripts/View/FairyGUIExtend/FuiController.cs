@@ -2,7 +2,6 @@ using FairyGUI;
 using LitJson;
 using ZENDENOR;
 using Spy;
-using Spy.Config;
 using Spy.Z_Denglu;
 using Spy.Z_Email;
 using Spy.Z_Guanqia;
@@ -416,7 +415,7 @@ public class FuiController : BaseUnityObject
         ui_Email.OnClosePanel();
     }
 
-    public static void OpenInfoPop(FuiInfoPopManager.m_Tag tag, OtherRoleData p_data, bool chit, CallBack_0 cb = null)
+    public static void OpenInfoPop(FuiInfoPopManager.m_Tag tag, OtherRoleData p_data, bool chit = false, CallBack_0 cb = null)
     {
         ui_InfoPop.OpenPanel(tag, p_data, chit, cb);
     }
@@ -560,11 +559,11 @@ public class FuiController : BaseUnityObject
         ui_SLoading.OnClosePanel();
     }
 
-    public static void OpenWinPop(LevelData levelid, List<DiskStatus> _oldgold, List<DiskStatus> gold, CallBack_0 returncb, CallBack_0 againcb, CallBack_0 nextcb)
+    public static void OpenWinPop(LevelData levelid, List<DiskStatus> _oldgold, List<DiskStatus> gold, CallBack returncb, CallBack againcb, CallBack nextcb)
     {
         ui_WinPop.Init(levelid, _oldgold, gold, returncb, againcb, nextcb);
     }
-    public static void OpenWinPop(long levelid, int praise_count, int trample_count, List<DiskStatus> _oldgold, List<DiskStatus> gold, CallBack_0 returncb, CallBack_0 againcb, CallBack_0 nextcb)
+    public static void OpenWinPop(long levelid, int praise_count, int trample_count, List<DiskStatus> _oldgold, List<DiskStatus> gold, CallBack returncb, CallBack againcb, CallBack nextcb)
     {
         ui_WinPop.Init(levelid, praise_count, trample_count, _oldgold, gold, returncb, againcb, nextcb);
     }
@@ -732,6 +731,7 @@ public class FuiController : BaseUnityObject
         TipsCreate(tips);
         return tips;
     }
+    public static FuiTipsPopManager TipsPop(string notice) { return TipsPop(notice, (CallBack_0)null); }
     public static FuiTipsPopManager TipsPop(string notice, CallBack_0 cancel)
     {
         FuiTipsPopManager tips = CreatePanel(FUITag.TipsPop) as FuiTipsPopManager;
@@ -892,7 +892,7 @@ public class FuiController : BaseUnityObject
         {
             GameEventLog.Video(GameEventLog.Video_Type.Buildfullview, GameSceneData._MapData.Name);
         }
-        else if (tempPlayMode == enPlayMode.challenge && GameSceneData.PlayEnter2 == GamePlayManager.enPlayEnter.enter_editor)
+        else if (tempPlayMode == enPlayMode.challenge && GameSceneData.PlayEnter2 == enPlayEnter.enter_editor)
         {
             GameEventLog.Video(GameEventLog.Video_Type.Rankfullview, GameSceneData._MapData.Name);
         }
@@ -921,7 +921,7 @@ public class FuiController : BaseUnityObject
         {
             GameEventLog.Video(GameEventLog.Video_Type.BuildResurrection, GameSceneData._MapData.Name);
         }
-        else if (tempPlayMode == enPlayMode.challenge && GameSceneData.PlayEnter2 == GamePlayManager.enPlayEnter.enter_editor)
+        else if (tempPlayMode == enPlayMode.challenge && GameSceneData.PlayEnter2 == enPlayEnter.enter_editor)
         {
             GameEventLog.Video(GameEventLog.Video_Type.RankResurrection, GameSceneData._MapData.Name);
         }

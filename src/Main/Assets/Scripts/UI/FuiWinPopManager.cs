@@ -71,11 +71,11 @@ public class FuiWinPopManager : FuiBaseSingleManager
 
         if (GamePlayManager.playMode == enPlayMode.story)
         {
-            FlushEvalution_Story((int)levelid, m_AllMain.m_ranking_button2_zan, m_AllMain.m_ranking_button2_cai, praise_count, trample_count);
+            FlushEvalution_Story((int)levelid, (SUI_ranking_button2_zan)m_AllMain.m_ranking_button2_zan, (SUI_ranking_button2_cai)m_AllMain.m_ranking_button2_cai, praise_count, trample_count);
         }
         else
         {
-            FlushEvaluation(levelid, m_AllMain.m_ranking_button2_zan, m_AllMain.m_ranking_button2_cai, praise_count, trample_count);
+            FlushEvaluation(levelid, (SUI_ranking_button2_zan)m_AllMain.m_ranking_button2_zan, (SUI_ranking_button2_cai)m_AllMain.m_ranking_button2_cai, praise_count, trample_count);
         }
 
         if (ServerConfig.levelWords_switch == 1)

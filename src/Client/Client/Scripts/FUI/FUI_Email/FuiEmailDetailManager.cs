@@ -1,4 +1,3 @@
-using Common;
 using Spy.Z_Email;
 using System;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Common;
 using LitJson;
 using Spy.Z_Email;
 using Spy.Z_Ranking;

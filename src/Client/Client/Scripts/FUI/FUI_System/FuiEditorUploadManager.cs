@@ -1,11 +1,8 @@
-using Common;
 using FairyGUI;
 using ZENDENOR;
 using Spy;
 using Spy.Z_Email;
-using Spy.Z_Giftcode;
 using Spy.Z_Main;
-using Spy.Z_Options;
 using Spy.Z_Ranking;
 using Spy.Z_Shop;
 using Spy.Z_Zhizao;

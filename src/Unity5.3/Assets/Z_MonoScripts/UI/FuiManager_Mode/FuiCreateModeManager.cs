@@ -3,15 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using DG.Tweening;
 using FairyGUI;
-using GameSystem_AD;
-using GameSystem_BroadCast;
-using GameSystem_Tracker_Log;
 using ZENDENOR;
 using Spy.Z_Main;
 using Spy.Z_Player;
 using Spy.Z_Ranking;
 using Spy.Z_Shop;
-using Spy.Z_Task;
 using Spy.Z_Zhizao;
 using UnityEngine;
 
@@ -1111,7 +1107,7 @@ public class FuiCreateModeManager : FuiBaseSingleManager
         else
         {
             Debug.Log("unLocal");
-            DownloadLevelListClass.StartDownloadLevelData(m_EditorHistoryDirectoryList, InitEditorHistoryList);
+            DownloadLevelListClass.StartDownloadLevelData(m_EditorHistoryDirectoryList, InitEditorHistoryList, false);
         }
     }
 

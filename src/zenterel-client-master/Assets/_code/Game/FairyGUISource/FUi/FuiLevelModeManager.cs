@@ -1,8 +1,5 @@
 using FairyGUI;
 using ZENDENOR;
-using Spy.Z_Activity;
-using Spy.Z_Emoticon.UI_Emoticon;
-using Spy.Z_Player.UI_Friend;
 using Spy.Z_Ranking;
 using Spy.Z_Task_Chit;
 using UnityEngine;
@@ -308,7 +305,7 @@ using UnityEngine;
         
 
 		}
-		public static void InitLevelData(SUI_ranking_ban_paiming_all obj, long levelid, CallBack_OpenItem openItem, CallBack_0 playLevel, CallBack_0 collection = null)
+		public static void InitLevelData(SUI_ranking_ban_paiming_all obj, long levelid, CallBack_OpenItem openItem, CallBack_0 playLevel = null, CallBack_0 collection = null)
 		{
 			obj.m_ranking_ban_paiming_01.m_ranking_button_kong02.onClick.Clear();
 			obj.m_ranking_ban_paiming_01.m_ranking_button_kong02.onClick.Add((context) =>
