@@ -118,7 +118,7 @@ namespace FairyGUI
 	sealed class Ticker : MonoBehaviour
 	{
 		static Ticker inst;
-		static readonly List<Transition> due = new List<Transition>();
+		static readonly List<KeyValuePair<Transition, int>> due = new List<KeyValuePair<Transition, int>>();
 		internal static void Later(Transition t)
 		{
 			if (!inst)
@@ -128,14 +128,15 @@ namespace FairyGUI
 				DontDestroyOnLoad(g);
 				inst = g.AddComponent<Ticker>();
 			}
-			due.Add(t);
+			due.Add(new KeyValuePair<Transition, int>(t, Time.frameCount));
 		}
+		// A transition ends in a frame after the one it started in, never in the same one.
 		void Update()
 		{
-			var now = due.ToArray();
-			due.Clear();
-			foreach (var t in now)
-				try { t.End(); } catch (Exception e) { Debug.LogException(e); }
+			var now = due.FindAll(p => p.Value < Time.frameCount);
+			due.RemoveAll(p => p.Value < Time.frameCount);
+			foreach (var p in now)
+				try { p.Key.End(); } catch (Exception e) { Debug.LogException(e); }
 		}
 	}
 }

@@ -67,16 +67,7 @@ namespace LitJson
 
         public static JsonData ToObject(string json) { return new JsonData(JToken.Parse(json)); }
 
-        // Like LitJson, public static fields of T are filled from the object too.
-        public static T ToObject<T>(string json)
-        {
-            T obj = JsonConvert.DeserializeObject<T>(json, settings);
-            if (JToken.Parse(json) is JObject o)
-                foreach (var f in typeof(T).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
-                    if (o.TryGetValue(f.Name, out JToken t) && !f.IsLiteral && !f.IsInitOnly)
-                        f.SetValue(null, t.ToObject(f.FieldType));
-            return obj;
-        }
+        public static T ToObject<T>(string json) { return JsonConvert.DeserializeObject<T>(json, settings); }
 
         // Like LitJson, a byte array is written as an array of numbers.
         public static string ToJson(object obj)

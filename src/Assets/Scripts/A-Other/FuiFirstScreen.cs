@@ -157,7 +157,8 @@ public class FuiFirstScreen : BaseUnityObject
             else
                 yield return new WaitForSeconds(6f);
         }
-        GameGetDataManager.GetInstance().Connect();
+        if (!GameGetDataManager.isConnecting)
+            GameGetDataManager.GetInstance().Connect();
 
         }
     }

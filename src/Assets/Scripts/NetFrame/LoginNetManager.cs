@@ -151,7 +151,8 @@ namespace ZENDENOR
             else
             {
                 var jd = LitJson.JsonMapper.ToObject(info);
-                LoginHttpInfo data = LitJson.JsonMapper.ToObject<LoginHttpInfo>(jd["data"].ToJson());
+                LoginHttpInfo.uid = long.Parse(jd["data"]["uid"].ToJson());
+                LoginHttpInfo.isHasRole = int.Parse(jd["data"]["isHasRole"].ToJson());
                 
                 if (LoginHttpInfo.uid > 1000)
                 {
