@@ -23,7 +23,7 @@ namespace ZENDENOR.NetFrame
         MANAGE,
     }
 
-    public partial class HttpConnect
+    public class HttpConnect
     {
         public delegate void HttpRespDelegate(int protocol, Resp r);
         public event HttpRespDelegate HttpRespEvent;
@@ -98,6 +98,28 @@ namespace ZENDENOR.NetFrame
         /// <summary>
         /// 文本回复交给登录、公告、保存关卡的处理者
         /// </summary>
-        partial void HttpResult(string apiName, string text);
+        private void HttpResult(string apiName, string text)
+        {
+            switch (apiName)
+            {
+                case "DeviceIDLogin":
+                case "GoogleLogin":
+                case "FacebookLogin":
+                case "UsernameLogin":
+                    LoginNetManager.GetInstance().EntryLogic(text);
+                    break;
+                case "UserRegister":
+                    LoginNetManager.GetInstance().RegisterLoginLogic(text);
+                    break;
+                case "GetServerStatus":
+                    GameAnnouncement.GetInstance().GetServerStaticCB(text);
+                    break;
+                case "SaveLevel":
+                    int level_id;
+                    int.TryParse(text, out level_id);
+                    GameSceneNetManager.GetInstance().SaveLevelHttpCallback(level_id);
+                    break;
+            }
+        }
     }
 }

@@ -9,7 +9,7 @@ namespace ZENDENOR.NetFrame
     /// <summary>
     /// Socket 连接：消息帧为 [长度 SInt32][消息]，在线程中接收，在主线程中分发响应
     /// </summary>
-    public partial class SocketHelper : MonoBehaviour
+    public class SocketHelper : MonoBehaviour
     {
         private static SocketHelper instance;
         private Socket socket;
@@ -52,7 +52,7 @@ namespace ZENDENOR.NetFrame
                 {
                     socket = s;
                     disconnected = false;
-                    RegisterProtocols();
+                    RegisterResp.RegisterAll();
                     if (success != null) success();
                 });
                 Receive(s);
@@ -128,11 +128,6 @@ namespace ZENDENOR.NetFrame
             lock (mainThread)
                 mainThread.Enqueue(a);
         }
-
-        /// <summary>
-        /// 连接成功后注册全部响应协议（RegisterResp）
-        /// </summary>
-        partial void RegisterProtocols();
 
         void Update()
         {

@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using Xunit;
+
+/// <summary>Jobs 1-5: start, intro story, tourist login, character creation, title screen, played through the player stand-in.</summary>
+[Collection("GameServer")]
+public class StartTests
+{
+    static readonly string[] ToTitle = { "click StoryShowS1/NullButton", "click StoryShowS1/NullButton" };
+
+    static string[] Commands(params string[][] parts)
+    {
+        List<string> all = new List<string>();
+        foreach (string[] p in parts) all.AddRange(p);
+        return all.ToArray();
+    }
+
+    static string NewDevice() { return "test-" + Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+    [Fact]
+    public void StartLoadsTablesAndServerStatusThenTypesTheStory()
+    {
+        string start = GameServerFixture.Play(NewDevice(), new string[0])[0];
+
+        Assert.Contains("-- scene StoryShow", start);
+        Assert.Contains("StoryShowS1/font_01 GTextField \"In 2XXX", start);
+    }
+
+    [Fact]
+    public void AnotherVersionThanTheServersShowsTheUpdatePrompt()
+    {
+        string start = GameServerFixture.Play(NewDevice(), new string[0], "0.9.0")[0];
+
+        Assert.Contains("-- scene Announcement", start);
+        Assert.Contains("A new version is out. Please update.", start);
+    }
+
+    [Fact]
+    public void FirstTapCompletesTheStoryAndTheSecondGoesToTheTitle()
+    {
+        List<string> screens = GameServerFixture.Play(NewDevice(), ToTitle);
+
+        Assert.DoesNotContain("take the Z Core back!", screens[0]);
+        Assert.Contains("-- scene StoryShow", screens[1]);
+        Assert.Contains("take the Z Core back!", screens[1]);
+        Assert.Contains("-- scene MainScene", screens[2]);
+        Assert.Contains("FirstScreen/buttonList/tourist", screens[2]);
+    }
+
+    [Fact]
+    public void CharacterNamesAreCheckedBeforeTheRoleIsCreated()
+    {
+        List<string> screens = GameServerFixture.Play(NewDevice(), Commands(ToTitle, new[] {
+            "click FirstScreen/buttonList/tourist",
+            "type Register/denglu_ban_01/font_04 ", "click Register/denglu_button_03",
+            "type Register/denglu_ban_01/font_04 AVeryLongAgentNameThatIsTooLong", "click Register/denglu_button_03",
+            "type Register/denglu_ban_01/font_04 Carol", "click Register/denglu_button_03" }));
+
+        Assert.Contains("Register SUI_denglu_main", screens[3]);
+        Assert.Contains("\"Please enter a name.\"", screens[5]);
+        Assert.Contains("\"Name is too long.\"", screens[7]);
+        Assert.DoesNotContain("Register SUI_denglu_main", screens[9]);
+        Assert.Contains("FirstScreen SUI_FirstScreen [c1=0 c2=0]", screens[9]);
+    }
+
+    [Fact]
+    public void TouristLoginWithARoleGoesStraightInWithTheServersRoleData()
+    {
+        string device = NewDevice();
+        GameServerFixture.Play(device, Commands(ToTitle, new[] {
+            "click FirstScreen/buttonList/tourist", "type Register/denglu_ban_01/font_04 Dave", "click Register/denglu_button_03" }));
+
+        List<string> screens = GameServerFixture.Play(device, Commands(ToTitle, new[] { "click FirstScreen/buttonList/tourist", "click FirstScreen/story" }));
+
+        Assert.DoesNotContain("Register SUI_denglu_main", screens[3]);
+        Assert.Contains("-- scene UIScene", screens[4]);
+        Assert.Contains("LevelMode/player_main/player_ban_002/font_01 GTextField \"Dave\"", screens[4]);
+    }
+
+    [Fact]
+    public void TitleEscAsksToQuitAndCreateOpensCreateMode()
+    {
+        List<string> screens = GameServerFixture.Play(NewDevice(), Commands(ToTitle, new[] {
+            "click FirstScreen/buttonList/tourist", "type Register/denglu_ban_01/font_04 Erin", "click Register/denglu_button_03",
+            "key Escape", "click TipsPop/tongyong_ban_tanchu_1/email_button_06", "click FirstScreen/create" }));
+
+        Assert.Contains("\"Quit the game?\"", screens[6]);
+        Assert.DoesNotContain("Quit the game?", screens[7]);
+        Assert.Contains("-- scene UIScene", screens[8]);
+        Assert.Contains("CreateMode SUI_Editor_main", screens[8]);
+    }
+}
