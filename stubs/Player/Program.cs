@@ -21,6 +21,7 @@ static class Player
 	const float Dt = 1 / 30f;       // one frame of game time
 	const int Speed = 10;           // game time runs at most this many times real time
 	const int QuietFrames = 100;    // idle: the screen unchanged for this many frames
+	const int QuietMs = 600;        // and for this much real time (replies from the server)
 	const int MaxFrames = 900;      // at most this many frames after a command
 	static readonly string[] scenes = { "Logo", "Loading", "Announcement", "StoryShow", "MainScene", "UIScene", "EditorScene", "PlayScene" };
 	static readonly List<GameObject> roots = new List<GameObject>();
@@ -131,16 +132,17 @@ static class Player
 		EngineHost.Step(Dt);
 	}
 
-	/// <summary>Runs frames until the scene and the screen (digits aside) stay the same for QuietFrames, or MaxFrames.</summary>
+	/// <summary>Runs frames until the scene and the screen (digits aside) stay the same for QuietFrames and QuietMs, or MaxFrames.</summary>
 	static void Settle()
 	{
 		string last = Snap();
-		for (int n = 0, quiet = 0; n < MaxFrames && quiet < QuietFrames && !EngineHost.QuitRequested; n++)
+		var still = Stopwatch.StartNew();
+		for (int n = 0, quiet = 0; n < MaxFrames && (quiet < QuietFrames || still.ElapsedMilliseconds < QuietMs) && !EngineHost.QuitRequested; n++)
 		{
 			Frame();
 			var s = Snap();
 			if (s == last) quiet++;
-			else { last = s; quiet = 0; }
+			else { last = s; quiet = 0; still.Restart(); }
 		}
 	}
 	static string Snap() => SceneManager.GetActiveScene().name + "\n" + Regex.Replace(StageHost.Dump(), "[0-9]+", "#");
