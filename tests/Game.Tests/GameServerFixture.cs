@@ -4,14 +4,18 @@ using System.Diagnostics;
 using System.IO;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: CollectionBehavior(MaxParallelThreads = 6)]
 
-/// <summary>The game server stand-in, in this process, on the ports the game's ConnectConfig names.</summary>
-public class GameServerFixture : IDisposable
+/// <summary>
+/// The game server stand-in, in this process, on the ports the game's ConnectConfig names: started once, shared by
+/// every test (each player runs on a device of its own, so test classes run side by side).
+/// </summary>
+public static class GameServerFixture
 {
-    readonly SpyServer.Server server = SpyServer.ServerHost.Start(ConnectConfig.main_server_port, new Uri(ConnectConfig.main_server_url).Port);
+    static readonly Lazy<SpyServer.Server> server = new Lazy<SpyServer.Server>(() =>
+        SpyServer.ServerHost.Start(ConnectConfig.main_server_port, new Uri(ConnectConfig.main_server_url).Port));
 
-    public void Dispose() { server.Stop(); }
+    public static void Start() { _ = server.Value; }
 
     /// <summary>
     /// Runs the game under the player stand-in with these commands on a device of its own;
@@ -19,6 +23,7 @@ public class GameServerFixture : IDisposable
     /// </summary>
     public static List<string> Play(string device, IEnumerable<string> commands, string version = null)
     {
+        Start();
         string data = Path.Combine(Path.GetTempPath(), "spy-" + device);
         Directory.CreateDirectory(data);
         string file = Path.Combine(data, "commands.txt");
@@ -36,5 +41,6 @@ public class GameServerFixture : IDisposable
     }
 }
 
-[CollectionDefinition("GameServer")]
-public class GameServerCollection : ICollectionFixture<GameServerFixture> { }
+/// <summary>Tests that run the game's code in this process share its static state: they run one after another.</summary>
+[CollectionDefinition("InProcess")]
+public class InProcessCollection { }

@@ -4,6 +4,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
+[Collection("InProcess")]
 public class MapEditorTests
 {
     [Fact]

@@ -8,7 +8,7 @@ using ZENDENOR;
 using ZENDENOR.NetFrame;
 
 /// <summary>The socket client and the first-commit Req/Resp classes against the server stand-in.</summary>
-[Collection("GameServer")]
+[Collection("InProcess")]
 public class NetTests
 {
     static void Pump(Func<bool> done)
@@ -24,6 +24,7 @@ public class NetTests
     [Fact]
     public async System.Threading.Tasks.Task TouristLoginEntersCreatesTheRoleAndDownloadsIt()
     {
+        GameServerFixture.Start();
         EngineHost.Reset();
         HttpResponseMessage http = await new HttpClient().PostAsync(ConnectConfig.main_server_url + "DeviceIDLogin",
             new FormUrlEncodedContent(new Dictionary<string, string> { { "DeviceID", "net-test" } }));

@@ -2,6 +2,7 @@ using Xunit;
 using ZENDENOR;
 using ZENDENOR.NetFrame;
 
+[Collection("InProcess")]
 public class ProtocolTests
 {
     [Fact]

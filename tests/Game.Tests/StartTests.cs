@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Xunit;
 
 /// <summary>Jobs 1-5: start, intro story, tourist login, character creation, title screen, played through the player stand-in.</summary>
-[Collection("GameServer")]
 public class StartTests
 {
     static readonly string[] ToTitle = { "click StoryShowS1/NullButton", "click StoryShowS1/NullButton" };
