@@ -456,6 +456,8 @@ public partial class FuiLevelModeManager
         }
 
 
+        m_HuodongTitleList[2].m_c1.SetSelectedIndex(0);
+        m_HuodongTipsCount[2] = 0;
         for (int i = 0; i < _itemList.Count; i++)
         {
             var _config = _list[i];
@@ -466,9 +468,7 @@ public partial class FuiLevelModeManager
                 if (GameData.babelAwardDict.ContainsKey(_config.Recommended_id + ""))
                 {
 
-                    m_HuodongTitleList[2].m_c1.SetSelectedIndex(0);
                     aa.m_c1.SetSelectedIndex(1);
-                    m_HuodongTipsCount[2] = 0;
                 }
                 else
                 {
