@@ -88,7 +88,7 @@ public class FuiEditorUploadManager : FuiBaseSingleManager
         }
         m_DownMain.m_1.m_c5.SetSelectedIndex(1);
         m_DownMain.m_c1.SetSelectedIndex(0);
-        if (_ispub)
+        if (!_ispub)
         {
             m_DownMain.m_1.m_ranking_button2_zan.m_font_02.text = "0";
             m_DownMain.m_1.m_ranking_button2_cai.m_font_02.text = "0";
