@@ -2774,6 +2774,7 @@ public void CheckoutOtherLevel(long id, CallBack_CheckoutLevelData cb) {
 
     public static void ShowRewardVideo(bool p_fetch = false)
     {
+        Ads.RewardVideo.Show(p_fetch, () => ShowRewardVideo_CallBack_complete(), () => ShowRewardVideo_CallBack_failed());
     }
 
     public static void ShowInsertAd() {
