@@ -317,6 +317,16 @@ public partial class FuiLevelModeManager
     //------------------------------看视频功能------------------------------------------
     public void InitHuodong_ViewVideo()
     {
+        m_Huodong_ViewVideoMain = m_HuodongMain.m_huodong_main_03 as SUI_huodong_main_04;
+        m_Huodong_ViewVideoMain.m_huodong_button_05.onClick.Clear();
+        m_Huodong_ViewVideoMain.m_huodong_button_05.onClick.Add(() =>
+        {
+            AudioManager.ButtonClick();
+            FuiController.OpenSLoading();
+            GameGetDataManager.BindShowRewardVideoCallBack(OnClick_ViewVideoResult, null);
+            GameGetDataManager.ShowRewardVideo();
+        });
+        this.FlushHuodong_ViewVideo();
     }
 
     //点击视频按钮  
