@@ -204,7 +204,7 @@ namespace ZENDENOR{
                 case (int)ProtocolType.VIEWVIDEOAWARD:
                     ViewVideoAwardResp viewResp = r as ViewVideoAwardResp;
                     if (viewResp.status == 1) {                        
-                        GameData.share_count =GameData.share_count+ 1;
+                        GameData.viewvideo_count =GameData.viewvideo_count+ 1;
                         GameData.TaskData.daily_vedioaward_count =GameData.TaskData.daily_vedioaward_count+ 1;
                         JudgeTask.GetInstance().JudgeTaskIsFinish(12);
                         JudgeTask.GetInstance().JudgeTaskIsFinish(23);

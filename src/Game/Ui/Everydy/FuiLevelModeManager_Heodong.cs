@@ -339,7 +339,7 @@ public partial class FuiLevelModeManager
         GameGetDataManager.tempOldGold = 0;
         GameGetDataManager.GetInstance().GetViewVideoAward((b) =>
         {
-            if (NetConfigManager._videoAwardManager.datas.Count >= GameData.TaskData.daily_vedioaward_count)
+            if (b && NetConfigManager._videoAwardManager.datas.Count >= GameData.TaskData.daily_vedioaward_count)
             {
                 var reward = NetConfigManager._videoAwardManager.datas[GameData.TaskData.daily_vedioaward_count - 1];
                 FuiController.TipsPop_Item(int.Parse(reward.awarditem_id), int.Parse(reward.award_count));
