@@ -60,7 +60,7 @@ namespace SpyServer
 				case 268435526: { int v = r.I32(); byte t = r.Byte(); return new Writer(p).Byte(v < 0 && st.Pay(me, -v) ? 1 : 0).Byte(t); }
 				case 268435528: return Shop(me, r);
 				case 268435529: return LoginAward(me, r);
-				case 268435536: return new Writer(p).I32(0);
+				case 268435536: return VideoAward(me);
 				case 268435537: return ShareAward(me);
 				case 268435538: return Settle(p, me, r, "worldLevelStatusMap");
 				case 268435539: return LivenessAward(me);
@@ -508,6 +508,16 @@ namespace SpyServer
 			st.Grant(me, Cfg.I(a["awarditem_id"]), Cfg.I(a["award_count"]));
 			me.Add("share_count", 1);
 			return new Writer(268435537).I32(1);
+		}
+
+		Writer VideoAward(Role me)
+		{
+			JObject a = Cfg.Find("Config_videoAward", "view_count", (int)me.Task["daily_vedioaward_count"] + 1);
+			if (a == null) return new Writer(268435536).I32(0);
+			st.Grant(me, Cfg.I(a["awarditem_id"]), Cfg.I(a["award_count"]));
+			me.Task["daily_vedioaward_count"] = (int)me.Task["daily_vedioaward_count"] + 1;
+			me.Add("viewvideo_count", 1);
+			return new Writer(268435536).I32(1);
 		}
 
 		Writer LivenessAward(Role me)
