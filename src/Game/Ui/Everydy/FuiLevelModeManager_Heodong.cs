@@ -317,6 +317,16 @@ public partial class FuiLevelModeManager
     //------------------------------看视频功能------------------------------------------
     public void InitHuodong_ViewVideo()
     {
+        m_Huodong_ViewVideoMain = m_HuodongMain.m_huodong_main_03 as SUI_huodong_main_04;
+        m_Huodong_ViewVideoMain.m_huodong_button_05.onClick.Clear();
+        m_Huodong_ViewVideoMain.m_huodong_button_05.onClick.Add(() =>
+        {
+            AudioManager.ButtonClick();
+            FuiController.OpenSLoading();
+            GameGetDataManager.BindShowRewardVideoCallBack(OnClick_ViewVideoResult, null);
+            GameGetDataManager.ShowRewardVideo();
+        });
+        this.FlushHuodong_ViewVideo();
     }
 
     //点击视频按钮  
@@ -329,7 +339,7 @@ public partial class FuiLevelModeManager
         GameGetDataManager.tempOldGold = 0;
         GameGetDataManager.GetInstance().GetViewVideoAward((b) =>
         {
-            if (NetConfigManager._videoAwardManager.datas.Count >= GameData.TaskData.daily_vedioaward_count)
+            if (b && NetConfigManager._videoAwardManager.datas.Count >= GameData.TaskData.daily_vedioaward_count)
             {
                 var reward = NetConfigManager._videoAwardManager.datas[GameData.TaskData.daily_vedioaward_count - 1];
                 FuiController.TipsPop_Item(int.Parse(reward.awarditem_id), int.Parse(reward.award_count));
@@ -456,6 +466,8 @@ public partial class FuiLevelModeManager
         }
 
 
+        m_HuodongTitleList[2].m_c1.SetSelectedIndex(0);
+        m_HuodongTipsCount[2] = 0;
         for (int i = 0; i < _itemList.Count; i++)
         {
             var _config = _list[i];
@@ -466,9 +478,7 @@ public partial class FuiLevelModeManager
                 if (GameData.babelAwardDict.ContainsKey(_config.Recommended_id + ""))
                 {
 
-                    m_HuodongTitleList[2].m_c1.SetSelectedIndex(0);
                     aa.m_c1.SetSelectedIndex(1);
-                    m_HuodongTipsCount[2] = 0;
                 }
                 else
                 {
