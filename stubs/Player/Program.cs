@@ -79,7 +79,17 @@ static class Player
 			case "type":
 				var p = rest.Split(' ', 2);
 				var t = StageHost.Find(p[0]);
-				if (t == null) return "no object at " + p[0];
+				if (t == null)
+				{
+					var bar = Ui().FirstOrDefault(x => x.path == p[0]).g?.GetComponents<Scrollbar>().FirstOrDefault();
+					if (bar == null) return "no object at " + p[0];
+					if (p.Length < 2 || !float.TryParse(p[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float v) || v < 0 || v > 1) return "a slider takes a value from 0 to 1";
+					// a slider: pressed and held where its handle stands at that value
+					var r = (RectTransform)bar.transform;
+					float len = r.sizeDelta.x * r.lossyScale.x, h = len * bar.size;
+					Touch(new Vector3(r.position.x - len * r.pivot.x + h / 2 + v * (len - h), r.position.y), null, 0.1f);
+					break;
+				}
 				if (!StageHost.Type(t, p.Length > 1 ? p[1] : "")) return "cannot type into " + p[0];
 				break;
 			case "key":

@@ -36,7 +36,7 @@ namespace UnityEngine.EventSystems
 	{
 		public static EventSystem current { get; set; }
 		PointerEventData ev;
-		GameObject down, drag;
+		GameObject down, drag, press;
 		bool dragging;
 		void OnEnable() => current = this;
 		void OnDisable() { if (current == this) current = null; }
@@ -68,8 +68,10 @@ namespace UnityEngine.EventSystems
 				ev = new PointerEventData(this) { position = m, pressPosition = m };
 				RaycastAll(ev, hits);
 				down = hits.Count > 0 ? hits[0].gameObject : null;
-				ev.pointerPress = down;
-				Handler<IPointerDownHandler>(down)?.OnPointerDown(ev);
+				var pd = Handler<IPointerDownHandler>(down);
+				pd?.OnPointerDown(ev);
+				press = ((pd ?? (object)Handler<IPointerClickHandler>(down)) as Component)?.gameObject;
+				ev.pointerPress = press;
 				drag = (Handler<IDragHandler>(down) as Component)?.gameObject;
 				dragging = false;
 			}
@@ -86,7 +88,7 @@ namespace UnityEngine.EventSystems
 			var hit = new List<RaycastResult>();
 			RaycastAll(ev, hit);
 			if (dragging) Handler<IEndDragHandler>(drag)?.OnEndDrag(ev);
-			else if (hit.Count > 0 && Handler<IPointerClickHandler>(hit[0].gameObject) is IPointerClickHandler c && c == Handler<IPointerClickHandler>(down)) c.OnPointerClick(ev);
+			else if (hit.Count > 0 && Handler<IPointerClickHandler>(hit[0].gameObject) is IPointerClickHandler c && (c as Component)?.gameObject == press) c.OnPointerClick(ev);
 			ev = null;
 		}
 	}
@@ -127,10 +129,20 @@ namespace UnityEngine.UI
 		public UnityEvent<string> onValueChanged = new UnityEvent<string>(), onEndEdit = new UnityEvent<string>();
 		public string text { get => t; set { if (t == (value ?? "")) return; t = value ?? ""; onValueChanged.Invoke(t); } }
 	}
-	public class Scrollbar : Selectable
+	/// <summary>A left-to-right scrollbar: a press or drag on its rect puts the handle (size of its length) under the pointer.</summary>
+	public class Scrollbar : Selectable, IPointerDownHandler, IDragHandler
 	{
 		public float value, size = 0.2f;
 		public UnityEvent<float> onValueChanged = new UnityEvent<float>();
+		public void OnPointerDown(PointerEventData eventData) => OnDrag(eventData);
+		public void OnDrag(PointerEventData eventData)
+		{
+			var t = (RectTransform)transform;
+			float len = t.sizeDelta.x * t.lossyScale.x, h = len * size, v = Mathf.Clamp01((eventData.position.x - (t.position.x - len * t.pivot.x) - h / 2) / (len - h));
+			if (!interactable || v == value) return;
+			value = v;
+			onValueChanged.Invoke(v);
+		}
 	}
 	public class Dropdown : Selectable
 	{
