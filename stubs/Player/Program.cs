@@ -126,11 +126,14 @@ static class Player
 		Frame();
 		for (int i = 0; i < hold / Dt; i++) Frame();
 		if (to != null)
+		{
 			for (int i = 1; i <= 10; i++)
 			{
 				EngineHost.MouseMove(Vector3.Lerp(at, to.Value, i / 10f));
 				Frame();
 			}
+			Frame();    // the finger rests there a frame before it lets go (a slider is read in that frame)
+		}
 		EngineHost.MouseUp(0);
 	}
 
