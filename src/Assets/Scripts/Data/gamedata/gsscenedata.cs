@@ -93,7 +93,7 @@ public class GameSceneData
         }
         set
         {
-            isReadTempSave_Editor_ = true;
+            isReadTempSave_Editor_ = value;
             UnityEngine.Debug.Log((object)"isReadTempSave_Editor_ is Change");
         }
     }

@@ -631,6 +631,7 @@ public class GamePlayManager : BaseUnityObject {
     /// 退出游戏需要关闭的游戏界面
     /// </summary>
     public void Exit() {
+        GameSceneData.isReadTempSave_Editor = false;
         FuiController.ReturnUIScene();
         if(playMode == enPlayMode.story) {
             GameSceneController.ExchangeScene(GameSceneController.SceneTag.UIScene);
