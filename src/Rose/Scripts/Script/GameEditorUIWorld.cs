@@ -1279,6 +1279,7 @@ public class GameEditorUIWorld : BaseUnityObject {
             if (GameRay(LayerTag.MapObj))
             {
                 GameEditorManager.GetInstance().RemoveObj(m_2DCast.transform.GetComponent<MapObjSingleManager>(), true);
+                GameEditorManager.GetInstance().m_UndoManager.Over();
             }
         }
 
