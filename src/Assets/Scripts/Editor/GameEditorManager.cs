@@ -298,7 +298,7 @@ public class GameEditorManager : BaseUnityObject
             RemoveObj(obj, true);
             return;
         }
-        if (obj.myConf.GetId() == "Prop_004" && obj.myData.OnlySceneId != 0 && m_MapObjDict[obj.transform.position].ContainsKey(obj.myConf.layerIndex))
+        if (obj.myConf.GetId() == "Prop_004" && obj.myData.OnlySceneId != 0 && m_MapObjDict.ContainsKey(obj.transform.position) && m_MapObjDict[obj.transform.position].ContainsKey(obj.myConf.layerIndex))
         {
             
             RemoveObj(obj, true);
