@@ -28,7 +28,6 @@ public class GameEditorUndoManager : BaseUnityObject {
 		mapStep.OnlyId = obj.myData.OnlySceneId;
 		mapStep.m_Tag_0 = tag_0;
 		mapStep.m_Tag_1 = tag_1;
-		m_unList.Add (mapStep);
 
 		CopyMapObjectEditorPara (obj.GetComponent<MapObjSingleManager> (), ref mapStep);
 		m_unList.Add (mapStep);

@@ -77,6 +77,8 @@ public class GameEditorUIWorld : BaseUnityObject {
         m_Eraser = transform.Find("UpUI").Find("Eraser").GetComponent<Button>();
         m_Tryplay = transform.Find("UpUI").Find("Tryplay").GetComponent<Button>();
         m_Help = transform.Find("UpUI").Find("Help").GetComponent<Button>();
+        m_Undo = transform.Find("UpUI").Find("Undo").GetComponent<Button>();
+        m_Redo = transform.Find("UpUI").Find("Redo").GetComponent<Button>();
 
         m_Save.GetComponent<RectTransform>().anchoredPosition = new Vector2(m_Save.GetComponent<RectTransform>().anchoredPosition.x, -35f * m_Scalef);
         m_Return.GetComponent<RectTransform>().anchoredPosition = new Vector2(m_Return.GetComponent<RectTransform>().anchoredPosition.x, -35f * m_Scalef);
@@ -114,6 +116,8 @@ public class GameEditorUIWorld : BaseUnityObject {
             GameEventLog.UserOpt(GameEventLog.UserOpt_Type.Editor_Help, GameSceneData._MapData.SpeName);
         });
 
+        m_Undo.onClick.AddListener(UndoButtonCallBack);
+        m_Redo.onClick.AddListener(RedoButtonCallBack);
         m_UpButton = new List<Button>();
         m_UpButton.Add(m_Save);
         m_UpButton.Add(m_Return);
