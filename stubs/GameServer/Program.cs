@@ -147,19 +147,39 @@ namespace SpyServer
 				{
 					Reader r = new Reader(body);
 					int p = r.I32();
-					Writer w;
+					Writer w, role = null;
 					lock (st)
 					{
+						string before = RoleShown(s.Uid);
 						try { w = Dispatch(s, p, r); }
 						catch (Exception e) { Console.WriteLine("protocol " + p + ": " + e.Message); w = null; }
+						// The game takes its role only from the role-data reply: after a grant or charge it goes ahead of the answer, so the answer's handler redraws the new numbers;
+						// it follows the answers whose handler applies the change itself (RoleLate), which would otherwise count it twice. The client's own upload (268435477) is not echoed.
+						if (before != null && p != 268435477 && RoleShown(s.Uid) != before) role = new Writer(268435476).Str(J(st.RoleJson(st.RoleOf(s.Uid)))).I32(1);
 					}
+					bool late = Array.IndexOf(RoleLate, p) >= 0;
+					if (role != null && !late) s.Send(role);
 					if (w != null) s.Send(w);
+					if (role != null && late) s.Send(role);
 				}
 			}
 			catch (Exception) { }
 			lock (sessions) sessions.Remove(s);
 			lock (st) if (st.RoleOf(s.Uid) is Role me) me.LastOnline = State.NowS();
 			s.Client.Close();
+		}
+
+		// Answers whose handler changes the role itself (ServerResponseManager): world and story disks, agent bought, item and slot unlocks.
+		static readonly int[] RoleLate = { 268435538, 268435542, 268435545, 268435552, 268435553 };
+
+		// The role data as the game reads it, without the login/logout stamps.
+		string RoleShown(long uid)
+		{
+			if (!(st.RoleOf(uid) is Role me)) return null;
+			JObject j = st.RoleJson(me);
+			j.Remove("lastLoginTime");
+			j.Remove("lastOnlineTime");
+			return J(j);
 		}
 
 		void Push(long uid, Writer w)
