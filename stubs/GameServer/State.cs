@@ -18,7 +18,7 @@ namespace SpyServer
 	public class Role
 	{
 		public long Uid;
-		public string Nickname, Head, Country, Personage = "4001001", LvStar = "0", LoginData = "";
+		public string Nickname, Head, Country, Personage = "4001001", LvStar = "{}", LoginData = "";
 		public int Lv = 1, Gold, AccGold, Life, Disk, WorldDisk, Recruit, Praise, Trample, Slots = 3;
 		public long Created, LastLogin, LastOnline, LifeTime, InvitedBy;
 		public Dictionary<string, int> Items = new Dictionary<string, int>();
