@@ -80,7 +80,7 @@ namespace SpyServer
 		public HashSet<string> UsedCodes = new HashSet<string>();
 		public List<string> Feedback = new List<string>(), Logs = new List<string>();
 		public JArray Notices = new JArray();
-		public long NextUid = 1200000000001, NextLevel = 1000001, NextMail = 1, NextWord = 1;
+		public long NextUid = 1200000000001, NextLevel = 10000001, NextMail = 1, NextWord = 1;
 		public int StartDay = Today();
 
 		public static long NowMs() { return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(); }
