@@ -236,6 +236,7 @@ namespace SpyServer
 			return string.Join(";", e);
 		}
 
+		// A level without a creator role (the seed levels) is drawn with head 1 and flag 1, a new role's defaults.
 		public JObject LevelJson(Level l)
 		{
 			Role c = RoleOf(l.Creator);
@@ -244,7 +245,7 @@ namespace SpyServer
 				["level_id"] = l.Id, ["local_id"] = l.Local, ["name"] = l.Name, ["Public"] = l.Public, ["praise_count"] = l.Praise,
 				["trample_count"] = l.Trample, ["challenge_count"] = l.Challenge, ["successed_count"] = l.Success, ["failed_count"] = l.Failed,
 				["fastest_data"] = FastText(l), ["creator_uid"] = l.Creator, ["creator_name"] = c?.Nickname ?? string.Empty,
-				["creator_lv"] = (c?.Lv ?? 0).ToString(), ["creator_country"] = c?.Country ?? string.Empty, ["creator_head"] = c?.Head ?? string.Empty,
+				["creator_lv"] = (c?.Lv ?? 0).ToString(), ["creator_country"] = c?.Country ?? "1", ["creator_head"] = c?.Head ?? "1",
 			};
 		}
 
