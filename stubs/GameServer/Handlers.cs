@@ -38,7 +38,7 @@ namespace SpyServer
 				case 268435481: return new Writer(p).Str(st.Levels.TryGetValue(r.I64(), out Level dl) ? J(st.LevelJson(dl)) : string.Empty);
 				case 268435488: WorldChat(me, r); return null;
 				case 268435489: return WriteLevelWords(me, r);
-				case 268435490: { long id = r.I64(); return new Writer(p).Str(J(State.Numbered(st.Levels.TryGetValue(id, out Level l) ? l.Words : new List<JObject>(), 0))).I64(id); }
+				case 268435490: { long id = r.I64(); return new Writer(p).Str(J(State.Numbered(st.Words.TryGetValue(id, out List<JObject> w) ? w : new List<JObject>(), 0))).I64(id); }
 				case 268435491: return GetAccessory(me, r);
 				case 268435492: { long id = r.I64(); Mail m = st.Mails.Find(x => x.Id == id && x.Target == me.Uid); if (m != null) m.Read = true; return new Writer(p).I32(m != null ? 1 : 0).I64(id); }
 				case 268435493: return DeleteFriend(me, r);
@@ -291,9 +291,12 @@ namespace SpyServer
 		{
 			JObject j = JObject.Parse(r.Str());
 			string content = (string)j["content"] ?? string.Empty;
-			bool ok = cfg.LevelMsg == 1 && content.Trim().Length > 0 && long.TryParse((string)j["level_id"], out long id) && st.Levels.ContainsKey(id);
+			bool ok = long.TryParse((string)j["level_id"], out long id) && cfg.LevelMsg == 1 && content.Trim().Length > 0;
 			if (ok)
-				st.Levels[long.Parse((string)j["level_id"])].Words.Add(new JObject { ["word_id"] = st.NextWord++, ["content"] = content, ["source_uid"] = me.Uid, ["source_name"] = me.Nickname, ["source_head"] = me.Head, ["time"] = State.NowS() });
+			{
+				if (!st.Words.TryGetValue(id, out List<JObject> words)) st.Words[id] = words = new List<JObject>();
+				words.Add(new JObject { ["word_id"] = st.NextWord++, ["content"] = content, ["source_uid"] = me.Uid, ["source_name"] = me.Nickname, ["source_head"] = me.Head, ["time"] = State.NowS() });
+			}
 			return new Writer(268435489).I32(ok ? 1 : 0);
 		}
 

@@ -42,7 +42,6 @@ namespace SpyServer
 		public short Icon;
 		public byte[] Data;
 		public List<long[]> Fast = new List<long[]>();
-		public List<JObject> Words = new List<JObject>();
 	}
 
 	public class Mail
@@ -77,6 +76,7 @@ namespace SpyServer
 		public Dictionary<long, Level> Levels = new Dictionary<long, Level>();
 		public List<Mail> Mails = new List<Mail>();
 		public Dictionary<int, int[]> StoryVotes = new Dictionary<int, int[]>();
+		public Dictionary<long, List<JObject>> Words = new Dictionary<long, List<JObject>>();
 		public HashSet<string> UsedCodes = new HashSet<string>();
 		public List<string> Feedback = new List<string>(), Logs = new List<string>();
 		public JArray Notices = new JArray();
