@@ -331,8 +331,8 @@ namespace SpyServer
 			string c = r.Str().Trim();
 			Func<Level, bool> f = type switch
 			{
-				0 => l => l.Id.ToString() == c,
-				1 => l => c.Length > 0 && l.Name.Contains(c, StringComparison.OrdinalIgnoreCase),
+				0 => l => c.Length > 0 && l.Name.Contains(c, StringComparison.OrdinalIgnoreCase),
+				1 => l => l.Id.ToString() == c,
 				2 => l => c.Length > 0 && (st.RoleOf(l.Creator)?.Nickname ?? string.Empty).Contains(c, StringComparison.OrdinalIgnoreCase),
 				3 => l => l.Creator.ToString() == c,
 				_ => l => false,
