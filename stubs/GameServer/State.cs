@@ -18,7 +18,7 @@ namespace SpyServer
 	public class Role
 	{
 		public long Uid;
-		public string Nickname, Head, Country, Personage = "4001001", LvStar = "0", LoginData = "";
+		public string Nickname, Head, Country, Personage = "4001001", LvStar = "{}", LoginData = "";
 		public int Lv = 1, Gold, AccGold, Life, Disk, WorldDisk, Recruit, Praise, Trample, Slots = 3;
 		public long Created, LastLogin, LastOnline, LifeTime, InvitedBy;
 		public Dictionary<string, int> Items = new Dictionary<string, int>();
@@ -42,7 +42,6 @@ namespace SpyServer
 		public short Icon;
 		public byte[] Data;
 		public List<long[]> Fast = new List<long[]>();
-		public List<JObject> Words = new List<JObject>();
 	}
 
 	public class Mail
@@ -77,10 +76,11 @@ namespace SpyServer
 		public Dictionary<long, Level> Levels = new Dictionary<long, Level>();
 		public List<Mail> Mails = new List<Mail>();
 		public Dictionary<int, int[]> StoryVotes = new Dictionary<int, int[]>();
+		public Dictionary<long, List<JObject>> Words = new Dictionary<long, List<JObject>>();
 		public HashSet<string> UsedCodes = new HashSet<string>();
 		public List<string> Feedback = new List<string>(), Logs = new List<string>();
 		public JArray Notices = new JArray();
-		public long NextUid = 1200000000001, NextLevel = 1000001, NextMail = 1, NextWord = 1;
+		public long NextUid = 1200000000001, NextLevel = 10000001, NextMail = 1, NextWord = 1;
 		public int StartDay = Today();
 
 		public static long NowMs() { return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(); }
@@ -236,6 +236,7 @@ namespace SpyServer
 			return string.Join(";", e);
 		}
 
+		// A level without a creator role (the seed levels) is drawn with head 1 and flag 1, a new role's defaults.
 		public JObject LevelJson(Level l)
 		{
 			Role c = RoleOf(l.Creator);
@@ -244,7 +245,7 @@ namespace SpyServer
 				["level_id"] = l.Id, ["local_id"] = l.Local, ["name"] = l.Name, ["Public"] = l.Public, ["praise_count"] = l.Praise,
 				["trample_count"] = l.Trample, ["challenge_count"] = l.Challenge, ["successed_count"] = l.Success, ["failed_count"] = l.Failed,
 				["fastest_data"] = FastText(l), ["creator_uid"] = l.Creator, ["creator_name"] = c?.Nickname ?? string.Empty,
-				["creator_lv"] = (c?.Lv ?? 0).ToString(), ["creator_country"] = c?.Country ?? string.Empty, ["creator_head"] = c?.Head ?? string.Empty,
+				["creator_lv"] = (c?.Lv ?? 0).ToString(), ["creator_country"] = c?.Country ?? "1", ["creator_head"] = c?.Head ?? "1",
 			};
 		}
 
