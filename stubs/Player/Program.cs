@@ -23,6 +23,7 @@ static class Player
 	const int QuietFrames = 100;    // idle: the screen unchanged for this many frames
 	const int QuietMs = 600;        // and for this much real time (replies from the server)
 	const int MaxFrames = 900;      // at most this many frames after a command
+	const int KeyGap = 6;           // frames from one key to the next in one `key` command
 	static readonly string[] scenes = { "Logo", "Loading", "Announcement", "StoryShow", "MainScene", "UIScene", "EditorScene", "PlayScene" };
 	static readonly List<GameObject> roots = new List<GameObject>();
 	static readonly Stopwatch clock = Stopwatch.StartNew();
@@ -83,10 +84,20 @@ static class Player
 				if (!StageHost.Type(t, p.Length > 1 ? p[1] : "")) return "cannot type into " + p[0];
 				break;
 			case "key":
-				if (!Enum.TryParse(rest, true, out KeyCode k) || !Enum.IsDefined(k)) return "no key " + rest;
-				EngineHost.KeyDown(k);
-				Frame();
-				EngineHost.KeyUp(k);
+				var ks = new List<KeyCode>();
+				foreach (var name in rest.Split(' ', StringSplitOptions.RemoveEmptyEntries))
+				{
+					if (!Enum.TryParse(name, true, out KeyCode k) || !Enum.IsDefined(k)) return "no key " + name;
+					ks.Add(k);
+				}
+				if (ks.Count == 0) return "key NAME [NAME...]";
+				for (int i = 0; i < ks.Count; i++)
+				{
+					for (int j = 1; i > 0 && j < KeyGap; j++) Frame();
+					EngineHost.KeyDown(ks[i]);
+					Frame();
+					EngineHost.KeyUp(ks[i]);
+				}
 				break;
 			case "touch":
 				var n = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
