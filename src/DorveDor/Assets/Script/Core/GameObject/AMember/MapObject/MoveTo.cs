@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 在 time 秒内把物体从 from 移到 to, 结束时调用 MoveFinished 回调
+/// 在 time 秒内把物体从 from 移到 to, 结束时调用 MoveFinished 回调; 移动的是地图对象时, 站在它上面的对象随它一起移动 (MoveUpObj)
 /// </summary>
 public class MoveTo : MonoBehaviour
 {
@@ -10,6 +10,7 @@ public class MoveTo : MonoBehaviour
 	Vector3 m_From;
 	Vector3 m_To;
 	bool m_Moving;
+	BaseMapObject m_Obj;
 	CallBack_0 m_MoveFinished;
 
 	public static MoveTo Move(Component obj, float time, Vector3 from, Vector3 to)
@@ -19,6 +20,7 @@ public class MoveTo : MonoBehaviour
 		mt.m_From = from;
 		mt.m_To = to;
 		mt.m_Moving = true;
+		mt.m_Obj = obj as BaseMapObject;
 		return mt;
 	}
 
@@ -37,9 +39,11 @@ public class MoveTo : MonoBehaviour
 		if (m_TimeCount < m_Time)
 		{
 			transform.position = Vector3.Lerp(m_From, m_To, m_TimeCount / m_Time);
+			if (m_Obj != null) m_Obj.MoveUpObj();
 			return;
 		}
 		transform.position = m_To;
+		if (m_Obj != null) m_Obj.MoveUpObj();
 		Stop();
 		if (m_MoveFinished != null)
 		{
