@@ -690,6 +690,7 @@ namespace ZENDENOR
                 RoleData.max_gold = ro.max_gold;
                 RoleData.accumulated_gold = ro.accumulated_gold;
                 RoleData.life = ro.life;
+                FuiController.ui_LevelMode.FlushRes();
                 if (resp.isGetLife)
                 {
                     GameData.TaskData.daily_get_life+= resp.value;

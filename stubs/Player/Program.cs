@@ -156,13 +156,16 @@ static class Player
 		EngineHost.Step(Dt);
 	}
 
-	/// <summary>Runs frames until the scene and the screen (digits aside) stay the same for QuietFrames and QuietMs, or MaxFrames.</summary>
+	/// <summary>Runs frames until the scene and the screen (digits aside) stay the same for QuietFrames; then game time stands
+	/// still until QuietMs of real time have passed since the last change, and one more frame takes in what the server answered
+	/// meanwhile (a change starts the count again); at most MaxFrames. So the frames a command takes do not hang on the machine's speed.</summary>
 	static void Settle()
 	{
 		string last = Snap();
 		var still = Stopwatch.StartNew();
-		for (int n = 0, quiet = 0; n < MaxFrames && (quiet < QuietFrames || still.ElapsedMilliseconds < QuietMs) && !EngineHost.QuitRequested; n++)
+		for (int n = 0, quiet = 0; n < MaxFrames && quiet <= QuietFrames && !EngineHost.QuitRequested; n++)
 		{
+			if (quiet == QuietFrames && still.ElapsedMilliseconds < QuietMs) Thread.Sleep(QuietMs - (int)still.ElapsedMilliseconds);
 			Frame();
 			var s = Snap();
 			if (s == last) quiet++;
