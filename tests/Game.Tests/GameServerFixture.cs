@@ -41,6 +41,33 @@ public static class GameServerFixture
     }
 }
 
+/// <summary>Command lists the tests share: the start to the title, a new character, level mode.</summary>
+public static class Steps
+{
+    public static readonly string[] ToTitle = { "click StoryShowS1/NullButton", "click StoryShowS1/NullButton" };
+
+    /// <summary>From the start: a tourist login on a new device and a character of this name.</summary>
+    public static string[] NewRole(string name)
+    {
+        return Commands(ToTitle, new[] { "click FirstScreen/buttonList/tourist", "type Register/denglu_ban_01/font_04 " + name, "click Register/denglu_button_03" });
+    }
+
+    /// <summary>From the start: a new character, then Story on the title (level mode).</summary>
+    public static string[] ToLevelMode(string name)
+    {
+        return Commands(NewRole(name), new[] { "click FirstScreen/story" });
+    }
+
+    public static string[] Commands(params string[][] parts)
+    {
+        List<string> all = new List<string>();
+        foreach (string[] p in parts) all.AddRange(p);
+        return all.ToArray();
+    }
+
+    public static string NewDevice() { return "test-" + Guid.NewGuid().ToString("N").Substring(0, 8); }
+}
+
 /// <summary>Tests that run the game's code in this process share its static state: they run one after another.</summary>
 [CollectionDefinition("InProcess")]
 public class InProcessCollection { }

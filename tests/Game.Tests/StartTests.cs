@@ -5,21 +5,10 @@ using Xunit;
 /// <summary>Jobs 1-5: start, intro story, tourist login, character creation, title screen, played through the player stand-in.</summary>
 public class StartTests
 {
-    static readonly string[] ToTitle = { "click StoryShowS1/NullButton", "click StoryShowS1/NullButton" };
-
-    static string[] Commands(params string[][] parts)
-    {
-        List<string> all = new List<string>();
-        foreach (string[] p in parts) all.AddRange(p);
-        return all.ToArray();
-    }
-
-    static string NewDevice() { return "test-" + Guid.NewGuid().ToString("N").Substring(0, 8); }
-
     [Fact]
     public void StartLoadsTablesAndServerStatusThenTypesTheStory()
     {
-        string start = GameServerFixture.Play(NewDevice(), new string[0])[0];
+        string start = GameServerFixture.Play(Steps.NewDevice(), new string[0])[0];
 
         Assert.Contains("-- scene StoryShow", start);
         Assert.Contains("StoryShowS1/font_01 GTextField \"In 2XXX", start);
@@ -28,7 +17,7 @@ public class StartTests
     [Fact]
     public void AnotherVersionThanTheServersShowsTheUpdatePrompt()
     {
-        string start = GameServerFixture.Play(NewDevice(), new string[0], "0.9.0")[0];
+        string start = GameServerFixture.Play(Steps.NewDevice(), new string[0], "0.9.0")[0];
 
         Assert.Contains("-- scene Announcement", start);
         Assert.Contains("A new version is out. Please update.", start);
@@ -37,7 +26,7 @@ public class StartTests
     [Fact]
     public void FirstTapCompletesTheStoryAndTheSecondGoesToTheTitle()
     {
-        List<string> screens = GameServerFixture.Play(NewDevice(), ToTitle);
+        List<string> screens = GameServerFixture.Play(Steps.NewDevice(), Steps.ToTitle);
 
         Assert.DoesNotContain("take the Z Core back!", screens[0]);
         Assert.Contains("-- scene StoryShow", screens[1]);
@@ -49,7 +38,7 @@ public class StartTests
     [Fact]
     public void CharacterNamesAreCheckedBeforeTheRoleIsCreated()
     {
-        List<string> screens = GameServerFixture.Play(NewDevice(), Commands(ToTitle, new[] {
+        List<string> screens = GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.ToTitle, new[] {
             "click FirstScreen/buttonList/tourist",
             "type Register/denglu_ban_01/font_04 ", "click Register/denglu_button_03",
             "type Register/denglu_ban_01/font_04 AVeryLongAgentNameThatIsTooLong", "click Register/denglu_button_03",
@@ -65,11 +54,10 @@ public class StartTests
     [Fact]
     public void TouristLoginWithARoleGoesStraightInWithTheServersRoleData()
     {
-        string device = NewDevice();
-        GameServerFixture.Play(device, Commands(ToTitle, new[] {
-            "click FirstScreen/buttonList/tourist", "type Register/denglu_ban_01/font_04 Dave", "click Register/denglu_button_03" }));
+        string device = Steps.NewDevice();
+        GameServerFixture.Play(device, Steps.NewRole("Dave"));
 
-        List<string> screens = GameServerFixture.Play(device, Commands(ToTitle, new[] { "click FirstScreen/buttonList/tourist", "click FirstScreen/story" }));
+        List<string> screens = GameServerFixture.Play(device, Steps.Commands(Steps.ToTitle, new[] { "click FirstScreen/buttonList/tourist", "click FirstScreen/story" }));
 
         Assert.DoesNotContain("Register SUI_denglu_main", screens[3]);
         Assert.Contains("-- scene UIScene", screens[4]);
@@ -79,8 +67,7 @@ public class StartTests
     [Fact]
     public void TitleEscAsksToQuitAndCreateOpensCreateMode()
     {
-        List<string> screens = GameServerFixture.Play(NewDevice(), Commands(ToTitle, new[] {
-            "click FirstScreen/buttonList/tourist", "type Register/denglu_ban_01/font_04 Erin", "click Register/denglu_button_03",
+        List<string> screens = GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.NewRole("Erin"), new[] {
             "key Escape", "click TipsPop/tongyong_ban_tanchu_1/email_button_06", "click FirstScreen/create" }));
 
         Assert.Contains("\"Quit the game?\"", screens[6]);
