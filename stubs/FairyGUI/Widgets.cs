@@ -67,6 +67,7 @@ namespace FairyGUI
 		public GObject AddItemFromPool(string url)
 		{
 			var item = pool.TryGetValue(url, out var s) && s.Count > 0 ? s.Pop() : UIPackage.CreateObjectFromURL(url);
+			item.visible = true;
 			return AddChild(item);
 		}
 		public void RemoveChildToPool(GObject child)
