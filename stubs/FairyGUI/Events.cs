@@ -24,8 +24,9 @@ namespace FairyGUI
 		readonly List<Delegate> calls = new List<Delegate>();
 		public EventListener(EventDispatcher owner) { this.owner = owner; }
 		internal bool isEmpty => calls.Count == 0;
-		public void Add(EventCallback0 callback) => calls.Add(callback);
-		public void Add(EventCallback1 callback) => calls.Add(callback);
+		// Like FairyGUI (-= then +=): a handler it already holds is kept once, moved to the end.
+		public void Add(EventCallback0 callback) { calls.Remove(callback); calls.Add(callback); }
+		public void Add(EventCallback1 callback) { calls.Remove(callback); calls.Add(callback); }
 		public void Remove(EventCallback0 callback) => calls.Remove(callback);
 		public void Remove(EventCallback1 callback) => calls.Remove(callback);
 		public void Set(EventCallback0 callback) { Clear(); Add(callback); }
