@@ -44,7 +44,10 @@ namespace ZENDENOR
             long n = 0;
             foreach (char c in value)
             {
-                n = n * code.Length + code.IndexOf(c);
+                int d = code.IndexOf(c);
+                // 不是该进制的字符或超出long：不可能是ID，返回0（查无此人）
+                if (d < 0 || n > (long.MaxValue - d) / code.Length) return 0;
+                n = n * code.Length + d;
             }
             return n;
         }
