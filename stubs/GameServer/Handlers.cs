@@ -571,7 +571,7 @@ namespace SpyServer
 			JObject t = Cfg.Find("Config_taskone", "gametask_id", id);
 			if (t == null) return new Writer(268435556).I32(-1);
 			int group = (int)t["gametask_groupid"], need = (int)t["task_need"];
-			bool daily = (int)t["gametask_nature"] == 1;
+			bool daily = (int)t["gametask_nature"] != 2; // 1 (login, video) and 3 (the daily tab) start again each day; 2 are achievements
 			string field = group < State.Sched.Length ? State.Sched[group] : null;
 			bool ok = daily ? !me.Claimed.Contains(id) : field != null && (int)me.Task[field] == (int)t["taskgroup_nub"];
 			ok = ok && Done(me, group, need);

@@ -176,7 +176,7 @@ namespace SpyServer
 			r.A["babel_life"] = Cfg.I(Cfg.Find("Config_activityCondition", "activity_id", 8005001)?["activity_count"] ?? "5");
 			foreach (string k in TaskFields) if (k.StartsWith("daily_")) r.Task[k] = Counter(k) ? 0 : 1;
 			foreach (JObject t in Cfg.Rows("Config_taskone"))
-				if ((int)t["gametask_nature"] == 1 && Sched[(int)t["gametask_groupid"]] is string f && !Counter(f)) r.Task[f] = 1;
+				if ((int)t["gametask_nature"] != 2 && Sched[(int)t["gametask_groupid"]] is string f && !Counter(f)) r.Task[f] = 1;
 			r.Claimed.Clear();
 		}
 
