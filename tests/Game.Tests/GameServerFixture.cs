@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Text.RegularExpressions;
 using Xunit;
 
 [assembly: CollectionBehavior(MaxParallelThreads = 6)]
@@ -66,6 +67,34 @@ public static class Steps
     }
 
     public static string NewDevice() { return "test-" + Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+    /// <summary>
+    /// A level published by another player, made once for the tests that need one: a new device walks the editor
+    /// tutorial (slot 1), builds a path of floors to the target in slot 2, saves it, passes it with 3 discs from the
+    /// upload panel, publishes it and names it.
+    /// </summary>
+    public static readonly Lazy<(string Id, string Name, string Creator)> Published = new Lazy<(string, string, string)>(() =>
+    {
+        string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+        string upload = "EditorUpload/ranking_ban_paiming_all/ranking_ban_paiming_01/";
+        string ok = "click TipsPop/tongyong_ban_tanchu_1/email_button_12";
+        List<string> screens = GameServerFixture.Play(NewDevice(), Commands(NewRole("Pub" + tag), new[] {
+            "click FirstScreen/create", "click CreateMode/Zhizao_main/liat_01/0/Button",
+            "click TeachFourPanel/graph_touch", "click TeachFourPanel/graph_touch", "click TeachFourPanel/graph_touch", "click TeachFourPanel/graph_touch",
+            "touch 73 110 253 427", "click TeachFourPanel/graph_touch", "click TeachFourPanel/prop_touch",
+            "click TeachFourPanel/graph_touch", "click TeachFourPanel/graph_touch", "click TeachFourPanel/graph_touch", "click TeachFourPanel/graph_touch",
+            "click UIWorld/UpUI/Return", "click TeachFivePanel/graph_touch", "click TeachFivePanel/graph_touch", "click TeachFivePanel/graph_touch",
+            "click TeachFivePanel/graph_touch", "click TeachFivePanel/graph_touch", "click EditorUpload/bg",
+            "click CreateMode/Zhizao_main/liat_01/1/Button", "touch 73 110 360 533", "touch 159 110 360 747", "touch 200 110 360 853",
+            "click UIWorld/UpUI/Save", ok, "click UIWorld/UpUI/Return",
+            "click CreateMode/Zhizao_main/liat_01/1/Button", "click " + upload + "ranking_button2_shangchuan", ok,
+            "key S S A D D A W W W W W", "click WinPop/jiesuan_main_1/jiesuan_button_01", ok,
+            "type " + upload + "font_04 Lvl" + tag, ok, "click EditorUpload/bg" }));
+        string last = screens[screens.Count - 1];
+        Assert.Contains("\"Level published!\"", string.Join("", screens));
+        Assert.Contains("CreateMode/Zhizao_main/liat_01/1/font_01 GTextField \"Lvl" + tag + "\"", last);
+        return (Regex.Match(last, "liat_01/1/font_02 GTextField \"([0-9]+)\"").Groups[1].Value, "Lvl" + tag, "Pub" + tag);
+    });
 }
 
 /// <summary>Tests that run the game's code in this process share its static state: they run one after another.</summary>
