@@ -9,20 +9,21 @@ using Xunit;
 
 /// <summary>
 /// The game server stand-in, in this process, on the ports the game's ConnectConfig names: started once, shared by
-/// every test (each player runs on a device of its own, so test classes run side by side).
+/// every test (each player runs on a device of its own, so test classes run side by side). It reports ads on, so the
+/// game shows its video page; videos still answer "not shown" except under the AdsShownPlayer program.
 /// </summary>
 public static class GameServerFixture
 {
     static readonly Lazy<SpyServer.Server> server = new Lazy<SpyServer.Server>(() =>
-        SpyServer.ServerHost.Start(ConnectConfig.main_server_port, new Uri(ConnectConfig.main_server_url).Port));
+        SpyServer.ServerHost.Start(ConnectConfig.main_server_port, new Uri(ConnectConfig.main_server_url).Port, new SpyServer.Settings { Ads = 1 }));
 
     public static void Start() { _ = server.Value; }
 
     /// <summary>
     /// Runs the game under the player stand-in with these commands on a device of its own;
-    /// returns the screens it printed: [0] after the start, [i] after the i-th command.
+    /// returns the screens it printed: [0] after the start, [i] after the i-th command. program: the player program in the test bin.
     /// </summary>
-    public static List<string> Play(string device, IEnumerable<string> commands, string version = null)
+    public static List<string> Play(string device, IEnumerable<string> commands, string version = null, string program = "Player.dll")
     {
         Start();
         string data = Path.Combine(Path.GetTempPath(), "spy-" + device);
@@ -30,7 +31,7 @@ public static class GameServerFixture
         string file = Path.Combine(data, "commands.txt");
         File.WriteAllLines(file, commands);
         ProcessStartInfo psi = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
-        psi.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
+        psi.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, program));
         psi.ArgumentList.Add(file);
         psi.Environment["SPY_DATA"] = data;
         psi.Environment["SPY_DEVICE_ID"] = device;
