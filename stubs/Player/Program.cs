@@ -157,7 +157,7 @@ static class Player
 	}
 
 	/// <summary>Runs frames until the scene and the screen (digits aside) stay the same for QuietFrames; then game time stands
-	/// still until QuietMs of real time have passed since the last change, and one more frame takes in what the server answered
+	/// still until QuietMs of real time have passed since the last change and no HTTP request waits for its reply, and one more frame takes in what the server answered
 	/// meanwhile (a change starts the count again); at most MaxFrames. So the frames a command takes do not hang on the machine's speed.</summary>
 	static void Settle()
 	{
@@ -165,6 +165,7 @@ static class Player
 		var still = Stopwatch.StartNew();
 		for (int n = 0, quiet = 0; n < MaxFrames && quiet <= QuietFrames && !EngineHost.QuitRequested; n++)
 		{
+			while (quiet == QuietFrames && ZENDENOR.NetFrame.HttpConnect.Pending > 0 && still.ElapsedMilliseconds < 10000) Thread.Sleep(10);
 			if (quiet == QuietFrames && still.ElapsedMilliseconds < QuietMs) Thread.Sleep(QuietMs - (int)still.ElapsedMilliseconds);
 			Frame();
 			var s = Snap();

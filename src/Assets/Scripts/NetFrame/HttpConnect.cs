@@ -2,6 +2,7 @@ global using NetFrame = ZENDENOR.NetFrame;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 
 // HTTP 接口：POST 表单到 <服务器地址>/<apiName>，回复在主线程处理（见 HttpConnectResult）
@@ -30,6 +31,8 @@ namespace ZENDENOR.NetFrame
 
         private static HttpConnect instance;
         private HttpClient client = new HttpClient();
+        /// <summary>Requests sent and not yet answered (the player stand-in waits for them before it calls the game idle).</summary>
+        public static int Pending;
 
         public static HttpConnect GetInstance()
         {
@@ -44,6 +47,7 @@ namespace ZENDENOR.NetFrame
         {
             string url = (server == HttpServerSelected.MAIN ? ConnectConfig.main_server_url : server == HttpServerSelected.LEVELS ? ConnectConfig.levels_server_url : ConnectConfig.manage_server_url) + apiName;
             FormUrlEncodedContent form = new FormUrlEncodedContent(data ?? new Dictionary<string, string>());
+            Interlocked.Increment(ref Pending);
             Task<HttpResponseMessage> task = isPost ? client.PostAsync(url, form) : client.GetAsync(url + "?" + form.ReadAsStringAsync().Result);
             SocketHelper mainThread = SocketHelper.GetInstance();
             task.ContinueWith(delegate (Task<HttpResponseMessage> t)
@@ -54,6 +58,7 @@ namespace ZENDENOR.NetFrame
                     body = t.Result.Content.ReadAsByteArrayAsync().Result;
                 }
                 mainThread.Post(delegate () { HttpResp(apiName, data, body); });
+                Interlocked.Decrement(ref Pending);
             });
         }
 
