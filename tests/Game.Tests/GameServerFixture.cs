@@ -8,13 +8,14 @@ using Xunit;
 [assembly: CollectionBehavior(MaxParallelThreads = 6)]
 
 /// <summary>
-/// The game server stand-in, in this process, on the ports the game's ConnectConfig names: started once, shared by
+/// The game server stand-in, in this process, on the ports the game's ConnectConfig names, with the notice list of notices.json: started once, shared by
 /// every test (each player runs on a device of its own, so test classes run side by side).
 /// </summary>
 public static class GameServerFixture
 {
     static readonly Lazy<SpyServer.Server> server = new Lazy<SpyServer.Server>(() =>
-        SpyServer.ServerHost.Start(ConnectConfig.main_server_port, new Uri(ConnectConfig.main_server_url).Port));
+        SpyServer.ServerHost.Start(ConnectConfig.main_server_port, new Uri(ConnectConfig.main_server_url).Port,
+            new SpyServer.Settings { Notices = Path.Combine(SpyServer.Settings.Root(), "tests/Game.Tests/notices.json") }));
 
     public static void Start() { _ = server.Value; }
 
