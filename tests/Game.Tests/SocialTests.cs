@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Xunit;
+
+/// <summary>Jobs 9, 10, 21: leaderboards, friends, world chat, played through the player stand-in on devices of their own.</summary>
+public class SocialTests
+{
+    /// <summary>From the start on a device that has a character: tourist login, then Story (level mode).</summary>
+    public static readonly string[] Back = Steps.Commands(Steps.ToTitle, new[] { "click FirstScreen/buttonList/tourist", "click FirstScreen/story" });
+
+    public const string Ok = "click TipsPop/tongyong_ban_tanchu_1/email_button_12", Friends = "click LevelMode/list_01/#4",
+        Search = "click LevelMode/friend_ban_main/friend_ban_sousuo/ranking_button2_sousuo";
+
+    public static string Tag() { return Guid.NewGuid().ToString("N").Substring(0, 6); }
+
+    /// <summary>The first capture of the pattern in the screen.</summary>
+    public static string Read(string screen, string pattern) { return Regex.Match(screen, pattern).Groups[1].Value; }
+
+    /// <summary>The player ID shown on the player's own profile in level mode.</summary>
+    public static string PlayerId(string screen) { return Read(screen, "LevelMode/player_main/player_ban_002/font_13 GTextField \"([0-9A-Z]+)\""); }
+
+    /// <summary>A in level mode searches B's ID, opens B's profile and asks to be friends.</summary>
+    public static string[] Ask(string id)
+    {
+        return new[] { "type LevelMode/friend_ban_main/friend_ban_sousuo/font_02 " + id, Search, "click PlayerInfo/n1/data/friend_button_tianjia" };
+    }
+
+    /// <summary>B in level mode accepts the one request on the Requests tab.</summary>
+    public static readonly string[] Accept = { Friends, "click LevelMode/friend_ban_main/1", "click LevelMode/friend_ban_main/list_02/#0/friend_button_open" };
+
+    [Fact]
+    public void FriendFoundByTheIdOnHisProfileIsAskedAcceptedSentAHeartAndRemoved()
+    {
+        string tag = Tag(), a = Steps.NewDevice(), b = Steps.NewDevice(), nameA = "Fa" + tag, nameB = "Fb" + tag;
+        string id = PlayerId(GameServerFixture.Play(b, Steps.ToLevelMode(nameB))[6]);
+        List<string> sa = GameServerFixture.Play(a, Steps.Commands(Steps.ToLevelMode(nameA), new[] { Friends, "click LevelMode/friend_ban_main/2",
+            "type LevelMode/friend_ban_main/friend_ban_sousuo/font_02 Z" + id.Substring(1), Search }, Ask(id)));
+        List<string> sb = GameServerFixture.Play(b, Steps.Commands(Back, Accept, new[] {
+            "click LevelMode/friend_ban_main/0", "click LevelMode/friend_ban_main/list_01/#0/friend_button_xin" }));
+        List<string> sa2 = GameServerFixture.Play(a, Steps.Commands(Back, new[] { "click LevelMode/main_button_email", "click Email/email_main_youxiang/friend_button_close01",
+            Friends, "click LevelMode/friend_ban_main/list_01/#0/#3", "click InfoPop/Chit_ban_xinxi_1/list_01/#1" }));
+
+        Assert.Contains("friend_ban_sousuo SUI_friend_ban_sousuo [c1=1]", sa[10]);
+        Assert.Contains("PlayerInfo/n1/data/font_01 GTextField \"" + nameB + "\"", sa[12]);
+        Assert.Contains("PlayerInfo/n1/data/font_13 GTextField \"" + id + "\"", sa[12]);
+        Assert.Contains("\"Friend request sent.\"", sa[13]);
+        Assert.Matches("friend_ban_main/list_02/[0-9]+/font_02 GTextField \"" + nameA + "\"", sb[6]);
+        Assert.Matches("friend_ban_main/list_01/[0-9]+/font_02 GTextField \"" + nameA + "\"", sb[8]);
+        Assert.Contains("\"Sent.\"", sb[9]);
+        Assert.Contains("Email/email_main_youxiang/list_02/#0/font_01 GTextField \"" + nameB + "\"", sa2[5]);
+        Assert.Matches("friend_ban_main/list_01/[0-9]+/font_02 GTextField \"" + nameB + "\"", sa2[7]);
+        Assert.Contains("InfoPop/Chit_ban_xinxi_1/list_01/#1/font_02 GTextField \"Remove friend\"", sa2[8]);
+        Assert.DoesNotMatch("friend_ban_main/list_01/[0-9]+/font_02 GTextField \"" + nameB + "\"", sa2[9]);
+    }
+
+    [Fact]
+    public void APassOfAnotherPlayersLevelAndItsLikeShowInTheChallengeAndLikesTabs()
+    {
+        var level = Steps.Published.Value;
+        string name = "Rk" + Tag(), card = "CreateMode/Sousuo_main/list_02/" + level.Id + "/ranking_ban_paiming_04/1/";
+        List<string> s = GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.NewRole(name), new[] {
+            "click FirstScreen/create", "click CreateMode/list_01/#0/Zhizao_button_gkss", "type CreateMode/Sousuo_main/Sousuo_ban_01/font_02 " + level.Name,
+            "click CreateMode/Sousuo_main/Sousuo_button_fdj", "click " + card + "#1", "click " + card + "ranking_button2_tiaozhan", "key S S A D D A W W W W W",
+            "click WinPop/jiesuan_main_1/jiesuan_button_01", "click CreateMode/main_button_back", "click FirstScreen/story",
+            "click LevelMode/list_01/#3", "click LevelMode/ranking_ban_main/list_00/#2" }));
+        int liked = int.Parse(Read(s[10], Regex.Escape(card) + "#1/font_02 GTextField \"([0-9]+)\""));
+
+        Assert.Equal(int.Parse(Read(s[9], Regex.Escape(card) + "#1/font_02 GTextField \"([0-9]+)\"")) + 1, liked);
+        Assert.Contains("WinPop SUI_jiesuan_main", s[12]);
+        Assert.Matches("ranking_ban_main/list_01/[0-9]+/font_02 GTextField \"" + name + "\"", s[16]);
+        string row = "ranking_ban_main/list_03/" + level.Id + "/" + level.Id + "/";
+        Assert.Contains(row + "font_04 GTextInput \"" + level.Name + "\"", s[17]);
+        Assert.True(int.Parse(Read(s[17], row + "font_07 GTextField \"([0-9]+)\"")) >= liked);
+    }
+
+    [Fact]
+    public void AChatMessageWithAFilteredWordArrivesStarredOnAnotherDevice()
+    {
+        string tag = Tag(), sender = "Ct" + tag;
+        Task<List<string>> receiver = Task.Factory.StartNew(() => GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.ToLevelMode("Cr" + tag),
+            new[] { "frames 2400", "click Chit/NullCompont/SwitchButton" })), TaskCreationOptions.LongRunning);
+        GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.ToLevelMode(sender), new[] {
+            "click Chit/NullCompont/SwitchButton", "type Chit/Chit_main_1/font_02 Hi " + tag + ", shit happens", "click Chit/Chit_main_1/Task_button_04" }));
+
+        Assert.Matches("list_01/#[0-9]+/font_04 GTextField \"" + sender + "\"\nChit/Chit_main_1/list_01/#[0-9]+/font_05 GTextField \"Hi " + tag + ", \\*\\*\\* happens\"",
+            receiver.Result[8]);
+    }
+}
