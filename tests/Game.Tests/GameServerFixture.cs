@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Xunit;
 
 [assembly: CollectionBehavior(MaxParallelThreads = 6)]
@@ -14,7 +15,11 @@ using Xunit;
 public static class GameServerFixture
 {
     static readonly Lazy<SpyServer.Server> server = new Lazy<SpyServer.Server>(() =>
-        SpyServer.ServerHost.Start(ConnectConfig.main_server_port, new Uri(ConnectConfig.main_server_url).Port));
+    {
+        // each running test holds a pool thread while its player plays: enough more for the server's HTTP requests
+        ThreadPool.SetMinThreads(Environment.ProcessorCount + 16, Environment.ProcessorCount + 16);
+        return SpyServer.ServerHost.Start(ConnectConfig.main_server_port, new Uri(ConnectConfig.main_server_url).Port);
+    });
 
     public static void Start() { _ = server.Value; }
 
