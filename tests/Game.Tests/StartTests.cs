@@ -75,4 +75,27 @@ public class StartTests
         Assert.Contains("-- scene UIScene", screens[8]);
         Assert.Contains("CreateMode SUI_Editor_main", screens[8]);
     }
+
+    [Fact]
+    public void TheFirstLevelTutorialStepsThroughToItsEndAndDoesNotComeBack()
+    {
+        string device = Steps.NewDevice(), teach = "TeachThreePanel/Jiaoxue_dhk_main/teach/font_01 GTextField ";
+        List<string> s = GameServerFixture.Play(device, Steps.Commands(Steps.NewRole("Tu" + Guid.NewGuid().ToString("N").Substring(0, 6)), new[] {
+            "click TeachSix/teach", "click FirstScreen/story", "click TeachOnePanel/shou", "click TeachThreePanel/graph_touch",
+            "key D D D D D D D", "click TeachThreePanel/graph_touch", "click WinPop/jiesuan_main_1/jiesuan_button_01" }));
+        List<string> back = GameServerFixture.Play(device, Steps.Commands(Steps.ToTitle, new[] { "click FirstScreen/buttonList/tourist", "click FirstScreen/story" }));
+
+        Assert.Contains("TeachSix/teach/font_01 GTextField \"Tap Story to start your first mission.\"", s[5]);
+        Assert.DoesNotContain("\nTeachSix", s[6]);
+        Assert.Contains("TeachOnePanel/font_01 GTextField \"Tap the first level.\"", s[7]);
+        Assert.Contains("-- scene PlayScene", s[8]);
+        Assert.Contains(teach + "\"Swipe to move. Reach the target to clear the level.\"", s[8]);
+        Assert.DoesNotContain(teach, s[9]);
+        Assert.Contains(teach + "\"Level cleared! Well done, agent.\"", s[10]);
+        Assert.DoesNotContain("\nTeachThreePanel", s[11]);
+        Assert.DoesNotContain("\nTeach", s[12]);
+        Assert.DoesNotContain("\nTeach", back[3]);
+        Assert.Contains("-- scene UIScene", back[4]);
+        Assert.DoesNotContain("\nTeach", back[4]);
+    }
 }
