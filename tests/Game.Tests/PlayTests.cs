@@ -33,6 +33,7 @@ public class PlayTests
     [Fact]
     public void ARevivalForGoldBringsTheHeroBackAndASecondDeathGivesTheFailedPop()
     {
+        // after the fall the camera shows the floor tile the hero walked from at 467,512: a tap picks it, a second one revives there
         List<string> s = GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.ToLevelMode("Pd" + Levels.Tag()), new[] {
             Levels.Level1[0], "key W W", "click TipsPop/tongyong_ban_tanchu_1/email_button_06", "touch 467 512", "touch 467 512", "key D",
             "key W W", "click FailedPop/jiesuan_main_1/jiesuan_button_02", "click TryPlay/return" }));
