@@ -12,16 +12,9 @@ static class Create
         Ok = "click TipsPop/tongyong_ban_tanchu_1/email_button_12", Cancel = "click TipsPop/tongyong_ban_tanchu_1/email_button_06",
         Save = "click UIWorld/UpUI/Save", Return = "click UIWorld/UpUI/Return", Tryplay = "click UIWorld/UpUI/Tryplay";
 
-    /// <summary>
-    /// In create mode on a device that has not edited yet: opens this slot, where the editor tutorial starts, and walks it;
-    /// the tutorial saves its level there and ends with that slot's upload panel open (18 commands).
-    /// </summary>
-    public static string[] Tutorial(int slot)
-    {
-        string four = "click TeachFourPanel/graph_touch", five = "click TeachFivePanel/graph_touch";
-        return new[] { "click " + Slot + slot + "/Button", four, four, four, four, "touch 73 110 253 427", four, "click TeachFourPanel/prop_touch",
-            four, four, four, four, Return, five, five, five, five, five };
-    }
+    /// <summary>In create mode on a device that has not edited yet: the editor and create mode tutorials in this slot;
+    /// they save their level there and end with that slot's upload panel open (18 commands).</summary>
+    public static string[] Tutorial(int slot) { return Steps.Commands(Steps.EditorTutorial(slot), Steps.CreateTutorial); }
 
     public static string Tag() { return Guid.NewGuid().ToString("N").Substring(0, 6); }
 

@@ -23,11 +23,8 @@ public static class EditorSteps
 
     public static List<string> Play(string device, params string[] commands)
     {
-        string tutorial = "click TeachFourPanel/graph_touch";
-        return GameServerFixture.Play(device, Steps.Commands(Steps.NewRole("Ed" + device.Substring(5, 6)), new[] {
-            "click FirstScreen/create", "click CreateMode/Zhizao_main/liat_01/0/Button", tutorial, tutorial, tutorial, tutorial,
-            "touch 73 110 253 427", tutorial, "click TeachFourPanel/prop_touch", tutorial, tutorial, tutorial, tutorial,
-            "click UIWorld/UpUI/Return", "click CreateMode/Zhizao_main/liat_01/1/Button" }, commands));
+        return GameServerFixture.Play(device, Steps.Commands(Steps.NewRole("Ed" + device.Substring(5, 6)), new[] { "click FirstScreen/create" },
+            Steps.EditorTutorial(0), new[] { "click CreateMode/Zhizao_main/liat_01/1/Button" }, commands));
     }
 
     public class Obj

@@ -7,25 +7,26 @@ using Xunit;
 public class EventsTests
 {
     [Fact]
-    public void RecommendedLevelPlayedFillsTheLivenessBarByItsDiscsAndTheChestWantsItsCount()
+    public void RecommendedLevelPlayedFillsTheLivenessBarByItsDiscsAndTheChestThenGivesItsReward()
     {
         var level = Steps.Published.Value;
-        string live = "LevelMode/huodong_main/huodong_main_02/huodong_ban_02/", chest = live + "List_01/#0";
+        string live = "LevelMode/huodong_main/huodong_main_02/huodong_ban_02/", chest = live + "List_01/#0", claim = "click " + live + "huodong_button_02";
         List<string> s = GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.ToLevelMode(Economy.Name("Lv")), new[] {
-            Economy.Events, "click LevelMode/huodong_main/huodong_button_main/list_01/#1",
+            Economy.Events, "click LevelMode/huodong_main/huodong_button_main/list_01/#1", claim,
             "click LevelMode/huodong_main/huodong_main_02/list_03/" + level.Id + "/ranking_ban_paiming_04/1/ranking_button2_tiaozhan",
-            "key S S A D D A W W W W W", "click WinPop/jiesuan_main_1/jiesuan_button_01", "click " + live + "huodong_button_02" }));
+            "key S S A D D A W W W W W", "click WinPop/jiesuan_main_1/jiesuan_button_01", claim }));
 
         Assert.Contains("LevelMode/huodong_main/huodong_main_02/list_03/" + level.Id + " ", s[8]);
         Match need = Regex.Match(Economy.Text(s[8], chest + "/font_01"), "^\\(0/([0-9]+)\\)$");
         Assert.True(need.Success);
-        int discs = Regex.Matches(s[10], "TryPlay/Loader_[0-9] GLoader \"ui://Z_flag_tx/ranking_pan_02\"").Count;
-        Assert.Contains("WinPop SUI_jiesuan_main", s[10]);
-        Assert.Equal("(" + discs + "/" + need.Groups[1].Value + ")", Economy.Text(s[11], chest + "/font_01"));
-        // One published level gives fewer discs than the first chest wants: its claim gives nothing.
-        Assert.True(discs < int.Parse(need.Groups[1].Value));
-        Assert.Contains(chest + " SUI_huodong_jiangli [c1=0]", s[12]);
-        Assert.DoesNotContain("You got", s[12]);
+        // below its count the chest gives nothing
+        Assert.DoesNotContain("You got", s[9]);
+        // the level's discs fill the bar; the chest then gives its reward
+        int discs = Regex.Matches(s[11], "TryPlay/Loader_[0-9] GLoader \"ui://Z_flag_tx/ranking_pan_02\"").Count;
+        Assert.Contains("WinPop SUI_jiesuan_main", s[11]);
+        Assert.Equal("(" + discs + "/" + need.Groups[1].Value + ")", Economy.Text(s[12], chest + "/font_01"));
+        Assert.Contains(Economy.Pop + "\"You got:", s[13]);
+        Assert.Contains("/>x" + Economy.Text(s[8], chest + "/font_02") + "\"", s[13]);
     }
 
     [Fact]

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Xunit;
 
 [assembly: CollectionBehavior(MaxParallelThreads = 6)]
@@ -15,8 +16,12 @@ using Xunit;
 public static class GameServerFixture
 {
     static readonly Lazy<SpyServer.Server> server = new Lazy<SpyServer.Server>(() =>
-        SpyServer.ServerHost.Start(ConnectConfig.main_server_port, new Uri(ConnectConfig.main_server_url).Port,
-            new SpyServer.Settings { Notices = Path.Combine(SpyServer.Settings.Root(), "tests/Game.Tests/notices.json"), Ads = 1 }));
+    {
+        // each running test holds a pool thread while its player plays: enough more for the server's HTTP requests
+        ThreadPool.SetMinThreads(Environment.ProcessorCount + 16, Environment.ProcessorCount + 16);
+        return SpyServer.ServerHost.Start(ConnectConfig.main_server_port, new Uri(ConnectConfig.main_server_url).Port,
+            new SpyServer.Settings { Notices = Path.Combine(SpyServer.Settings.Root(), "tests/Game.Tests/notices.json"), Ads = 1 });
+    });
 
     public static void Start() { _ = server.Value; }
 
@@ -71,6 +76,21 @@ public static class Steps
     public static string NewDevice() { return "test-" + Guid.NewGuid().ToString("N").Substring(0, 8); }
 
     /// <summary>
+    /// In create mode on a device that has not edited yet: opens this slot, where the editor tutorial starts, and walks
+    /// it (it places a floor and saves the level there), ending with Return (14 commands).
+    /// </summary>
+    public static string[] EditorTutorial(int slot)
+    {
+        string four = "click TeachFourPanel/graph_touch";
+        return new[] { "click CreateMode/Zhizao_main/liat_01/" + slot + "/Button", four, four, four, four, "touch 73 110 253 427", four,
+            "click TeachFourPanel/prop_touch", four, four, four, four, "click UIWorld/UpUI/Return" };
+    }
+
+    /// <summary>After EditorTutorial: the create mode tutorial's five steps; they end with the level's upload panel open.</summary>
+    public static readonly string[] CreateTutorial = { "click TeachFivePanel/graph_touch", "click TeachFivePanel/graph_touch",
+        "click TeachFivePanel/graph_touch", "click TeachFivePanel/graph_touch", "click TeachFivePanel/graph_touch" };
+
+    /// <summary>
     /// A level published by another player, made once for the tests that need one: a new device walks the editor
     /// tutorial (slot 1), builds a path of floors to the target in slot 2, saves it, passes it with 3 discs from the
     /// upload panel, publishes it and names it.
@@ -81,12 +101,7 @@ public static class Steps
         string upload = "EditorUpload/ranking_ban_paiming_all/ranking_ban_paiming_01/";
         string ok = "click TipsPop/tongyong_ban_tanchu_1/email_button_12";
         List<string> screens = GameServerFixture.Play(NewDevice(), Commands(NewRole("Pub" + tag), new[] {
-            "click FirstScreen/create", "click CreateMode/Zhizao_main/liat_01/0/Button",
-            "click TeachFourPanel/graph_touch", "click TeachFourPanel/graph_touch", "click TeachFourPanel/graph_touch", "click TeachFourPanel/graph_touch",
-            "touch 73 110 253 427", "click TeachFourPanel/graph_touch", "click TeachFourPanel/prop_touch",
-            "click TeachFourPanel/graph_touch", "click TeachFourPanel/graph_touch", "click TeachFourPanel/graph_touch", "click TeachFourPanel/graph_touch",
-            "click UIWorld/UpUI/Return", "click TeachFivePanel/graph_touch", "click TeachFivePanel/graph_touch", "click TeachFivePanel/graph_touch",
-            "click TeachFivePanel/graph_touch", "click TeachFivePanel/graph_touch", "click EditorUpload/bg",
+            "click FirstScreen/create" }, EditorTutorial(0), CreateTutorial, new[] { "click EditorUpload/bg",
             "click CreateMode/Zhizao_main/liat_01/1/Button", "touch 73 110 360 533", "touch 159 110 360 747", "touch 200 110 360 853",
             "click UIWorld/UpUI/Save", ok, "click UIWorld/UpUI/Return",
             "click CreateMode/Zhizao_main/liat_01/1/Button", "click " + upload + "ranking_button2_shangchuan", ok,
