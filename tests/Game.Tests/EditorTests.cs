@@ -17,7 +17,6 @@ using ZENDENOR.NetFrame;
 /// </summary>
 public static class EditorSteps
 {
-    public const string Ok = "click TipsPop/tongyong_ban_tanchu_1/email_button_12";
     /// <summary>The screens' index after the start's Return (create mode).</summary>
     public const int Returned = 19;
 
@@ -95,8 +94,8 @@ public class EditorPaletteTests
         string device = Steps.NewDevice();
         List<string> screens = EditorSteps.Play(device,
             "touch 520 234", "touch 361 110 573 747",
-            "touch 361 110", EditorSteps.Ok, EditorSteps.Ok,
-            "touch 520 234", "touch 361 110 467 747", "click UIWorld/UpUI/Save", EditorSteps.Ok, "click UIWorld/UpUI/Return");
+            "touch 361 110", Steps.Ok, Steps.Ok,
+            "touch 520 234", "touch 361 110 467 747", "click UIWorld/UpUI/Save", Steps.Ok, "click UIWorld/UpUI/Return");
 
         int price = int.Parse(Regex.Match(screens[23], "Unlock Crystal\\?.*x([0-9]+)\"").Groups[1].Value);
         Assert.Contains("\"Unlocked!\"", screens[24]);
@@ -120,7 +119,7 @@ public class EditorPaletteTests
             // a wormhole to (0.5,-1.5); a gear arm (group 3 scrolled) to (-1.5,-1.5), then a stone onto its arm cell (-1.5,-0.5)
             "touch 371 234", "touch 73 110 467 533",
             "touch 371 234", "touch 648 110 100 110", "touch 390 110 253 533", "touch 223 234", "touch 504 110 253 640",
-            "click UIWorld/UpUI/Save", EditorSteps.Ok);
+            "click UIWorld/UpUI/Save", Steps.Ok);
 
         List<EditorSteps.Obj> level = EditorSteps.SavedLevel(device);
         Assert.Equal("Prop_006 Prop_010", EditorSteps.Cell(level, 1.5f, 1.5f));
@@ -166,7 +165,7 @@ public class EditorObjectTests
             // a guard onto F: its path 2 cells right, then 1 down
             "touch 371 234", "touch 648 110 100 110", "touch 677 110 360 747",
             "touch 360 747", ui + "Path(Clone)", "touch 360 747 573 747", "touch 573 747 573 640", ui + "Path(Clone)", "touch 100 1100",
-            "click UIWorld/UpUI/Save", EditorSteps.Ok);
+            "click UIWorld/UpUI/Save", Steps.Ok);
 
         List<EditorSteps.Obj> level = EditorSteps.SavedLevel(device);
         EditorSteps.Obj turret = EditorSteps.On(level, "Prop_009", 0.5f, 0.5f);
@@ -197,9 +196,9 @@ public class EditorChangeTests
             // the disc (0.5,-3.5) dragged onto the palette; the disc (-1.5,-3.5) selected and deleted by its button
             "touch 467 320 467 100", "touch 253 320", "click UIWorld/MapObjUI/False(Clone)",
             // a wormhole to (1.5,-3.5) (its pair to (2.5,-3.5)), dragged to the never-used (1.5,-1.5); save
-            "touch 371 234", "touch 73 110 680 747", "touch 680 747 680 960", "click UIWorld/UpUI/Save", EditorSteps.Ok,
+            "touch 371 234", "touch 73 110 680 747", "touch 680 747 680 960", "click UIWorld/UpUI/Save", Steps.Ok,
             // the eraser on the floor left at (0.5,-3.5); Return; Save
-            "click UIWorld/UpUI/Eraser", "touch 573 747", "click UIWorld/UpUI/Eraser", "click UIWorld/UpUI/Return", EditorSteps.Ok);
+            "click UIWorld/UpUI/Eraser", "touch 573 747", "click UIWorld/UpUI/Eraser", "click UIWorld/UpUI/Return", Steps.Ok);
 
         Assert.Contains("\"Save the level?\"", screens[36]);
         Assert.Contains("CreateMode SUI_Editor_main", screens[37]);
@@ -220,7 +219,7 @@ public class EditorChangeTests
         List<string> screens = EditorSteps.Play(device,
             // a stone to (1.5,1.5), a bomb to (2.5,1.5); undo both, redo the stone; Return; Save
             "touch 223 234", "touch 504 110 573 853", "touch 223 234", "touch 73 110 680 853",
-            "click UIWorld/UpUI/Undo", "click UIWorld/UpUI/Undo", "click UIWorld/UpUI/Redo", "click UIWorld/UpUI/Return", EditorSteps.Ok);
+            "click UIWorld/UpUI/Undo", "click UIWorld/UpUI/Undo", "click UIWorld/UpUI/Redo", "click UIWorld/UpUI/Return", Steps.Ok);
 
         Assert.DoesNotContain("Save the level?", screens[EditorSteps.Returned]);
         Assert.Contains("CreateMode SUI_Editor_main", screens[EditorSteps.Returned]);

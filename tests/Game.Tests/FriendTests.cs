@@ -9,10 +9,10 @@ public class FriendTests
     /// <summary>Two new players made friends once for these tests: B shows its player ID in level mode, A searches it and asks, B accepts.</summary>
     static readonly Lazy<(string A, string NameA, string B, string NameB)> Pair = new Lazy<(string, string, string, string)>(() =>
     {
-        string tag = SocialTests.Tag(), a = Steps.NewDevice(), b = Steps.NewDevice();
+        string tag = Steps.Tag(), a = Steps.NewDevice(), b = Steps.NewDevice();
         string id = SocialTests.PlayerId(GameServerFixture.Play(b, Steps.ToLevelMode("Mb" + tag))[6]);
         GameServerFixture.Play(a, Steps.Commands(Steps.ToLevelMode("Ma" + tag), new[] { SocialTests.Friends, "click LevelMode/friend_ban_main/2" }, SocialTests.Ask(id)));
-        Assert.Matches("friend_ban_main/list_01/[0-9]+/font_02 GTextField \"Ma" + tag + "\"", GameServerFixture.Play(b, Steps.Commands(SocialTests.Back, SocialTests.Accept))[7]);
+        Assert.Matches("friend_ban_main/list_01/[0-9]+/font_02 GTextField \"Ma" + tag + "\"", GameServerFixture.Play(b, Steps.Commands(Steps.Returning, SocialTests.Accept))[7]);
         return (a, "Ma" + tag, b, "Mb" + tag);
     });
 
@@ -21,14 +21,14 @@ public class FriendTests
     {
         var level = Steps.Published.Value;
         var p = Pair.Value;
-        string tag = SocialTests.Tag(), card = "PlayerInfo/n1/list_01/#0/", likes = Regex.Escape(card) + "friend_ban_01/[#0-9]+/font_02 GTextField \"([0-9]+)\"";
+        string tag = Steps.Tag(), card = "PlayerInfo/n1/list_01/#0/", likes = Regex.Escape(card) + "friend_ban_01/[#0-9]+/font_02 GTextField \"([0-9]+)\"";
         List<string> s = GameServerFixture.Play(p.A, Steps.Commands(Steps.ToTitle, new[] { "click FirstScreen/buttonList/tourist", "click FirstScreen/create",
             "click CreateMode/list_01/#0/Zhizao_button_gkss", "type CreateMode/Sousuo_main/Sousuo_ban_01/font_02 " + level.Name, "click CreateMode/Sousuo_main/Sousuo_button_fdj",
             "click CreateMode/Sousuo_main/list_02/" + level.Id + "/" + level.Id + "/ranking_button_kong01", "click " + card + "friend_ban_01/#5",
             "click " + card + "friend_ban_023/friend_ban_03/ranking_button2_shoucang/button", "click " + card + "friend_ban_01/0",
             "type " + card + "friend_ban_023/friend_ban_02/font_06 Nice " + tag, "click " + card + "friend_ban_023/friend_ban_02/ranking_button2_liuyan",
             "click " + card + "friend_ban_01/ranking_button2_fenxiang", "click EmailShare/email_main_gkfenxiang/list_01/#0", "click EmailShare/email_main_gkfenxiang/n15" }));
-        List<string> sb = GameServerFixture.Play(p.B, Steps.Commands(SocialTests.Back, new[] { "click LevelMode/main_button_email", "click Email/email_main_youxiang/list_01/#0" }));
+        List<string> sb = GameServerFixture.Play(p.B, Steps.Commands(Steps.Returning, new[] { "click LevelMode/main_button_email", "click Email/email_main_youxiang/list_01/#0" }));
 
         Assert.Contains("PlayerInfo/n1/data/font_01 GTextField \"" + level.Creator + "\"", s[8]);
         Assert.Equal(int.Parse(SocialTests.Read(s[8], likes)) + 1, int.Parse(SocialTests.Read(s[9], likes)));
@@ -44,11 +44,11 @@ public class FriendTests
     public void APrivateMailToAFriendArrivesWithItsTextAndAnEmptyOneIsNotSent()
     {
         var p = Pair.Value;
-        string text = "Meet at the docks " + SocialTests.Tag(), write = "SendEmail/email_main_write_1/";
-        List<string> sb = GameServerFixture.Play(p.B, Steps.Commands(SocialTests.Back, new[] { SocialTests.Friends,
+        string text = "Meet at the docks " + Steps.Tag(), write = "SendEmail/email_main_write_1/";
+        List<string> sb = GameServerFixture.Play(p.B, Steps.Commands(Steps.Returning, new[] { SocialTests.Friends,
             "click LevelMode/friend_ban_main/list_01/#0/#3", "click InfoPop/Chit_ban_xinxi_1/list_01/#2",
             "click " + write + "email_button_09", "type " + write + "font_03 " + text, "click " + write + "email_button_09" }));
-        List<string> sa = GameServerFixture.Play(p.A, Steps.Commands(SocialTests.Back, new[] { "click LevelMode/main_button_email" }));
+        List<string> sa = GameServerFixture.Play(p.A, Steps.Commands(Steps.Returning, new[] { "click LevelMode/main_button_email" }));
 
         Assert.Contains("InfoPop/Chit_ban_xinxi_1/list_01/#2/font_02 GTextField \"Send mail\"", sb[6]);
         Assert.Contains(write, sb[8]);
@@ -63,10 +63,10 @@ public class FriendTests
     public void AHeartsLifeClaimedFromTheMailboxRaisesTheLivesThenItIsDeletedAndTheNoticesAreListed()
     {
         var p = Pair.Value;
-        GameServerFixture.Play(p.A, Steps.Commands(SocialTests.Back, new[] { SocialTests.Friends, "click LevelMode/friend_ban_main/list_01/#0/friend_button_xin" }));
+        GameServerFixture.Play(p.A, Steps.Commands(Steps.Returning, new[] { SocialTests.Friends, "click LevelMode/friend_ban_main/list_01/#0/friend_button_xin" }));
         string box = "Email/email_main_youxiang/", lives = "LevelMode/main_heart/font_01 GTextField \"([0-9]+)\"";
-        List<string> s = GameServerFixture.Play(p.B, Steps.Commands(SocialTests.Back, new[] { "click LevelMode/main_button_email", "click " + box + "email_button_02",
-            "click " + box + "list_02/#0", SocialTests.Ok, "click " + box + "email_button_04", "click " + box + "email_button_02_1" }));
+        List<string> s = GameServerFixture.Play(p.B, Steps.Commands(Steps.Returning, new[] { "click LevelMode/main_button_email", "click " + box + "email_button_02",
+            "click " + box + "list_02/#0", Steps.Ok, "click " + box + "email_button_04", "click " + box + "email_button_02_1" }));
 
         Assert.Contains(box + "list_02/#0/font_01 GTextField \"" + p.NameA + "\"", s[6]);
         Assert.Contains(box + "list_02/#0/font_02 GTextField \"Life x1\"", s[6]);

@@ -54,6 +54,12 @@ public static class Steps
 {
     public static readonly string[] ToTitle = { "click StoryShowS1/NullButton", "click StoryShowS1/NullButton" };
 
+    /// <summary>From the start on a device that has a character: tourist login, then Story (level mode).</summary>
+    public static readonly string[] Returning = Commands(ToTitle, new[] { "click FirstScreen/buttonList/tourist", "click FirstScreen/story" });
+
+    /// <summary>OK on a prompt.</summary>
+    public const string Ok = "click TipsPop/tongyong_ban_tanchu_1/email_button_12";
+
     /// <summary>From the start: a tourist login on a new device and a character of this name.</summary>
     public static string[] NewRole(string name)
     {
@@ -74,6 +80,20 @@ public static class Steps
     }
 
     public static string NewDevice() { return "test-" + Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+    /// <summary>A random tag that keeps names and texts of one test apart from the others' on the shared server.</summary>
+    public static string Tag() { return Guid.NewGuid().ToString("N").Substring(0, 6); }
+
+    /// <summary>The text shown at this path (it must be on the screen).</summary>
+    public static string Text(string screen, string path)
+    {
+        Match m = Regex.Match(screen, "(?m)^" + Regex.Escape(path) + " \\S+ \"([^\"]*)\"");
+        Assert.True(m.Success, path + " is not on the screen");
+        return m.Groups[1].Value;
+    }
+
+    /// <summary>The first number in the text shown at this path.</summary>
+    public static int Number(string screen, string path) { return int.Parse(Regex.Match(Text(screen, path), "[0-9]+").Value); }
 
     /// <summary>
     /// In create mode on a device that has not edited yet: opens this slot, where the editor tutorial starts, and walks
@@ -99,14 +119,13 @@ public static class Steps
     {
         string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
         string upload = "EditorUpload/ranking_ban_paiming_all/ranking_ban_paiming_01/";
-        string ok = "click TipsPop/tongyong_ban_tanchu_1/email_button_12";
-        List<string> screens = GameServerFixture.Play(NewDevice(), Commands(NewRole("Pub" + tag), new[] {
+                List<string> screens = GameServerFixture.Play(NewDevice(), Commands(NewRole("Pub" + tag), new[] {
             "click FirstScreen/create" }, EditorTutorial(0), CreateTutorial, new[] { "click EditorUpload/bg",
             "click CreateMode/Zhizao_main/liat_01/1/Button", "touch 73 110 360 533", "touch 159 110 360 747", "touch 200 110 360 853",
-            "click UIWorld/UpUI/Save", ok, "click UIWorld/UpUI/Return",
-            "click CreateMode/Zhizao_main/liat_01/1/Button", "click " + upload + "ranking_button2_shangchuan", ok,
-            "key S S A D D A W W W W W", "click WinPop/jiesuan_main_1/jiesuan_button_01", ok,
-            "type " + upload + "font_04 Lvl" + tag, ok, "click EditorUpload/bg" }));
+            "click UIWorld/UpUI/Save", Ok, "click UIWorld/UpUI/Return",
+            "click CreateMode/Zhizao_main/liat_01/1/Button", "click " + upload + "ranking_button2_shangchuan", Ok,
+            "key S S A D D A W W W W W", "click WinPop/jiesuan_main_1/jiesuan_button_01", Ok,
+            "type " + upload + "font_04 Lvl" + tag, Ok, "click EditorUpload/bg" }));
         string last = screens[screens.Count - 1];
         Assert.Contains("\"Level published!\"", string.Join("", screens));
         Assert.Contains("CreateMode/Zhizao_main/liat_01/1/font_01 GTextField \"Lvl" + tag + "\"", last);

@@ -9,7 +9,7 @@ public class PlayTests
     [Fact]
     public void WinPopRecordsThePassOpensTheNextLevelAndTakesALikeAndAComment()
     {
-        string name = "Pw" + Levels.Tag(), words = "Nice " + Levels.Tag();
+        string name = "Pw" + Steps.Tag(), words = "Nice " + Steps.Tag();
         string talk = "WinPop/jiesuan_main_1/ranking_ban_paiming_02/ranking_ban_paiming_03/";
         List<string> s = GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.ToLevelMode(name), Levels.Level1, new[] {
             Levels.Next, "key D D D D D D D D D D W W D D W W W S S D D X X X X X X X X X X D D D D D D D",
@@ -34,7 +34,7 @@ public class PlayTests
     public void ARevivalForGoldBringsTheHeroBackAndASecondDeathGivesTheFailedPop()
     {
         // after the fall the camera shows the floor tile the hero walked from at 467,512: a tap picks it, a second one revives there
-        List<string> s = GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.ToLevelMode("Pd" + Levels.Tag()), new[] {
+        List<string> s = GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.ToLevelMode("Pd" + Steps.Tag()), new[] {
             Levels.Level1[0], "key W W", "click TipsPop/tongyong_ban_tanchu_1/email_button_06", "touch 467 512", "touch 467 512", "key D",
             "key W W", "click FailedPop/jiesuan_main_1/jiesuan_button_02", "click TryPlay/return" }));
 
@@ -51,9 +51,9 @@ public class PlayTests
     [Fact]
     public void TheBarAsksBeforeLeavingAfterAMoveRestartsForALifeAndTogglesTheOverview()
     {
-        List<string> s = GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.ToLevelMode("Pb" + Levels.Tag()), new[] {
+        List<string> s = GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.ToLevelMode("Pb" + Steps.Tag()), new[] {
             Levels.Level1[0], "key D D", "click TryPlay/return", "click TipsPop/tongyong_ban_tanchu_1/email_button_06",
-            "click TryPlay/flush", Levels.Ok, "click TryPlay/scaleScreen", "click TipsPop/tongyong_ban_tanchu_1/email_button_06",
+            "click TryPlay/flush", Steps.Ok, "click TryPlay/scaleScreen", "click TipsPop/tongyong_ban_tanchu_1/email_button_06",
             "click TryPlay/scaleScreen", "click TryPlay/return" }));
 
         Assert.Contains("TryPlay/Head/text GTextField \"30\"", s[7]);
@@ -79,7 +79,7 @@ public class MechanicsTests
     [Fact]
     public void SwipesCratesKeysBombsLeversWormholesIceCrackedFloorsSwitchesAndAMovingFloor()
     {
-        List<string> s = GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.ToLevelMode("Pm" + Levels.Tag()), new[] {
+        List<string> s = GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.ToLevelMode("Pm" + Steps.Tag()), new[] {
             Levels.Level1[0], "touch 360 640 460 640", "touch 360 640 460 645", "key D D D D W S D", Levels.Next,
             // Training Camp 2: a key opens the chest, the chest the hidden floor
             "key D D D D D D D D D D W W D D W W W S S D D X X X X X X X X X X D D D D D D D", Levels.Next,
@@ -113,13 +113,10 @@ public class MechanicsTests
 public static class Levels
 {
     public const string Back = "click WinPop/jiesuan_main_1/jiesuan_button_01", Next = "click WinPop/jiesuan_main_1/jiesuan_button_03";
-    public const string Ok = "click TipsPop/tongyong_ban_tanchu_1/email_button_12";
     public static readonly string[] Level1 = { "click LevelMode/main_tihuanxx/list_2_T/0", "key D D D D D D W S D" };
     public static readonly string[] Docks = { "click LevelMode/main_tihuanxx/list_1/1", "click LevelMode/main_tihuanxx/list_2/0",
         "key W S D D D D W D S S D W D", Next, "key W S D X X X X W S S D W" };
 
     /// <summary>Discs collected so far, as the in-level bar shows them.</summary>
     public static int Discs(string screen) { return Regex.Matches(screen, "\nTryPlay/Loader_[0-9] ").Count; }
-
-    public static string Tag() { return Guid.NewGuid().ToString("N").Substring(0, 6); }
 }

@@ -7,13 +7,8 @@ using Xunit;
 /// <summary>Jobs 9, 10, 21: leaderboards, friends, world chat, played through the player stand-in on devices of their own.</summary>
 public class SocialTests
 {
-    /// <summary>From the start on a device that has a character: tourist login, then Story (level mode).</summary>
-    public static readonly string[] Back = Steps.Commands(Steps.ToTitle, new[] { "click FirstScreen/buttonList/tourist", "click FirstScreen/story" });
-
-    public const string Ok = "click TipsPop/tongyong_ban_tanchu_1/email_button_12", Friends = "click LevelMode/list_01/#4",
+    public const string Friends = "click LevelMode/list_01/#4",
         Search = "click LevelMode/friend_ban_main/friend_ban_sousuo/ranking_button2_sousuo";
-
-    public static string Tag() { return Guid.NewGuid().ToString("N").Substring(0, 6); }
 
     /// <summary>The first capture of the pattern in the screen.</summary>
     public static string Read(string screen, string pattern) { return Regex.Match(screen, pattern).Groups[1].Value; }
@@ -33,13 +28,13 @@ public class SocialTests
     [Fact]
     public void FriendFoundByTheIdOnHisProfileIsAskedAcceptedSentAHeartAndRemoved()
     {
-        string tag = Tag(), a = Steps.NewDevice(), b = Steps.NewDevice(), nameA = "Fa" + tag, nameB = "Fb" + tag;
+        string tag = Steps.Tag(), a = Steps.NewDevice(), b = Steps.NewDevice(), nameA = "Fa" + tag, nameB = "Fb" + tag;
         string id = PlayerId(GameServerFixture.Play(b, Steps.ToLevelMode(nameB))[6]);
         List<string> sa = GameServerFixture.Play(a, Steps.Commands(Steps.ToLevelMode(nameA), new[] { Friends, "click LevelMode/friend_ban_main/2",
             "type LevelMode/friend_ban_main/friend_ban_sousuo/font_02 Z" + id.Substring(1), Search }, Ask(id)));
-        List<string> sb = GameServerFixture.Play(b, Steps.Commands(Back, Accept, new[] {
+        List<string> sb = GameServerFixture.Play(b, Steps.Commands(Steps.Returning, Accept, new[] {
             "click LevelMode/friend_ban_main/0", "click LevelMode/friend_ban_main/list_01/#0/friend_button_xin" }));
-        List<string> sa2 = GameServerFixture.Play(a, Steps.Commands(Back, new[] { "click LevelMode/main_button_email", "click Email/email_main_youxiang/friend_button_close01",
+        List<string> sa2 = GameServerFixture.Play(a, Steps.Commands(Steps.Returning, new[] { "click LevelMode/main_button_email", "click Email/email_main_youxiang/friend_button_close01",
             Friends, "click LevelMode/friend_ban_main/list_01/#0/#3", "click InfoPop/Chit_ban_xinxi_1/list_01/#1" }));
 
         Assert.Contains("friend_ban_sousuo SUI_friend_ban_sousuo [c1=1]", sa[10]);
@@ -59,7 +54,7 @@ public class SocialTests
     public void APassOfAnotherPlayersLevelAndItsLikeShowInTheChallengeAndLikesTabs()
     {
         var level = Steps.Published.Value;
-        string name = "Rk" + Tag(), card = "CreateMode/Sousuo_main/list_02/" + level.Id + "/ranking_ban_paiming_04/1/";
+        string name = "Rk" + Steps.Tag(), card = "CreateMode/Sousuo_main/list_02/" + level.Id + "/ranking_ban_paiming_04/1/";
         List<string> s = GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.NewRole(name), new[] {
             "click FirstScreen/create", "click CreateMode/list_01/#0/Zhizao_button_gkss", "type CreateMode/Sousuo_main/Sousuo_ban_01/font_02 " + level.Name,
             "click CreateMode/Sousuo_main/Sousuo_button_fdj", "click " + card + "#1", "click " + card + "ranking_button2_tiaozhan", "key S S A D D A W W W W W",
@@ -78,7 +73,7 @@ public class SocialTests
     [Fact]
     public void AChatMessageWithAFilteredWordArrivesStarredOnAnotherDevice()
     {
-        string tag = Tag(), sender = "Ct" + tag;
+        string tag = Steps.Tag(), sender = "Ct" + tag;
         Task<List<string>> receiver = Task.Factory.StartNew(() => GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.ToLevelMode("Cr" + tag),
             new[] { "frames 2400", "click Chit/NullCompont/SwitchButton" })), TaskCreationOptions.LongRunning);
         GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.ToLevelMode(sender), new[] {

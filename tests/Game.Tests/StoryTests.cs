@@ -9,11 +9,11 @@ public class StoryTests
     public void ClearingALevelOpensTheNextAndALevelStartedWithNoLivesLeftAsksForTheShop()
     {
         // a life goes at a play's first move: 30 plays of a move and a restart, the last one left by Esc
-        List<string> commands = new List<string>(Steps.Commands(Steps.ToLevelMode("Sl" + Levels.Tag()), new[] {
+        List<string> commands = new List<string>(Steps.Commands(Steps.ToLevelMode("Sl" + Steps.Tag()), new[] {
             "click LevelMode/main_tihuanxx/list_2_T/1", "click TipsPop/tongyong_ban_tanchu_1/friend_button_close01",
             Levels.Level1[0], Levels.Level1[1], Levels.Back, Levels.Level1[0] }));
-        for (int i = 0; i < 29; i++) commands.AddRange(new[] { "key D", "click TryPlay/flush", Levels.Ok });
-        commands.AddRange(new[] { "key D Escape", Levels.Ok, Levels.Level1[0], Levels.Ok });
+        for (int i = 0; i < 29; i++) commands.AddRange(new[] { "key D", "click TryPlay/flush", Steps.Ok });
+        commands.AddRange(new[] { "key D Escape", Steps.Ok, Levels.Level1[0], Steps.Ok });
         List<string> s = GameServerFixture.Play(Steps.NewDevice(), commands);
 
         Assert.Contains("LevelMode/main_tihuanxx/list_1/0/font_01 GTextField \"0 / 12\"", s[6]);
@@ -40,7 +40,7 @@ public class WorldTests
     public void AfterTheDocksWorldLevelsPlayForWorldDiscsThatUnlockTheSecondPage()
     {
         string world = "LevelMode/main_tihuanxx/list_4/";
-        List<string> s = GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.ToLevelMode("Sw" + Levels.Tag()), Levels.Level1, new[] { Levels.Back },
+        List<string> s = GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.ToLevelMode("Sw" + Steps.Tag()), Levels.Level1, new[] { Levels.Back },
             Levels.Docks, new[] { Levels.Back,
             "click LevelMode/main_tihuanxx/main_button_02", "click " + world + "#0", "click " + world + "#1/gk_dian_01_1",
             "click SavePop/900001/ranking_ban_paiming_04/#1/ranking_button2_tiaozhan", Levels.Docks[2],
