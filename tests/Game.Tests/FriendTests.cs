@@ -3,7 +3,11 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Jobs 8, 11, 12 between two friends, played through the player stand-in: a level card shared by mail, a private mail, the mailbox.</summary>
+/// <summary>
+/// Jobs 8, 11, 12 between two friends, played through the player stand-in: a level card shared by mail, a private mail, the mailbox;
+/// and job 9, leaderboards: jobs 8 and 9 both like the published level, and a card shows a like over the count the game last
+/// downloaded, so they run one after the other here.
+/// </summary>
 public class FriendTests
 {
     /// <summary>Two new players made friends once for these tests: B shows its player ID in level mode, A searches it and asks, B accepts.</summary>
@@ -76,5 +80,25 @@ public class FriendTests
         Assert.Contains("Email/email_main_youxiang SUI_email_main_youxiang [c1=2", s[10]);
         Assert.Contains(box + "email_main_gonggao/list_01/#0/font_01 GTextField \"New levels\"", s[10]);
         Assert.Contains(box + "email_main_gonggao/list_01/#1/font_01 GTextField \"Maintenance Friday\"", s[10]);
+    }
+
+    [Fact]
+    public void APassOfAnotherPlayersLevelAndItsLikeShowInTheChallengeAndLikesTabs()
+    {
+        var level = Steps.Published.Value;
+        string name = "Rk" + Steps.Tag(), card = "CreateMode/Sousuo_main/list_02/" + level.Id + "/ranking_ban_paiming_04/1/";
+        List<string> s = GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.NewRole(name), new[] {
+            "click FirstScreen/create", "click CreateMode/list_01/#0/Zhizao_button_gkss", "type CreateMode/Sousuo_main/Sousuo_ban_01/font_02 " + level.Name,
+            "click CreateMode/Sousuo_main/Sousuo_button_fdj", "click " + card + "#1", "click " + card + "ranking_button2_tiaozhan", "key S S A D D A W W W W W",
+            "click WinPop/jiesuan_main_1/jiesuan_button_01", "click CreateMode/main_button_back", "click FirstScreen/story",
+            "click LevelMode/list_01/#3", "click LevelMode/ranking_ban_main/list_00/#2" }));
+        int liked = int.Parse(SocialTests.Read(s[10], Regex.Escape(card) + "#1/font_02 GTextField \"([0-9]+)\""));
+
+        Assert.Equal(int.Parse(SocialTests.Read(s[9], Regex.Escape(card) + "#1/font_02 GTextField \"([0-9]+)\"")) + 1, liked);
+        Assert.Contains("WinPop SUI_jiesuan_main", s[12]);
+        Assert.Matches("ranking_ban_main/list_01/[0-9]+/font_02 GTextField \"" + name + "\"", s[16]);
+        string row = "ranking_ban_main/list_03/" + level.Id + "/" + level.Id + "/";
+        Assert.Contains(row + "font_04 GTextInput \"" + level.Name + "\"", s[17]);
+        Assert.True(int.Parse(SocialTests.Read(s[17], row + "font_07 GTextField \"([0-9]+)\"")) >= liked);
     }
 }

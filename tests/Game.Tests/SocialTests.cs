@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
 
-/// <summary>Jobs 9, 10, 21: leaderboards, friends, world chat, played through the player stand-in on devices of their own.</summary>
+/// <summary>Jobs 10, 21: friends, world chat, played through the player stand-in on devices of their own.</summary>
 public class SocialTests
 {
     public const string Friends = "click LevelMode/list_01/#4",
@@ -48,26 +48,6 @@ public class SocialTests
         Assert.Matches("friend_ban_main/list_01/[0-9]+/font_02 GTextField \"" + nameB + "\"", sa2[7]);
         Assert.Contains("InfoPop/Chit_ban_xinxi_1/list_01/#1/font_02 GTextField \"Remove friend\"", sa2[8]);
         Assert.DoesNotMatch("friend_ban_main/list_01/[0-9]+/font_02 GTextField \"" + nameB + "\"", sa2[9]);
-    }
-
-    [Fact]
-    public void APassOfAnotherPlayersLevelAndItsLikeShowInTheChallengeAndLikesTabs()
-    {
-        var level = Steps.Published.Value;
-        string name = "Rk" + Steps.Tag(), card = "CreateMode/Sousuo_main/list_02/" + level.Id + "/ranking_ban_paiming_04/1/";
-        List<string> s = GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.NewRole(name), new[] {
-            "click FirstScreen/create", "click CreateMode/list_01/#0/Zhizao_button_gkss", "type CreateMode/Sousuo_main/Sousuo_ban_01/font_02 " + level.Name,
-            "click CreateMode/Sousuo_main/Sousuo_button_fdj", "click " + card + "#1", "click " + card + "ranking_button2_tiaozhan", "key S S A D D A W W W W W",
-            "click WinPop/jiesuan_main_1/jiesuan_button_01", "click CreateMode/main_button_back", "click FirstScreen/story",
-            "click LevelMode/list_01/#3", "click LevelMode/ranking_ban_main/list_00/#2" }));
-        int liked = int.Parse(Read(s[10], Regex.Escape(card) + "#1/font_02 GTextField \"([0-9]+)\""));
-
-        Assert.Equal(int.Parse(Read(s[9], Regex.Escape(card) + "#1/font_02 GTextField \"([0-9]+)\"")) + 1, liked);
-        Assert.Contains("WinPop SUI_jiesuan_main", s[12]);
-        Assert.Matches("ranking_ban_main/list_01/[0-9]+/font_02 GTextField \"" + name + "\"", s[16]);
-        string row = "ranking_ban_main/list_03/" + level.Id + "/" + level.Id + "/";
-        Assert.Contains(row + "font_04 GTextInput \"" + level.Name + "\"", s[17]);
-        Assert.True(int.Parse(Read(s[17], row + "font_07 GTextField \"([0-9]+)\"")) >= liked);
     }
 
     [Fact]
