@@ -667,7 +667,7 @@ namespace ZENDENOR
                 levelWordsData.time = long.Parse(json[i.ToString()]["time"].ToString());
                 words_list.Add(levelWordsData);
             }
-            GameNetData.levelWordsDict.Add(level_id, words_list);
+            GameNetData.levelWordsDict[level_id] = words_list;
         }
 
         public void ReadEmail(ReadEmailResp resp)

@@ -1,4 +1,4 @@
-// Stand-in for FairyGUI's object tree: GObject, GComponent, Controller, Transition (state only, no renderer).
+// Stand-in for FairyGUI's object tree: GObject, GComponent, Controller, Transition (state and timed moves only, no renderer).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -93,20 +93,37 @@ namespace FairyGUI
 		public void SetSelectedIndex(int value) => index = value;
 	}
 
-	/// <summary>Takes no time: it ends at the next frame, calling its completion; Stop ends it without the call.</summary>
+	/// <summary>Without facts in its package it takes no time: it ends at the next frame, calling its completion. With them
+	/// (UIPackage: target, property, from, to, seconds) it moves its target's x or y from one value to the other over that
+	/// game time, then ends. Stop ends it without the call.</summary>
 	public class Transition
 	{
 		PlayCompleteCallback done;
+		readonly GComponent owner;
+		readonly UIPackage.Ref facts;
+		float started;
 		public string name { get; private set; }
-		public Transition(string name) { this.name = name; }
+		internal Transition(string name, GComponent owner = null, UIPackage.Ref facts = null) { this.name = name; this.owner = owner; this.facts = facts?.target != null ? facts : null; }
 		public void Play() => Play(null);
 		public void Play(PlayCompleteCallback onComplete)
 		{
 			done = onComplete;
-			if (onComplete != null) Ticker.Later(this);
+			started = Time.time;
+			Step();
+			if (onComplete != null || facts != null) Ticker.Later(this);
 		}
 		public void PlayReverse() => Play(null);
-		public void Stop() => done = null;
+		public void Stop() { done = null; Ticker.Drop(this); }
+		/// <summary>Moves the target to where it stands now; true once the transition has run its time.</summary>
+		internal bool Step()
+		{
+			if (facts == null) return true;
+			float k = facts.seconds > 0 ? Math.Min(1, (Time.time - started) / facts.seconds) : 1;
+			var t = owner.GetChild(facts.target);
+			float v = facts.from + (facts.to - facts.from) * k;
+			if (facts.property == "y") t.y = v; else t.x = v;
+			return k >= 1;
+		}
 		internal void End()
 		{
 			var d = done;
@@ -128,13 +145,15 @@ namespace FairyGUI
 				DontDestroyOnLoad(g);
 				inst = g.AddComponent<Ticker>();
 			}
+			Drop(t);
 			due.Add(new KeyValuePair<Transition, int>(t, Time.frameCount));
 		}
-		// A transition ends in a frame after the one it started in, never in the same one.
+		internal static void Drop(Transition t) => due.RemoveAll(p => p.Key == t);
+		// A transition moves and ends in frames after the one it started in, never in the same one.
 		void Update()
 		{
-			var now = due.FindAll(p => p.Value < Time.frameCount);
-			due.RemoveAll(p => p.Value < Time.frameCount);
+			var now = due.FindAll(p => p.Value < Time.frameCount && p.Key.Step());
+			due.RemoveAll(now.Contains);
 			foreach (var p in now)
 				try { p.Key.End(); } catch (Exception e) { Debug.LogException(e); }
 		}

@@ -12,10 +12,11 @@ namespace FairyGUI
 	/// <summary>A package. Its optional data file (Resources: "&lt;path&gt;_fui.json") holds what the package layout says about
 	/// a component's child, keyed "component/child": {"res": url of a child whose field has a plain FairyGUI type,
 	/// "items": urls of a list's items, "controller": the component's controller a list's selection or a button's click
-	/// sets, "page": the index that button selects}.</summary>
+	/// sets, "page": the index that button selects}; for a transition, keyed "component/transition": {"target": the child it moves,
+	/// "property": "x" or "y", "from", "to", "seconds"}.</summary>
 	public class UIPackage
 	{
-		internal class Ref { public string res, controller; public string[] items; public int page; }
+		internal class Ref { public string res, controller, target, property; public string[] items; public int page; public float from, to, seconds; }
 		static readonly Dictionary<string, UIPackage> packages = new Dictionary<string, UIPackage>();
 		Dictionary<string, Ref> refs = new Dictionary<string, Ref>();
 
@@ -69,7 +70,7 @@ namespace FairyGUI
 				var n = f.Name.Substring(2);
 				var ft = f.FieldType;
 				if (ft == typeof(Controller)) c.ctrls.Add(new Controller { name = n });
-				else if (ft == typeof(Transition)) c.trans.Add(new Transition(n));
+				else if (ft == typeof(Transition)) c.trans.Add(new Transition(n, c, UIPackage.Get(pkg, res + "/" + n)));
 				else if (typeof(GObject).IsAssignableFrom(ft))
 				{
 					var r = UIPackage.Get(pkg, res + "/" + n);

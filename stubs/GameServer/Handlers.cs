@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -105,7 +106,8 @@ namespace SpyServer
 
 		bool NameFree(string name, Role me)
 		{
-			return name.Length > 0 && name.Length <= 16 && !st.Accounts.Values.Any(a => a.Role != null && a.Role != me && string.Equals(a.Role.Nickname, name, StringComparison.OrdinalIgnoreCase));
+			// no longer than the game lets through (FuiRegisterManager.LimitCount: 20 bytes)
+			return name.Length > 0 && Encoding.UTF8.GetByteCount(name) <= 20 && !st.Accounts.Values.Any(a => a.Role != null && a.Role != me && string.Equals(a.Role.Nickname, name, StringComparison.OrdinalIgnoreCase));
 		}
 
 		Writer CreatRole(Session s, Reader r)

@@ -147,20 +147,23 @@ namespace SpyServer
 				{
 					Reader r = new Reader(body);
 					int p = r.I32();
-					Writer w, role = null;
+					Writer w, role = null, account = null;
 					lock (st)
 					{
-						string before = RoleShown(s.Uid);
+						string before = RoleShown(s.Uid), purse = Purse(s.Uid);
 						try { w = Dispatch(s, p, r); }
 						catch (Exception e) { Console.WriteLine("protocol " + p + ": " + e.Message); w = null; }
 						// The game takes its role only from the role-data reply: after a grant or charge it goes ahead of the answer, so the answer's handler redraws the new numbers;
 						// it follows the answers whose handler applies the change itself (RoleLate), which would otherwise count it twice. The client's own upload (268435477) is not echoed.
 						if (before != null && p != 268435477 && RoleShown(s.Uid) != before) role = new Writer(268435476).Str(J(st.RoleJson(st.RoleOf(s.Uid)))).I32(1);
+						// Gold or lives changed: GETROLEACCOUNT (no body) after the role, on which the game redraws them on its headers.
+						if (role != null && Purse(s.Uid) != purse) account = new Writer(268435527);
 					}
 					bool late = Array.IndexOf(RoleLate, p) >= 0;
 					if (role != null && !late) s.Send(role);
 					if (w != null) s.Send(w);
 					if (role != null && late) s.Send(role);
+					if (account != null) s.Send(account);
 				}
 			}
 			catch (Exception) { }
@@ -181,6 +184,8 @@ namespace SpyServer
 			j.Remove("lastOnlineTime");
 			return J(j);
 		}
+
+		string Purse(long uid) { return st.RoleOf(uid) is Role me ? me.Gold + "/" + me.Life : null; }
 
 		void Push(long uid, Writer w)
 		{

@@ -35,6 +35,7 @@ public class CreateSlotsTests
         Func<string, int> price = screen => int.Parse(Regex.Match(screen, "Unlock a new slot for <img[^>]*/>x([0-9]+)\\?").Groups[1].Value);
         Assert.Contains(Create.Slot + "3 SUI_Zhizao_ban [c1=1", s[8]);
         int left = int.Parse(Steps.Text(s[6], gold)) - price(s[7]);
+        Assert.Equal(left, int.Parse(Steps.Text(s[8], gold)));
         Assert.True(left < price(s[9]));
         Assert.Contains("\"Not enough gold.\"", s[10]);
         // the unlocked slot takes the tutorial's level, and the gold shown on coming back is less by the price
@@ -67,21 +68,24 @@ public class CreateSlotsTests
         List<string> s = GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.NewRole("T" + Steps.Tag()),
             new[] { "click FirstScreen/create" }, Create.Tutorial(0),
             new[] { "click EditorUpload/bg", "click " + Create.Slot + "1/Button", "touch 73 110 360 533", "touch 159 110 360 747", "touch 200 110 360 853",
-                Create.Tryplay, "click TryPlay/eidtor", Create.Save, Steps.Ok, Create.Return,
+                Create.Tryplay, "key S S A D D A", "click TryPlay/eidtor", Create.Tryplay, "key S S", "click TryPlay/eidtor", Create.Save, Steps.Ok, Create.Return,
                 "click " + Create.Slot + "2/Button", Create.Tryplay, "click TryPlay/return",
                 "click " + Create.Slot + "1/Button", Create.Edit, Create.Tryplay, "key S S A D D A" }));
 
         // slot 2's level tested and back in the editor, then saved
         Assert.Contains("-- scene PlayScene", s[30]);
         Assert.Contains("TryPlay SUI_GamePlay", s[30]);
-        Assert.Contains("-- scene EditorScene", s[31]);
-        Assert.Matches("^1[0-9]{7}$", Steps.Text(s[34], Create.Slot + "1/font_02"));
+        Assert.Equal(3, Levels.Discs(s[31]));
+        // tested again after the editor button: the first disc lights one mark
+        Assert.Equal(1, Levels.Discs(s[34]));
+        Assert.Contains("-- scene EditorScene", s[35]);
+        Assert.Matches("^1[0-9]{7}$", Steps.Text(s[38], Create.Slot + "1/font_02"));
         // slot 3 tested and left by Return, back to the slot list
-        Assert.Contains("-- scene PlayScene", s[36]);
-        Assert.Contains(Create.Slot + "2 SUI_Zhizao_ban [c1=1", s[37]);
+        Assert.Contains("-- scene PlayScene", s[40]);
+        Assert.Contains(Create.Slot + "2 SUI_Zhizao_ban [c1=1", s[41]);
         // slot 2 opened again has its own level, as it came back from its test: its floors lead to all three discs
-        Assert.DoesNotContain("TryPlay/Loader_1", s[40]);
-        Assert.Contains("TryPlay/Loader_3 GLoader", s[41]);
+        Assert.DoesNotContain("TryPlay/Loader_1", s[44]);
+        Assert.Contains("TryPlay/Loader_3 GLoader", s[45]);
     }
 }
 

@@ -26,22 +26,25 @@ public class EconomyTests
     public void LoginAwardDayOneThenTheLoginTaskPaysAtOnceAndGoOpensTheWorldPage()
     {
         string day = "LevelMode/huodong_main/huodong_main_01/list_01/#0", task = "LevelMode/Task_main/list_01/#0";
-        List<string> s = GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.ToLevelMode("Lg" + Steps.Tag()), new[] {
+        List<string> s = GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.ToLevelMode("Lg" + Steps.Tag()), Levels.Level1, new[] { Levels.Back,
             Economy.Events, "click LevelMode/huodong_main/huodong_main_01/huodong_button_01", Steps.Ok,
             "click LevelMode/list_01/#1", "click " + task + "/Task_button_01", Steps.Ok, "click LevelMode/Task_main/list_03/#1/Task_button_02" }));
 
-        int gold = Steps.Number(s[7], Economy.Gold), award = Steps.Number(s[7], day + "/font_03");
-        Assert.Contains(day + " SUI_huodong_ban_01 [c1=0 c2=1]", s[7]);
-        Assert.Equal("0/1", Steps.Text(s[7], task + "/font_05"));
-        Assert.Contains(day + " SUI_huodong_ban_01 [c1=1 c2=0]", s[8]);
-        Assert.Contains("huodong_main_01/huodong_button_01 SUI_huodong_button_01 [button=0] grayed untouchable", s[8]);
-        Assert.Equal(gold + award, Steps.Number(s[8], Economy.Gold));
-        Assert.Equal("Log in today", Steps.Text(s[10], task + "/font_01"));
-        Assert.Equal("1/1", Steps.Text(s[10], task + "/font_05"));
-        Assert.Equal(gold + award + Steps.Number(s[10], task + "/font_03"), Steps.Number(s[11], Economy.Gold));
-        Assert.Equal("Clear a world level with 3 discs", Steps.Text(s[10], "LevelMode/Task_main/list_03/#1/font_01"));
-        Assert.Contains("LevelMode SUI_main_main [c_1=1 ", s[13]);
-        Assert.Contains("LevelMode/main_tihuanxx SUI_main_tihuanxx [c1=2]", s[13]);
+        int gold = Steps.Number(s[10], Economy.Gold), award = Steps.Number(s[10], day + "/font_03");
+        Assert.Contains(day + " SUI_huodong_ban_01 [c1=0 c2=1]", s[10]);
+        Assert.Equal("0/1", Steps.Text(s[10], task + "/font_05"));
+        Assert.Contains(day + " SUI_huodong_ban_01 [c1=1 c2=0]", s[11]);
+        Assert.Contains("huodong_main_01/huodong_button_01 SUI_huodong_button_01 [button=0] grayed untouchable", s[11]);
+        Assert.Equal(gold + award, Steps.Number(s[11], Economy.Gold));
+        Assert.Equal("Log in today", Steps.Text(s[13], task + "/font_01"));
+        Assert.Equal("1/1", Steps.Text(s[13], task + "/font_05"));
+        Assert.Equal(gold + award + Steps.Number(s[13], task + "/font_03"), Steps.Number(s[14], Economy.Gold));
+        // story level 1 cleared with all its discs: one of the three the achievement asks for
+        Assert.Equal("Clear 3 story levels with 3 discs", Steps.Text(s[13], "LevelMode/Task_main/list_02/#0/font_01"));
+        Assert.Equal("1/3", Steps.Text(s[13], "LevelMode/Task_main/list_02/#0/font_05"));
+        Assert.Equal("Clear a world level with 3 discs", Steps.Text(s[13], "LevelMode/Task_main/list_03/#1/font_01"));
+        Assert.Contains("LevelMode SUI_main_main [c_1=1 ", s[16]);
+        Assert.Contains("LevelMode/main_tihuanxx SUI_main_tihuanxx [c1=2]", s[16]);
     }
 
     [Fact]
@@ -76,10 +79,14 @@ public class EconomyTests
             "click " + shop + "list_01/#0/buybuttonMoney", Steps.Ok, "click " + shop + "Shop_button_03", Economy.Agents }));
 
         int lives = Steps.Number(s[6], "LevelMode/main_heart/font_01"), gold = Steps.Number(s[6], Economy.Gold);
+        int added = Steps.Number(s[7], shop + "list_03/#0/font_02"), price = Steps.Number(s[7], shop + "list_03/#0/buybuttonGold/font_02");
         Assert.Contains(Economy.Pop + "\"Lives added!\"", s[8]);
+        // the main bar shows the new lives and gold at once
+        Assert.Equal(lives + added, Steps.Number(s[8], "LevelMode/main_heart/font_01"));
+        Assert.Equal(gold - price, Steps.Number(s[8], Economy.Gold));
         Assert.Contains(Economy.Pop + "\"Order id error!\"", s[10]);
-        Assert.Equal(lives + Steps.Number(s[7], shop + "list_03/#0/font_02"), Steps.Number(s[13], "LevelMode/player_main/player_ban_002/font_05"));
-        Assert.Equal(gold - Steps.Number(s[7], shop + "list_03/#0/buybuttonGold/font_02"), Steps.Number(s[13], "LevelMode/player_main/player_ban_002/font_06"));
+        Assert.Equal(lives + added, Steps.Number(s[13], "LevelMode/player_main/player_ban_002/font_05"));
+        Assert.Equal(gold - price, Steps.Number(s[13], "LevelMode/player_main/player_ban_002/font_06"));
     }
 
     [Fact]

@@ -27,6 +27,8 @@ public class EventsTests
         Assert.Equal("(" + discs + "/" + need.Groups[1].Value + ")", Steps.Text(s[12], chest + "/font_01"));
         Assert.Contains(Economy.Pop + "\"You got:", s[13]);
         Assert.Contains("/>x" + Steps.Text(s[8], chest + "/font_02") + "\"", s[13]);
+        // its gold shows on the main bar at once
+        Assert.Equal(Steps.Number(s[12], Economy.Gold) + int.Parse(Steps.Text(s[8], chest + "/font_02")), Steps.Number(s[13], Economy.Gold));
     }
 
     [Fact]
@@ -46,6 +48,9 @@ public class EventsTests
         Assert.Equal((int.Parse(lives[0]) - 1) + "/" + lives[1], Steps.Text(s[14], t + "Ttt_ban_01/font_06"));
         Assert.Contains(t + "AwardNull/#0 SUI_Ttt_libao [c1=1]", s[15]);
         Assert.Contains(Economy.Pop + "\"You got:", s[15]);
+        // the gift's gold shows on the main bar at once
+        int gift = int.Parse(Regex.Match(s[15], "main_money'height='30' width='30' />x([0-9]+)").Groups[1].Value);
+        Assert.Equal(Steps.Number(s[14], Economy.Gold) + gift, Steps.Number(s[15], Economy.Gold));
     }
 
 }
@@ -63,6 +68,7 @@ public class CodesAndVideoTests
 
         Assert.Contains(Economy.Pop + "\"Failed.\"", a[10]);
         Assert.Contains(Economy.Pop + "\"Success!\"", a[13]);
+        Assert.True(Steps.Number(a[13], Economy.Gold) > Steps.Number(a[12], Economy.Gold));
         Assert.Contains(Economy.Pop + "\"Failed.\"", a[15]);
         Assert.Contains(Economy.Pop + "\"Sent.\"", a[18]);
 

@@ -57,4 +57,18 @@ public class NetTests
         Assert.Equal("3", json["country"].ToString());
         SocketHelper.GetInstance().Close();
     }
+
+    [Fact]
+    public void CommentsOfALevelDownloadedTwiceKeepTheListThatCameLast()
+    {
+        // two downloads of one level's comments in flight (a mail's level card, then its creator's profile): both replies arrive
+        EngineHost.Reset();
+        ReturnDataCalculation calc = new GameObject("Net").AddComponent<ReturnDataCalculation>();
+        string words = "{{\"0\":{{\"word_id\":1,\"content\":\"{0}\",\"source_uid\":2,\"source_name\":\"Ann\",\"source_head\":\"1\",\"time\":3}}}}";
+        GameNetData.levelWordsDict.Clear();
+        calc.DownloadLevelWords(string.Format(words, "first"), 10000002);
+        calc.DownloadLevelWords(string.Format(words, "second"), 10000002);
+
+        Assert.Equal("second", Assert.Single(GameNetData.levelWordsDict[10000002]).content);
+    }
 }

@@ -15,7 +15,7 @@ public class PlayTests
             Levels.Next, "key D D D D D D D D D D W W D D W W W S S D D X X X X X X X X X X D D D D D D D",
             "click WinPop/jiesuan_main_1/#6", "click WinPop/jiesuan_main_1/#5",
             "click " + talk + "ranking_button2_liuyan", "type " + talk + "font_06 " + words, "click " + talk + "ranking_button2_liuyan",
-            Levels.Back }));
+            Levels.Back, "click LevelMode/main_tihuanxx/list_2_T/1", "frames 300" }));
 
         Assert.Contains("WinPop SUI_jiesuan_main", s[8]);
         Assert.Contains("WinPop SUI_jiesuan_main", s[10]);
@@ -28,6 +28,10 @@ public class PlayTests
         Assert.Contains("LevelMode/main_tihuanxx/list_2_T/1/gk_dian_jiaoxue SUI_gk_dian_jiaoxue [c1=3]", s[16]);
         Assert.Contains("LevelMode/main_tihuanxx/list_2_T/2 SUI_gk_ban_jiaoxue [c1=0]", s[16]);
         Assert.Contains("LevelMode/main_tihuanxx/list_2_T/3 SUI_gk_ban_jiaoxue [c1=1]", s[16]);
+        // played again: the comment crosses the screen on its own and leaves it, and the comments panel closes
+        Assert.Matches("DanmakuSystem/Container_[01]/#[0-9]+/text GRichTextField \"" + words + "\"", s[17]);
+        Assert.True(Levels.Frame(s[17]) - Levels.Frame(s[16]) < 900);
+        Assert.DoesNotContain("\nDanmakuSystem", s[18]);
     }
 
     [Fact]
@@ -119,4 +123,7 @@ public static class Levels
 
     /// <summary>Discs collected so far, as the in-level bar shows them.</summary>
     public static int Discs(string screen) { return Regex.Matches(screen, "\nTryPlay/Loader_[0-9] ").Count; }
+
+    /// <summary>The frame the screen was printed at.</summary>
+    public static int Frame(string screen) { return int.Parse(Regex.Match(screen, "-- scene [^,]*, frame ([0-9]+)").Groups[1].Value); }
 }

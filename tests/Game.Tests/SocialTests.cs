@@ -28,12 +28,17 @@ public class SocialTests
     [Fact]
     public void FriendFoundByTheIdOnHisProfileIsAskedAcceptedSentAHeartAndRemoved()
     {
-        string tag = Steps.Tag(), a = Steps.NewDevice(), b = Steps.NewDevice(), nameA = "Fa" + tag, nameB = "Fb" + tag;
+        string tag = Steps.Tag(), a = Steps.NewDevice(), b = Steps.NewDevice(), nameA = "Fa" + tag, nameB = "Fb" + tag, nameC = "Fc" + tag;
         string id = PlayerId(GameServerFixture.Play(b, Steps.ToLevelMode(nameB))[6]);
         List<string> sa = GameServerFixture.Play(a, Steps.Commands(Steps.ToLevelMode(nameA), new[] { Friends, "click LevelMode/friend_ban_main/2",
             "type LevelMode/friend_ban_main/friend_ban_sousuo/font_02 Z" + id.Substring(1), Search }, Ask(id)));
-        List<string> sb = GameServerFixture.Play(b, Steps.Commands(Steps.Returning, Accept, new[] {
+        // a third player C asks B too; B accepts both, then removes C and looks C up by ID
+        string idC = PlayerId(GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.ToLevelMode(nameC), new[] { Friends, "click LevelMode/friend_ban_main/2" }, Ask(id)))[6]);
+        List<string> sb = GameServerFixture.Play(b, Steps.Commands(Steps.Returning, Accept, new[] { Accept[2],
             "click LevelMode/friend_ban_main/0", "click LevelMode/friend_ban_main/list_01/#0/friend_button_xin" }));
+        List<string> sb2 = GameServerFixture.Play(b, Steps.Commands(Steps.Returning, new[] { Friends, "click LevelMode/friend_ban_main/list_01/#1/#3",
+            "click InfoPop/Chit_ban_xinxi_1/list_01/#1", "click LevelMode/friend_ban_main/2", "type LevelMode/friend_ban_main/friend_ban_sousuo/font_02 " + idC, Search,
+            "click LevelMode/friend_ban_main/0" }));
         List<string> sa2 = GameServerFixture.Play(a, Steps.Commands(Steps.Returning, new[] { "click LevelMode/main_button_email", "click Email/email_main_youxiang/friend_button_close01",
             Friends, "click LevelMode/friend_ban_main/list_01/#0/#3", "click InfoPop/Chit_ban_xinxi_1/list_01/#1" }));
 
@@ -42,8 +47,13 @@ public class SocialTests
         Assert.Contains("PlayerInfo/n1/data/font_13 GTextField \"" + id + "\"", sa[12]);
         Assert.Contains("\"Friend request sent.\"", sa[13]);
         Assert.Matches("friend_ban_main/list_02/[0-9]+/font_02 GTextField \"" + nameA + "\"", sb[6]);
-        Assert.Matches("friend_ban_main/list_01/[0-9]+/font_02 GTextField \"" + nameA + "\"", sb[8]);
-        Assert.Contains("\"Sent.\"", sb[9]);
+        Assert.Matches("friend_ban_main/list_01/[0-9]+/font_02 GTextField \"" + nameA + "\"", sb[9]);
+        Assert.Contains("\"Sent.\"", sb[10]);
+        // in B's next session C (the second row) is removed and looked up by ID: C's row is gone and A's row keeps A's name
+        Assert.Matches("friend_ban_main/list_01/[0-9]+/font_02 GTextField \"" + nameA + "\"[\\s\\S]*list_01/[0-9]+/font_02 GTextField \"" + nameC + "\"", sb2[5]);
+        Assert.Contains("PlayerInfo/n1/data/font_01 GTextField \"" + nameC + "\"", sb2[10]);
+        Assert.Matches("friend_ban_main/list_01/[0-9]+/font_02 GTextField \"" + nameA + "\"", sb2[11]);
+        Assert.DoesNotMatch("friend_ban_main/list_01/[0-9]+/font_02 GTextField \"" + nameC + "\"", sb2[11]);
         Assert.Contains("Email/email_main_youxiang/list_02/#0/font_01 GTextField \"" + nameB + "\"", sa2[5]);
         Assert.Matches("friend_ban_main/list_01/[0-9]+/font_02 GTextField \"" + nameB + "\"", sa2[7]);
         Assert.Contains("InfoPop/Chit_ban_xinxi_1/list_01/#1/font_02 GTextField \"Remove friend\"", sa2[8]);

@@ -38,17 +38,20 @@ public class StartTests
     [Fact]
     public void CharacterNamesAreCheckedBeforeTheRoleIsCreated()
     {
+        // as long as the game lets through (20 bytes)
+        string name = "Carol" + Steps.Tag() + "Longname1";
         List<string> screens = GameServerFixture.Play(Steps.NewDevice(), Steps.Commands(Steps.ToTitle, new[] {
             "click FirstScreen/buttonList/tourist",
             "type Register/denglu_ban_01/font_04 ", "click Register/denglu_button_03",
             "type Register/denglu_ban_01/font_04 AVeryLongAgentNameThatIsTooLong", "click Register/denglu_button_03",
-            "type Register/denglu_ban_01/font_04 Carol", "click Register/denglu_button_03" }));
+            "type Register/denglu_ban_01/font_04 " + name, "click Register/denglu_button_03", "click FirstScreen/story" }));
 
         Assert.Contains("Register SUI_denglu_main", screens[3]);
         Assert.Contains("\"Please enter a name.\"", screens[5]);
         Assert.Contains("\"Name is too long.\"", screens[7]);
         Assert.DoesNotContain("Register SUI_denglu_main", screens[9]);
         Assert.Contains("FirstScreen SUI_FirstScreen [c1=0 c2=0]", screens[9]);
+        Assert.Equal(name, Steps.Text(screens[10], "LevelMode/player_main/player_ban_002/font_01"));
     }
 
     [Fact]

@@ -132,6 +132,7 @@ public partial class FuiLevelModeManager
                 _banCache[p_data.uid][i].m_font_04.text = _roleDataCache[p_data.uid].lv.ToString();
 
             }
+            _banCache.Remove(p_data.uid);
         }
     }
     /// <summary>

@@ -354,6 +354,7 @@ public class GamePlayUIManager : BaseUnityObject
     /// </summary>
     public void EditorButtonCallBack()
     {
+        GamePlayManager.GetInstance().OnExit();
         FuiController.ClosePlayScene();
         GameEditorManager.Load();
         FuiController.ClosePlayScene();
