@@ -103,7 +103,7 @@ namespace FairyGUI
 		readonly UIPackage.Ref facts;
 		float started;
 		public string name { get; private set; }
-		internal Transition(string name, GComponent owner = null, UIPackage.Ref facts = null) { this.name = name; this.owner = owner; this.facts = facts?.target != null ? facts : null; }
+		internal Transition(string name, GComponent owner, UIPackage.Ref facts) { this.name = name; this.owner = owner; this.facts = facts?.target != null ? facts : null; }
 		public void Play() => Play(null);
 		public void Play(PlayCompleteCallback onComplete)
 		{
