@@ -1389,7 +1389,7 @@ public void CheckoutOtherLevel(long id, CallBack_CheckoutLevelData cb) {
 
         m_CallBackTag_DOWNLOADLEVELOCITYRANK_CallBack = cb;
 
-        GameNetData.selfLevelLocalidList.Clear();
+        GameNetData.VelocityRankDict.Clear();
         GameSceneNetManager.GetInstance().GetVelocityRankList();
     }
 
