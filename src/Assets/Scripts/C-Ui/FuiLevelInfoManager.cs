@@ -132,7 +132,7 @@ public class FuiLevelInfoManager : FuiBaseSingleManager
 
         FuiLevelModeManager.InitLevelData(obj, data.nickname, data.lv, time, data.head, data.country, index, 2);
 
-        obj.onClick.Add(()=>
+        obj.onClick.Set(()=>
         {
             AudioManager.ButtonClick();
             FuiController.OpenInfoPop(FuiInfoPopManager.m_Tag.rank, data,m_Chit,Down);
