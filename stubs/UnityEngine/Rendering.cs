@@ -85,6 +85,9 @@ namespace UnityEngine
 		[NonSerialized] public HashSet<string> triggers = new HashSet<string>();
 		[NonSerialized] public Dictionary<string, float> floats = new Dictionary<string, float>();
 		public void Play(string stateName, int layer = -1, float normalizedTime = 0) => state = stateName;
+		/// <summary>By hash only the current state is known (GetCurrentAnimatorStateInfo): it plays on from its start.</summary>
+		public void Play(int stateNameHash, int layer, float normalizedTime) { }
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { fullPathHash = state?.GetHashCode() ?? 0 };
 		public void SetTrigger(string n) => triggers.Add(n);
 		public void ResetTrigger(string n) => triggers.Remove(n);
 		public void SetFloat(string n, float v) => floats[n] = v;
@@ -92,6 +95,8 @@ namespace UnityEngine
 		public void StartPlayback() => playback = true;
 		public void StopPlayback() => playback = false;
 	}
+
+	public struct AnimatorStateInfo { public int fullPathHash; }
 
 	public class ParticleSystem : Component
 	{

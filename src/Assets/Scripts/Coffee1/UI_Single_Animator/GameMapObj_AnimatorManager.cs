@@ -409,7 +409,7 @@ public class GameMapObj_AnimatorManager : MonoBehaviour
         if (m_Animator == null)
         { return; }
 
-        m_Animator.StartPlayback();
+        m_Animator.Play(m_Animator.GetCurrentAnimatorStateInfo(0).fullPathHash, 0, 0f);
     }
 
     private string GetTrigger_12(bool ischange)
