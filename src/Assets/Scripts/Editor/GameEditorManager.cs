@@ -928,6 +928,7 @@ public class GameEditorManager : BaseUnityObject
             
             if (System.IO.File.Exists(path))
             {
+                AllInit();
                 yield break;
             }
 
