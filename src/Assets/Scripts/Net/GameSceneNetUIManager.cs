@@ -136,6 +136,10 @@ namespace ZENDENOR
             //关闭游戏页面取消代理
             ReturnDataCalculation.GetInstance().RespEvent -= new ReturnDataCalculation.RespDelegate(DelegateTest);
         }
+        private void OnDestroy()
+        {
+            ServerResponseManager.GetInstance().RespEvent -= new ReturnDataCalculation.RespDelegate(DelegateTest);
+        }
         // Update is called once per frame
         void Update()
         {
