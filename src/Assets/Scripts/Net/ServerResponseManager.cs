@@ -731,7 +731,7 @@ namespace ZENDENOR{
 
         private void UpdateTeachingStatus(string teachingStatus) {            
             GameData.teachDict.Clear();
-            string[] temp = teachingStatus.Split(',');
+            string[] temp = teachingStatus.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < temp.Length; i++) {
                 string[] temp2 = temp[i].Split(':');
                 GameData.teachDict.Add(int.Parse(temp2[0]), int.Parse(temp2[1]));
