@@ -17,7 +17,7 @@ namespace ZENDENOR
 
         public void Send()
         {
-            SocketHelper.GetInstance().SendMessage(this);
+            NetFrame.SocketHelper.GetInstance().SendMessage(this);
         }
     }
 }
