@@ -136,6 +136,7 @@ public class GamePlayManager : BaseUnityObject {
             }
             else {
                 Debug.Log("wwwError<<" + www.error + "<<" + filepath);
+                yield break;
             }
         }
         else if(playMode == enPlayMode.test) {
@@ -163,7 +164,7 @@ public class GamePlayManager : BaseUnityObject {
             if(md.objlist[i].myConf.GetId() == "Prop_023" || md.objlist[i].Drop.Contains("Prop_023")) {
                 md.objlist[i].FlushSpeTag();
             }
-            if(md.objlist[i].myConf.GetId() == "Prop_022" || md.objlist[i].Drop.Contains("Prop_022")) {
+            if(index < 3 && (md.objlist[i].myConf.GetId() == "Prop_022" || md.objlist[i].Drop.Contains("Prop_022"))) {
                 goldid[index] = md.objlist[i].myData.OnlySceneId;
                 md.objlist[i].m_SpeTag = "disk" + index;
                 md.objlist[i].FlushSpeTag();
