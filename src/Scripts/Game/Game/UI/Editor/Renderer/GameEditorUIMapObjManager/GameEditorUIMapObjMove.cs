@@ -141,7 +141,7 @@ public class GameEditorUIMapObjMove : BaseUnityObject
                         m_MarkPlane.SetActive(true);
                         m_MarkPlane.transform.position = CurVector;
                     }
-                    else if (CurVector == m_Manager.m_2DCast.transform.position)
+                    else if (CurVector != m_Manager.m_2DCast.transform.position)
                     {
                         CurVector = m_Manager.m_MapObj.transform.position;
                         m_MarkPlane.SetActive(false);
