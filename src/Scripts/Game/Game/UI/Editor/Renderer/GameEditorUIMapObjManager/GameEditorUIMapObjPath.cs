@@ -178,7 +178,7 @@ public class GameEditorUIMapObjPath : BaseUnityObject
         if (temp.x == pos.x)  //说明x相等
         {
             Vector3 nextfloor = m_Manager.m_MapObj.transform.position + tvp;
-            bool istrue = CheckFloor(nextfloor) || pos == Vector2.zero;
+            bool istrue = CheckLine(temp, pos);
             if (istrue)
             {
                 m_MarkPlane.transform.position = nextfloor;
@@ -198,7 +198,7 @@ public class GameEditorUIMapObjPath : BaseUnityObject
         else if (temp.y == pos.y)//同理于x
         {
             Vector3 nextfloor = m_Manager.m_MapObj.transform.position + tvp;
-            bool istrue = CheckFloor(nextfloor) || pos == Vector2.zero;
+            bool istrue = CheckLine(temp, pos);
             if (istrue)
             {
                 m_MarkPlane.transform.position = nextfloor;
@@ -240,6 +240,24 @@ public class GameEditorUIMapObjPath : BaseUnityObject
         if (temp.ContainsKey(2) || temp.ContainsKey(3))
         {
             return false;
+        }
+        return true;
+    }
+    private bool CheckLine(Vector2 from, Vector2 to)   //检查两点间每一格
+    {
+        int n = Mathf.RoundToInt(Mathf.Abs(to.x - from.x) + Mathf.Abs(to.y - from.y));
+        if (n < 1)
+        {
+            return CheckFloor(m_Manager.m_MapObj.transform.position + (Vector3)to) || to == Vector2.zero;
+        }
+        Vector2 step = (to - from) / n;
+        for (int i = 1; i <= n; i++)
+        {
+            Vector2 p = i == n ? to : from + step * i;
+            if (!(CheckFloor(m_Manager.m_MapObj.transform.position + (Vector3)p) || p == Vector2.zero))
+            {
+                return false;
+            }
         }
         return true;
     }
