@@ -35,7 +35,7 @@ public class GameMapObj_4_SingleManager : MapObjSingleManager
             );
         else
         {
-            for (int Index = 0; Index < 2; Index++)
+            for (int Index = 0; Index < 2 && Index < groupList.Count; Index++)
             {
                 if (groupList[Index] != myData.OnlySceneId)
                     linkObj = GamePlayManager.GetInstance().m_levelManager.GetObjById(groupList[Index]);
