@@ -84,7 +84,7 @@ public class GameMapObj_9_SingleManager : MapObjSingleManager {
 		else
 			tag = AnimatorTag_009.UpToLeft;
 
-		AnimatorTag_009 nextTag = tag + (int)selfDir;
+		AnimatorTag_009 nextTag = tag + (int)selfDir * 2;
 		_AnimatorManager.Play (nextTag);
 
 		selfDir += Direction;
