@@ -17,6 +17,7 @@ public class Config_taskoneManager
 			datas.Clear();
 		}
 		dic.Clear();
+		m_ItemDic.Clear();
 		datas = NetConfigManager.Load<Config_taskone>();
 		for (int i = 0; i < datas.Count; i++) {
 			dic.Add( datas[i].gametask_id , datas[i] );
