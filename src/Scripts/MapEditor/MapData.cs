@@ -22,7 +22,15 @@ public class MapData
     public virtual void Serialize(DataStream writer)
     {
         mp.Serialize(writer);
-        writer.WriteSInt32(objlist.Count);
+        int count = 0;
+        for (int i = 0; i < objlist.Count; i++)
+        {
+            if (objlist[i] != null)
+            {
+                count++;
+            }
+        }
+        writer.WriteSInt32(count);
         for (int i = 0; i < objlist.Count; i++)
         {
             BaseMapObject tobj = (BaseMapObject)objlist[i];
