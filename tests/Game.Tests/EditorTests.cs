@@ -217,16 +217,20 @@ public class EditorChangeTests
     {
         string device = Steps.NewDevice();
         List<string> screens = EditorSteps.Play(device,
-            // a stone to (1.5,1.5), a bomb to (2.5,1.5); undo both, redo the stone; Return; Save
+            // a stone to (1.5,1.5), a bomb to (2.5,1.5); undo both, redo the stone
             "touch 223 234", "touch 504 110 573 853", "touch 223 234", "touch 73 110 680 853",
+            "click UIWorld/UpUI/Undo", "click UIWorld/UpUI/Undo", "click UIWorld/UpUI/Redo",
+            // a turret to (0.5,0.5) turned once; the turn undone and redone; Return; Save
+            "touch 371 234", "touch 648 110 467 747", "touch 467 747", "click UIWorld/MapObjUI/Rotate(Clone)", "touch 100 1000",
             "click UIWorld/UpUI/Undo", "click UIWorld/UpUI/Undo", "click UIWorld/UpUI/Redo", "click UIWorld/UpUI/Return", Steps.Ok);
 
         Assert.DoesNotContain("Save the level?", screens[EditorSteps.Returned]);
         Assert.Contains("CreateMode SUI_Editor_main", screens[EditorSteps.Returned]);
-        Assert.Contains("\"Save the level?\"", screens[28]);
-        Assert.Matches("CreateMode/Zhizao_main/liat_01/1/font_02 GTextField \"[0-9]+\"", screens[29]);
+        Assert.Contains("\"Save the level?\"", screens[36]);
+        Assert.Matches("CreateMode/Zhizao_main/liat_01/1/font_02 GTextField \"[0-9]+\"", screens[37]);
         List<EditorSteps.Obj> level = EditorSteps.SavedLevel(device);
         Assert.Equal("Prop_001 Prop_013", EditorSteps.Cell(level, 1.5f, 1.5f));
         Assert.Equal("", EditorSteps.Cell(level, 2.5f, 1.5f));
+        Assert.Equal(90, EditorSteps.On(level, "Prop_009", 0.5f, 0.5f).Zaxis);
     }
 }

@@ -85,7 +85,15 @@ public class GameEditorUndoManager : BaseUnityObject {
 					mapStep.m_Obj = GameEditorManager.GetInstance().GetMapObjByOnlyId(mapStep.OnlyId);
 				}
 				MapObjSingleManager t_mapObj2 =  mapStep.m_Obj.GetComponent<MapObjSingleManager>();
+				GameEditorUndoStep t_curStep = new GameEditorUndoStep ();
+				CopyMapObjectEditorPara (t_mapObj2, ref t_curStep);
 				PasteMapObjectEditorPara (mapStep, ref t_mapObj2);
+				t_curStep.m_Obj = mapStep.m_Obj;
+				t_curStep.Id = mapStep.Id;
+				t_curStep.OnlyId = mapStep.OnlyId;
+				t_curStep.m_Tag_0 = mapStep.m_Tag_0;
+				t_curStep.m_Tag_1 = mapStep.m_Tag_1;
+				mapStep = t_curStep;
 				break;
 
 			default:
@@ -133,7 +141,15 @@ public class GameEditorUndoManager : BaseUnityObject {
 					mapStep.m_Obj = GameEditorManager.GetInstance().GetMapObjByOnlyId(mapStep.OnlyId);
 				}
 				MapObjSingleManager t_mapObj2 =  mapStep.m_Obj.GetComponent<MapObjSingleManager>();
+				GameEditorUndoStep t_curStep = new GameEditorUndoStep ();
+				CopyMapObjectEditorPara (t_mapObj2, ref t_curStep);
 				PasteMapObjectEditorPara (mapStep, ref t_mapObj2);
+				t_curStep.m_Obj = mapStep.m_Obj;
+				t_curStep.Id = mapStep.Id;
+				t_curStep.OnlyId = mapStep.OnlyId;
+				t_curStep.m_Tag_0 = mapStep.m_Tag_0;
+				t_curStep.m_Tag_1 = mapStep.m_Tag_1;
+				mapStep = t_curStep;
 				break;
 				
 			default:
