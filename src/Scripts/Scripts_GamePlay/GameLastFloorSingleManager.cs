@@ -128,7 +128,7 @@ public class GameLastFloorSingleManager : MonoBehaviour{
 			isPlayw_4 = true;
 		}
 
-		if(m_Timew > 3f){
+		if(m_Timew > 3.3f){
 			m_Timew = 0;
 			isPlayw_1 = false;
 			isPlayw_2 = false;
