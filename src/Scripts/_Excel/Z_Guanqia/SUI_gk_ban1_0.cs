@@ -34,7 +34,7 @@ namespace Spy.Z_Guanqia
 			m_font_01 = (GTextField)GetChild("font_01");
 			m_font_03 = (GTextField)GetChild("font_03");
 			m_n5 = (GImage)GetChild("n5");
-			m_font_03_2 = (GTextField)GetChild("font_03");
+			m_font_03_2 = (GTextField)GetChildAt(6);
 			m_font_04 = (GTextField)GetChild("font_04");
 			m_n8 = (GImage)GetChild("n8");
 			m_t0 = GetTransition("t0");
