@@ -591,7 +591,7 @@ public class GameCommon
 	
 	public static Texture2D GetLevelImage(string levelFileName)
 	{
-		byte[] gzipData = ReadByteToFile(GameConst.GetLevelImagePath()+"/"+levelFileName);
+		byte[] gzipData = ReadByteToFile(GameConst.GetLevelImagePath()+"/"+levelFileName+".png");
 		byte[] byt = GameCommon.UnGZip(gzipData);
 		Texture2D temp = new Texture2D(100,100);
 		temp.LoadImage(byt);		
@@ -824,9 +824,9 @@ public class GameCommon
         float tan = Mathf.Atan((center.y - v.y) / (center.x - v.x));
        
         float angel = tan * 180 / 3.1415927f;
-        if (v.x < 0)
+        if (v.x - center.x < 0)
             angel += 180;
-        else if (v.y < 0)
+        else if (v.y - center.y < 0)
             angel += 360;
         return angel;
     }
