@@ -13,7 +13,7 @@ public class Uui_Anchor : MonoBehaviour {
 	void SetAnchors(){
 		switch (moudel) {
 		case Moudel.Pixel:
-			t_transform.sizeDelta = new Vector2(Scalef(),Scalef());
+			t_transform.sizeDelta = new Vector2(t_rect.x * (Screen.height / 720.0f),Scalef());
 			break;
 		case Moudel.Scale:
 			t_transform.localScale = new Vector3(Scalef(),Scalef(),Scalef());
@@ -21,8 +21,10 @@ public class Uui_Anchor : MonoBehaviour {
 		}
 	}
 	void OnEnable(){
-		t_transform = GetComponent<RectTransform> ();
-		t_rect = t_transform.sizeDelta;
+		if (t_transform == null) {
+			t_transform = GetComponent<RectTransform> ();
+			t_rect = t_transform.sizeDelta;
+		}
 		SetAnchors ();
 	}
 	float Scalef(){
