@@ -66,7 +66,7 @@ namespace ZENDENOR
             ProtoManager.Instance.AddRespDelegate((int)NetworkProtocol.ACK_FRIEND_VALIDATION, Response);
         }
 
-        private void OnDistance()
+        private void OnDestroy()
         {
             NetFrame.HttpConnect.GetInstance().HttpRespEvent -= HttpResponse;
 
