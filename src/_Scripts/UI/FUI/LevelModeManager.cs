@@ -50,7 +50,7 @@ public partial class FuiLevelModeManager : FuiBaseSingleManager
         if (!dic.ContainsKey(obj.name))
             dic.Add(obj.name, obj);
         obj.m_ranking_button_kong03.name = data.role_b_uid.ToString();
-        obj.m_ranking_button_kong03.onClick.Add((EventContext context) =>
+        obj.m_ranking_button_kong03.onClick.Set((EventContext context) =>
         {
             AudioManager.ButtonClick();
             InitSaveData_List_Friends_Save_1_CallBack(dic, select, context);
@@ -66,7 +66,7 @@ public partial class FuiLevelModeManager : FuiBaseSingleManager
 
         obj.m_c2.selectedIndex = loginDate.Date == sendHeartDate.Date ? 0 : 3;
 
-        if (_roleDataCache.ContainsKey(data.role_b_uid))
+        if (_roleDataCache.ContainsKey(data.role_b_uid) && _roleDataCache[data.role_b_uid] != null)
         {
             Debug.Log(_roleDataCache[data.role_b_uid]);
             obj.m_zzq_tx.url = GameStringUrl.HeadByID(int.Parse(_roleDataCache[data.role_b_uid].head));
@@ -81,7 +81,7 @@ public partial class FuiLevelModeManager : FuiBaseSingleManager
             obj.m_zzq_flag.url = string.Empty;
         }
 
-        obj.m_friend_button_xin.onClick.Add(() =>
+        obj.m_friend_button_xin.onClick.Set(() =>
         {
             AudioManager.ButtonClick();
             BtSendHeartCallback(data);
