@@ -11,8 +11,10 @@ using UnityEngine;
 		{
 			long id = long.Parse( data.level_id );
 			InitLevelData(obj, true, data.level_id+"", index, style, data.creator_name, data.level_name, data.creator_lv + "", singlecount + "", data.creator_country, data.creator_head, data.creator_uid +"", data.praise_count, data.trample_count, false);
+			obj.m_ranking_ban_paiming_04.m_1.m_ranking_button2_tiaozhan.onClick.Clear();
 			InitLevelData_EnterMode(obj.m_ranking_ban_paiming_04.m_1.m_ranking_button2_tiaozhan, enPlayEnter.Rank);
 			dic.Add(id, obj);
+			obj.m_ranking_ban_paiming_01.m_ranking_button_kong02.onClick.Clear();
 			obj.m_ranking_ban_paiming_01.m_ranking_button_kong02.onClick.Add((context) =>
 			{
 				int show_word = 0;
@@ -41,6 +43,7 @@ using UnityEngine;
 					InitSaveData_List_Rank_Save_2_CallBack(dic, select, id, show_word);
 				}
 			});
+			obj.m_ranking_ban_paiming_04.m_1.m_ranking_button2_xiangqing.onClick.Clear();
 			obj.m_ranking_ban_paiming_04.m_1.m_ranking_button2_xiangqing.onClick.Add(() =>
 			{
 				AudioManager.ButtonClick();
@@ -132,6 +135,7 @@ using UnityEngine;
 				} );
 			});
 
+			obj.m_ranking_ban_paiming_04.m_1.m_ranking_button2_xiangqing.onClick.Clear();
 			obj.m_ranking_ban_paiming_04.m_1.m_ranking_button2_xiangqing.onClick.Add(() =>
 			{
 				AudioManager.ButtonClick();
