@@ -82,7 +82,7 @@ namespace ZENDENOR{
         /// <summary>
         /// 注销
         /// </summary>
-        void OnDistance() {
+        void OnDestroy() {
             ProtoManager.Instance.DelRespDelegate((int)ProtocolType.GETRANDLEVELLIST, new ProtoManager.responseDelegate(Response));
             ProtoManager.Instance.DelRespDelegate((int)ProtocolType.COLLECTLEVEL, new ProtoManager.responseDelegate(Response));
             ProtoManager.Instance.DelRespDelegate((int)ProtocolType.DELETECOLLECTLEVEL, new ProtoManager.responseDelegate(Response));
