@@ -49,7 +49,7 @@ public partial class GameGetDataManager : MonoBehaviour
         switch (r) {
 
             //玩家信息
-            case 268435476:
+            case (int)NetworkProtocol.ACK_FIND_OTHER_PLAYER_DATA:
 
                 switch (m_CallBackTag_DOWNLOADROLEDATA) {
 
@@ -111,7 +111,7 @@ public partial class GameGetDataManager : MonoBehaviour
 
 
                 //玩家留言
-			case 268435488:
+			case (int)NetworkProtocol.WORLDCHAT_RESP:
 
 				if (GameNetData.worldChatList.Count>0)
 				{
@@ -122,13 +122,13 @@ public partial class GameGetDataManager : MonoBehaviour
 
 
                 //玩家添加好友申请
-            case 18:
+            case (int)NetworkProtocol.ACK_EMAIL_RECEIVE:
                 FuiController.ui_LevelMode.FriendRequestCallback();
                 break;
 
 
                 //玩家添加好友
-            case 268435479:
+            case (int)NetworkProtocol.DOWNLOAD_FRIENDLIST_RESP:
                 FuiController.ui_LevelMode.FriendInfoCallback();
                 break;
 
@@ -403,7 +403,7 @@ public partial class GameGetDataManager : MonoBehaviour
 
         switch (r) {
             //关卡信息
-            case 268435481:
+            case (int)NetworkProtocol.DOWNLOAD_LEVEL_RESP:
                 LevelData _data = (LevelData)obj;
                 if(_data == null) {
                     Debug.Log("下载关卡失败：");
@@ -438,7 +438,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
             //保存关卡
-            case 268435497:
+            case (int)NetworkProtocol.SAVELEVEL_RESP:
                 SaveLevelReturnData _data2 = (SaveLevelReturnData)obj;
 
                 LevelData _level = new LevelData { level_id = _data2.level_id, local_id = _data2.local_id, Public = m_CallBackTag_SAVELEVEL_Public, name = m_CallBackTag_SAVELEVEL_Name };
@@ -458,7 +458,7 @@ public partial class GameGetDataManager : MonoBehaviour
 
 
                 //搜索关卡
-            case 268435505:
+            case (int)NetworkProtocol.SEARCHLEVEL_RESP:
                 List<LevelData> _levellist = (List<LevelData>)obj;
                 if (_levellist == null)
                 {
@@ -473,7 +473,7 @@ public partial class GameGetDataManager : MonoBehaviour
 
                 break;
             //公开关卡
-            case 268435494:
+            case (int)NetworkProtocol.OPENTHELEVEL_RESP:
                 if (m_CallBackTag_OPENTHELEVEL_CallBack != null)
                 {
                     m_CallBackTag_OPENTHELEVEL_CallBack();
@@ -481,7 +481,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 m_CallBackTag_OPENTHELEVEL_CallBack = null;
                 break;
             //下载关卡
-            case 7:
+            case (int)NetworkProtocol.DOWNLOAD_LEVEL_HTTP:
 
                 switch (m_CallBackTag_DownloadLevel)
                 {
@@ -506,7 +506,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
             //删除关卡
-            case 268435506:
+            case (int)NetworkProtocol.REMOVELOCALLEVEL_RESP:
                 if (m_CallBackTag_REMOVELOCALLEVEL_CallBack != null)
                 {
                     m_CallBackTag_REMOVELOCALLEVEL_CallBack();
@@ -515,7 +515,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
             //服务器时间
-            case 268435513:
+            case (int)NetworkProtocol.GET_TIME_RESP:
                 long _time = (long)obj;
 
                 if (m_CallBackTag_GETSERVERTIME_CallBack != null)
@@ -525,7 +525,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
                 //时间关卡个人排名
-            case 268435511:
+            case (int)NetworkProtocol.DOWNLOAD_RANK_LEVEL_CHALLENGE_RESP:
 
                 bool _isonrank = (bool)obj;
 
@@ -544,7 +544,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
                 //时间关卡
-            case 268435512:
+            case (int)NetworkProtocol.DOWNLOAD_RANK_VELOCITY_RESP:
 
                 if (m_CallBackTag_DOWNLOADLEVELOCITYRANK_CallBack != null)
                 {
@@ -553,7 +553,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 m_CallBackTag_DOWNLOADLEVELOCITYRANK_CallBack = null;
                 break;
                 //好评关卡
-            case 268435508:
+            case (int)NetworkProtocol.DOWNLOAD_RANK_LEVEL_PRAISE_RESP:
 
                 if (m_CallBackTag_DOWNLOADLEVELPRAISRANKK_CallBack != null)
                 {
@@ -562,7 +562,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 m_CallBackTag_DOWNLOADLEVELPRAISRANKK_CallBack = null;
                 break;
                 //差评关卡
-            case 268435509:
+            case (int)NetworkProtocol.DOWNLOAD_RANK_LEVEL_DEATH_RESP:
 
                 if (m_CallBackTag_DOWNLOADLEVELDEATHRANK_CallBack != null)
                 {
@@ -571,7 +571,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 m_CallBackTag_DOWNLOADLEVELDEATHRANK_CallBack = null;
                 break;
                 //无解关卡
-            case 268435510:
+            case (int)NetworkProtocol.DOWNLOAD_RANK_LEVEL_NO_SOLUTION_RESP:
 
                 if (m_CallBackTag_DOWNLOADLEVELNOSOLUTIONRANK_CallBack != null)
                 {
@@ -581,7 +581,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
             //下载关卡留言
-            case 268435490:
+            case (int)NetworkProtocol.DOWNLOAD_LEVEL_WORDS_RESP:
                 if (GameNetData.levelWordsDict.ContainsKey(m_CallBackTag_DOWNLOADLEVELWORDS_Levelid))
                 {
                     if (m_CallBackTag_DOWNLOADLEVELWORDS_CallBack != null)
@@ -593,7 +593,7 @@ public partial class GameGetDataManager : MonoBehaviour
 
 
                 //下载推荐关卡列表
-            case 268435520:
+            case (int)NetworkProtocol.DOWNLOAD_LEVEL_RECOMMEND_RESP:
 
                 if (m_CallBackTag_DOWNLOADLEVELRECOMMEND_CallBack != null)
                 {
@@ -604,7 +604,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
             //关卡更新
-            case 268435480:
+            case (int)NetworkProtocol.UPLOADLEVELDATA_RESP:
                 UploadLevelDataResp _resp = (UploadLevelDataResp)obj;
 
                 Debug.Log(_resp.udt);
@@ -641,7 +641,7 @@ public partial class GameGetDataManager : MonoBehaviour
 
 
                 //发布关卡留言
-            case 268435489:
+            case (int)NetworkProtocol.WRITE_LEVEL_WORDS_RESP:
                 bool _flag = (bool)obj;
                 if (_flag)
                 {
@@ -674,7 +674,7 @@ public partial class GameGetDataManager : MonoBehaviour
 
 
                 //值得一试 （检查是否有更新）
-            case 8:
+            case (int)NetworkProtocol.CHECKOUT_SELFLEVEL_HTTP:
                 if (m_CallBackTag_CHECKOUTLEVEL_CallBack != null)
                 {
                     m_CallBackTag_CHECKOUTLEVEL_CallBack();
@@ -692,7 +692,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 }
                 m_CallBackTag_CHECKOUTOTHERLEVEL_CallBack = null;
                 break;
-			case 268435477:
+			case (int)NetworkProtocol.UPLOAD_ROLE_DATA_RESP:
 				UploadRoleDataResp _resp3 = (UploadRoleDataResp)obj;
 				switch ((LoadRoleDataType)_resp3.type)
 				{
@@ -746,7 +746,7 @@ public partial class GameGetDataManager : MonoBehaviour
         {
 
             //关卡收藏
-            case 268435522:
+            case (int)ProtocolType.COLLECTLEVEL:
 
                 if (m_CallBackTag_COLLECTLEVEL_CallBack != null)
                 {
@@ -757,7 +757,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
             //取消关卡收藏
-            case 268435523:
+            case (int)ProtocolType.DELETECOLLECTLEVEL:
 
                 if (m_CallBackTag_DELETECOLLECTLEVEL_CallBack != null)
                 {
@@ -768,7 +768,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
                 //玩家活动数据
-            case 268435524:
+            case (int)ProtocolType.GETROLEACTIVITYDATA:
 
                 if (m_CallBackTag_GETROLEACTIVITYDATA_CallBack != null)
                 {
@@ -779,7 +779,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
                 //随机关卡列表
-            case 268435521:
+            case (int)ProtocolType.GETRANDLEVELLIST:
 
                 if (m_CallBackTag_DOWNLOADRANDLEVELLIST_CallBack != null)
                 {
@@ -789,7 +789,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
                 //通过自定义关卡
-            case 268435525:
+            case (int)ProtocolType.UPDATELIVENESS:
                 FuiController.ui_LevelMode.FLushHuodong_RecommendUI();
                 if (m_CallBackTag_UPDATELIVENESS_CallBack != null)
                 {
@@ -799,7 +799,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
                 //通过世界关卡
-            case 268435538:
+            case (int)ProtocolType.WORLDLEVELSETTLEMENT:
                 bool _flag1 = (bool)obj;
                 if (_flag1)
                 {
@@ -813,7 +813,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
                 //通过剧情关卡
-            case 268435542:
+            case (int)ProtocolType.STORYLEVELSETTLEMENT:
                 bool _flag2 = (bool)obj;
                 if (_flag2)
                 {
@@ -827,7 +827,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
                 
                 //通过玩家关卡
-            case 268435543:
+            case (int)ProtocolType.PLAYERLEVELSETTLEMENT:
                 bool _flag3 = (bool)obj;
                 if (_flag3)
                 {
@@ -841,7 +841,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
                 //通过巴别塔关卡
-            case 268435544:
+            case (int)ProtocolType.BABELLEVELSETTLEMENT:
                 bool _flag4 = (bool)obj;
                 if (_flag4)
                 {
@@ -856,7 +856,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
                 //领取活跃奖励
-            case 268435539:
+            case (int)ProtocolType.GETLIVENESSAWARD:
 
                 GetLivenessAwardResp _resp0 = (GetLivenessAwardResp)obj;
                 Debug.LogError("-------------------------------->" + _resp0.status + " --- " + _resp0.recommandlevel_award);
@@ -900,7 +900,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
                 //购买物品
-            case 268435528:
+            case (int)ProtocolType.BUYFROMSHOP:
 
                 int _id = (int)obj;
                 if (m_CallbackTag_BuyItem_CallBack != null)
@@ -939,7 +939,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
                 //领取每日登陆奖励
-            case 268435529:
+            case (int)ProtocolType.LOGINAWARD:
                 LoginAwardResp _resp3 = (LoginAwardResp)obj;
                 if (_resp3.status == 1)
                 {
@@ -953,7 +953,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
                 //领取分享钱包奖励
-            case 268435537:
+            case (int)ProtocolType.SHAREAWARD:
 
                 ShareAwardResp _resp2 = (ShareAwardResp)obj;
                 if(_resp2.status == 1) {
@@ -967,7 +967,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
                 //领取看视频奖励
-            case 268435536:
+            case (int)ProtocolType.VIEWVIDEOAWARD:
 
                 ViewVideoAwardResp _resp4 = (ViewVideoAwardResp)obj;
 
@@ -985,7 +985,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
                 //设置当前玩家
-            case 268435540:
+            case (int)ProtocolType.UPDATECURRENTPERSONAGE:
 
                 int _personageid = (int)obj;
                 if (_personageid == -1) {
@@ -997,7 +997,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
                 //更新金币
-            case 268435526:
+            case (int)ProtocolType.UPDATAGOLD:
 
                 byte[] _tempValue = (byte[])obj;
 
@@ -1016,7 +1016,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
             //使用体力后
-            case 268435527:
+            case (int)ProtocolType.GETROLEACCOUNT:
 
                 RecoverLife();
 
@@ -1027,7 +1027,7 @@ public partial class GameGetDataManager : MonoBehaviour
 
 
             //＝＝＝＝＝＝＝＝＝＝＝＝＝关卡道具解锁＝＝＝＝＝＝＝＝＝＝＝＝＝
-            case 268435552:
+            case (int)ProtocolType.LEVELITEMUNLOCK:
                 bool _flag5 = (bool)obj;
                 if (m_CallBackTag_LEVELITEMUNLOCK_CallBack != null)
                 {
@@ -1037,7 +1037,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
             //＝＝＝＝＝＝＝＝＝＝＝＝＝关卡个数解锁＝＝＝＝＝＝＝＝＝＝＝＝＝
-            case 268435553:
+            case (int)ProtocolType.LEVELCOUNTUNLOCK:
                 bool _flag6 = (bool)obj;
                 if (m_CallBackTag_LEVELCOUNTUNLOCK_CallBack != null)
                 {
@@ -1047,7 +1047,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
             //＝＝＝＝＝＝＝＝＝＝＝＝＝购买人物＝＝＝＝＝＝＝＝＝＝＝＝＝
-            case 268435545:
+            case (int)ProtocolType.BUYPERSONAGE:
 
                 bool _flag7 = (bool)obj;
                 Debug.Log(_flag7);
@@ -1065,7 +1065,7 @@ public partial class GameGetDataManager : MonoBehaviour
 
                 //***************** 巴别塔基础 *****************
                 //消耗塔幼龄
-            case 268435554:
+            case (int)ProtocolType.EXPENDBABELLIFE:
                 bool _flag8 = (bool)obj;
                 if (m_CallBackTag_EXPENDBABELLIFE_CallBack != null)
                 {
@@ -1075,7 +1075,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
                 //领取巴别塔奖励
-            case 268435555:
+            case (int)ProtocolType.GETBABELAWARD:
                 int _int_ = (int)obj;
                 if(m_CallBackTag_UploadBabelAward_CallBack!=null) {
                     m_CallBackTag_UploadBabelAward_CallBack(_int_ != 0);
@@ -1087,7 +1087,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
                 //获取剧情关卡数据
-            case 268435558:
+            case (int)ProtocolType.GETSTORYLEVELDATA:
                 bool _flag9 = (bool)obj;
                 if (m_CallBackTag_GETSTORYLEVELDATA_CallBack != null)
                 {
@@ -1097,7 +1097,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
                 //喜欢,不喜欢剧情关
-            case 268435557:
+            case (int)ProtocolType.OPERATESTORYLEVEL:
                 OperateStoryLevelResp _resp5 = (OperateStoryLevelResp)obj;
                 if (_resp5.status)
                 {
@@ -1110,7 +1110,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
                 //获取任务数据
-            case 268435568:
+            case (int)ProtocolType.GETPLAYERTASKDATA:
 
 
                 bool _flag12 = true;
@@ -1122,7 +1122,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
             //完成游戏任务
-            case 268435556:
+            case (int)ProtocolType.FINISHGAMETASK:
                 bool _flag13 = ((int)obj) != -1;
                 if (m_CallBackTag_FINISHGAMETASK_CallBack != null)
                 {
@@ -1136,7 +1136,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
                 
             //绑定账号
-            case 268435570:
+            case (int)ProtocolType.USEINVITECODE:
 				FuiController.CloseSLoading();
                 bool _flag14 = (bool)obj;
                 if (_flag14)
@@ -1149,7 +1149,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
             //YYYYYYYYYYYYYYYYYYYYYYYYYYY兑换码YYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYY
-            case 268435572:
+            case (int)ProtocolType.GETACTIVITYAWARD:
 
 			FuiController.CloseSLoading();
                 UseRedeemStatus _status = ((UseRedeemCodeResp)obj).status;
@@ -1183,7 +1183,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
 
 				//更新在线时间
-			case 268435576:
+			case (int)ProtocolType.UPDATEONLINETIME:
 
 				if ((bool)obj) {
 					if (m_CallBackTag_UPDATEONLINETIME_CallBack != null)
@@ -1194,7 +1194,7 @@ public partial class GameGetDataManager : MonoBehaviour
                 break;
                 
             //领取关卡广告奖励
-            case 268435577:
+            case (int)ProtocolType.GETLEVELADSAWARD:
 
                 bool _getleveladsawardresp = (bool)obj;
                 if(m_CallBackTag_GETLEVELADSAWARD_CallBack != null) {
@@ -1203,7 +1203,7 @@ public partial class GameGetDataManager : MonoBehaviour
 
                 break;
 			//反馈
-			case 268435569:
+			case (int)ProtocolType.WRITEFEEDBACK:
 			bool _b = (bool)obj;
 			if (_b) {
 				FuiController.TipsPop("notice_142", null);
@@ -1213,7 +1213,7 @@ public partial class GameGetDataManager : MonoBehaviour
 			FuiController.ui_LevelMode.m_WriteFeedbackConnect = false;
 			break;
 			//YYYYYYYYYYYYYYYYYYYYYYYYY公告YYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYY
-			case 268435584:
+			case (int)ProtocolType.GETNOTICELIST:
 			List<Notice> _list = (List<Notice>)obj;
 			if (_list == null) {
 				_list = new List<Notice> ();
@@ -1223,7 +1223,7 @@ public partial class GameGetDataManager : MonoBehaviour
 				} 
             break;
 
-			case 268435574:
+			case (int)ProtocolType.FACEBOOKSHARE:
             GameEventLog.TokenInput(GameEventLog.TokenInput_Type.FBshare, 1016006, 0);
 		break;
 		}

@@ -41,13 +41,13 @@ public partial class FuiLevelModeManager
     {
         switch (p_type)
         {
-            case 268435493:
+            case (int)NetworkProtocol.DELETE_FRIEND_VALIDATION_RESP:
                 if ((bool)p_parameter)
                 {
                     FriendInfoCallback();
                 }
                 break;
-            case 268435478:
+            case (int)NetworkProtocol.ACK_FRIEND_VALIDATION:
                 if ((bool)p_parameter)
                 {
                     FriendInfoCallback();

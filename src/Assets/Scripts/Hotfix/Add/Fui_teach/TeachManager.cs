@@ -39,7 +39,7 @@ public class TeachManager : MonoBehaviour
 
 	private void SetTeachData(int type, object parameter)
 	{
-		if (type == 268435561 && (int)parameter != -1)
+		if (type == (int)ProtocolType.TEACHINGSTATUS && (int)parameter != -1)
 		{
 			if (m_loadcall != null)
 			{

@@ -70,7 +70,7 @@ public class FuiEmailLevelInfoManager : FuiBaseSingleManager
 
         Debug.Log("OnLevelInfoCallback over");
 
-        if (p_type == 0x10000019)
+        if (p_type == (int)ZENDENOR.NetworkProtocol.DOWNLOAD_LEVEL_RESP)
         {
             if (ZENDENOR.GameNetData.levelDataDict.ContainsKey(_levelId))
             {
