@@ -37,7 +37,7 @@ public class NetTests
         bool connected = false;
         ProtoManager.Instance.AddRespDelegate(NetProtocol.EntryGame_P, r => entry = r);
         ProtoManager.Instance.AddRespDelegate(NetProtocol.CreatRole_P, r => created = r);
-        ProtoManager.Instance.AddRespDelegate(268435476, r => role = r);
+        ProtoManager.Instance.AddRespDelegate((int)NetworkProtocol.ACK_FIND_OTHER_PLAYER_DATA, r => role = r);
         SocketHelper.GetInstance().Connect(ConnectConfig.main_server_ip, ConnectConfig.main_server_port, () => connected = true, null);
         Pump(() => connected);
 
