@@ -1369,7 +1369,7 @@ public void CheckoutOtherLevel(long id, CallBack_CheckoutLevelData cb) {
 
         Debug.Log(levelid);
 
-        GameSceneNetManager.GetInstance().SendEmail(uuid, string.Empty, levelid, 4);
+        GameSceneNetManager.GetInstance().SendEmail(uuid, string.Empty, levelid, (int)EmailType.SendLevel);
     }
     //下载关卡排行榜
 

@@ -275,7 +275,7 @@ public class FuiInfoPopManager : FuiBaseSingleManager
 
     void OnClick_Friend()
     {
-        ZENDENOR.GameSceneNetManager.GetInstance().SendEmail(m_Data.uuid, string.Empty, 1);
+        ZENDENOR.GameSceneNetManager.GetInstance().SendEmail(m_Data.uuid, string.Empty, (int)EmailType.MakeFriend);
     }
 
     void OnClick_Tip_Off()

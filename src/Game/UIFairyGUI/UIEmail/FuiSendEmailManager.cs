@@ -51,7 +51,7 @@ public class FuiSendEmailManager :FuiBaseSingleManager
         if(string.IsNullOrEmpty(m_Main.m_email_main_write_1.m_font_03.text)){
             return;
         }
-        GameSceneNetManager.GetInstance().SendEmail(_uuid,m_Main.m_email_main_write_1.m_font_03.text,0);
+        GameSceneNetManager.GetInstance().SendEmail(_uuid,m_Main.m_email_main_write_1.m_font_03.text,(int)EmailType.Custom);
         OnClosePanel();
     }
     public override void FlushString()

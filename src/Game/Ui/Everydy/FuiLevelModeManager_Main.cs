@@ -190,6 +190,6 @@ public partial class FuiLevelModeManager
     void BtSendHeartCallback(FriendsList p_friend)
     {
         p_friend.lastSendHeartTime = LoginHttpInfo.loginTime;
-        GameSceneNetManager.GetInstance().SendEmail(p_friend.uuid, "", 2);
+        GameSceneNetManager.GetInstance().SendEmail(p_friend.uuid, "", (int)EmailType.SendHeart);
     }
 }

@@ -689,7 +689,7 @@ public class FuiPlayerInfoManager : FuiBaseSingleManager
     void BtAddFriendCallback()
     {
         AudioManager.ButtonClick();
-        ZENDENOR.GameSceneNetManager.GetInstance().SendEmail(m_Data.uuid, string.Empty, 1);
+        ZENDENOR.GameSceneNetManager.GetInstance().SendEmail(m_Data.uuid, string.Empty, (int)EmailType.MakeFriend);
 
         var t_n1Data = ((Spy.Z_Player.SUI_player_ban_002)m_Main.m_n1.m_data);
 
