@@ -85,7 +85,7 @@ public class GameMapObj_21_SingleManager : MapObjSingleManager
                 {
                     continue;
                 }
-                if (list[i].layerIndex != 3)
+                if (list[i].layerIndex != (int)enLogicLayer.MapObject)
                 {
                     continue;
                 }

@@ -73,7 +73,7 @@ public class GameMapObj_26_SingleManager : MapObjSingleManager
                     continue;
                 }
                 // 怪物
-                if (list[i].layerIndex != 3)
+                if (list[i].layerIndex != (int)enLogicLayer.MapObject)
                 {
                     continue;
                 }

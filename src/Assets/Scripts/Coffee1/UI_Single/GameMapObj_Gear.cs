@@ -144,7 +144,7 @@ public class GameMapObj_Gear : MapObjSingleManager
             for (int i = 0; i < objs.Count; i++)
             {
                 if (objs[i] == this) { continue; }
-                if (objs[i].layerIndex != 3) { continue; }
+                if (objs[i].layerIndex != (int)enLogicLayer.MapObject) { continue; }
                 if (objs[i] == m_Parent) { continue; }
 
                 GameAttackProperty fightType = (GameAttackProperty)myConf.fightType;

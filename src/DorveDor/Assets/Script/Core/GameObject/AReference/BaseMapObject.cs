@@ -230,7 +230,7 @@ public class BaseMapObject : BaseUnityObject {
 			for (int i = 0; i < objList.Count; i++) {
 				MapObjSingleManager obj = objList[i];
 				
-				if (obj.layerIndex <= this.layerIndex || obj.layerIndex > 3 || obj.myConf.quality <= 0) {
+				if (obj.layerIndex <= this.layerIndex || obj.layerIndex > (int)enLogicLayer.MapObject || obj.myConf.quality <= 0) {
 					continue;
 				}
 				
@@ -307,7 +307,7 @@ public class BaseMapObject : BaseUnityObject {
 			for (int i = 0; i < objList.Count; i++) {
 				MapObjSingleManager obj = objList[i];
 				
-				if (obj.layerIndex <= this.layerIndex || obj.layerIndex > 3 || obj.myConf.quality <= 0) {
+				if (obj.layerIndex <= this.layerIndex || obj.layerIndex > (int)enLogicLayer.MapObject || obj.myConf.quality <= 0) {
 					continue;
 				}
 				
