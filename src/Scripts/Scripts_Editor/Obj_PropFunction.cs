@@ -14,14 +14,14 @@ public class Obj_PropFunction : MonoBehaviour {
 		if(objInfo.myConf.isMove==1){
 				//SetMoveButton
 			ui_temp = Resources.Load("Prefabs/EditorScene/UIPrefabs/MoveFunctionButton") as GameObject;
-			ui_temp = Instantiate(ui_temp) as GameObject;
+			ui_temp = Instantiate(ui_temp);
 			ui_temp.transform.parent = _grid;
 			ui_temp.transform.localPosition = Vector2.zero;
 		}
 	}
 
 	public static GameObject CreatUI(BaseMapObjectFunction m_conf){
-		GameObject ui = Instantiate(Resources.Load("Prefabs/EditorScene/UIPrefabs/MapObjProp") as GameObject) as GameObject;
+		GameObject ui = Instantiate(Resources.Load("Prefabs/EditorScene/UIPrefabs/MapObjProp") as GameObject);
 		ui.GetComponent<Obj_PropFunction>().Init_MapObjInfo(m_conf);
 		return ui;
 	}

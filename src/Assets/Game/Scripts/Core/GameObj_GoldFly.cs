@@ -13,7 +13,7 @@ public class GameObj_GoldFly : MonoBehaviour {
     public static List<GameObj_GoldFly_Ghost> GhostList_Use;
     public static GameObj_GoldFly Create(int index)
     {
-        GameObject go = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/SpeObj/GameObj_Fly")) as GameObject;
+        GameObject go = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/SpeObj/GameObj_Fly"));
         GameObj_GoldFly gm = go.GetComponent<GameObj_GoldFly>();
         gm.StartFly(index);
         Index++;

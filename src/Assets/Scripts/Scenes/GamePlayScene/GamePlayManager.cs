@@ -361,7 +361,7 @@ public class GamePlayManager : BaseUnityObject {
 
         Vector3 heropos = m_levelManager.GetHero().transform.position;
         List<Vector3> posList = GameCommon.VectorRound(heropos, 10);
-        m_ReviveMidFloor = Instantiate(Resources.Load<GameObject>(midName)) as GameObject;
+        m_ReviveMidFloor = Instantiate(Resources.Load<GameObject>(midName));
         m_ReviveMidFloor.transform.position = Vector3.zero;
         m_ReviveMidFloor.transform.localScale = new Vector3(120, 120, 1);
         m_ReviveMidFloor.GetComponent<SpriteRenderer>().sortingOrder = 1500;
@@ -369,7 +369,7 @@ public class GamePlayManager : BaseUnityObject {
         GameObject background = Resources.Load<GameObject>(backName);
         m_ReviveBackPlane = new GameObject[posList.Count];
         for(int i = 0; i < posList.Count; i++) {
-            GameObject temp = Instantiate(background) as GameObject;
+            GameObject temp = Instantiate(background);
             temp.transform.position = posList[i];
             m_ReviveBackPlane[i] = temp;
         }
@@ -429,7 +429,7 @@ public class GamePlayManager : BaseUnityObject {
                     return;
                 }
                 string signName = "Prefabs/SpeObj/RoleRevive/" + GameMapObj_24_SingleManager.GetPersonage();
-                m_ReviveSign = Instantiate(Resources.Load<GameObject>(signName)) as GameObject;
+                m_ReviveSign = Instantiate(Resources.Load<GameObject>(signName));
                 m_UIWorld.SetTryPlayTips("notice_172");
             }
         }

@@ -41,7 +41,7 @@ public class GameEditorUIMapObjMove : BaseUnityObject
         {
             Over();
         });
-        m_MarkPlane = GameObject.Instantiate(MarkPlane) as GameObject;
+        m_MarkPlane = GameObject.Instantiate(MarkPlane);
         m_MarkPlane.transform.position = Vector3.zero;
         m_MarkPlane.GetComponent<SpriteRenderer>().sortingOrder = 1503;
         m_MarkPlane.SetActive(false);
@@ -164,14 +164,14 @@ public class GameEditorUIMapObjMove : BaseUnityObject
         VecV.Remove(this.m_Manager.m_MapObj.transform.position);
         for (int i = 0; i < VecV.Count; i++)
         {
-            GameObject item = GameObject.Instantiate(BackPlane) as GameObject;
+            GameObject item = GameObject.Instantiate(BackPlane);
             item.GetComponent<SpriteRenderer>().sortingOrder = 1501;
             item.transform.position = VecV[i];
             m_BackPlane.Add(item);
         }
         for (int i = 0; i < VecH.Count; i++)
         {
-            GameObject item = GameObject.Instantiate(BackPlane) as GameObject;
+            GameObject item = GameObject.Instantiate(BackPlane);
             item.GetComponent<SpriteRenderer>().sortingOrder = 1501;
             item.transform.position = VecH[i];
             item.transform.eulerAngles = new Vector3(0f,0f,90f);

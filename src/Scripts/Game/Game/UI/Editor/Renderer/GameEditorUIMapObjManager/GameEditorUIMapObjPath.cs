@@ -56,7 +56,7 @@ public class GameEditorUIMapObjPath : BaseUnityObject
         {
             Over();
         });
-        m_MarkPlane = GameObject.Instantiate(m_MarkPlane_Res) as GameObject;
+        m_MarkPlane = GameObject.Instantiate(m_MarkPlane_Res);
         m_MarkPlane.transform.position = m_Manager.m_MapObj.transform.position;
         m_MarkPlane.GetComponent<SpriteRenderer>().sortingOrder = 10001;
         m_MarkPlane.SetActive(true);
@@ -286,7 +286,7 @@ public class GameEditorUIMapObjPath : BaseUnityObject
 
                 for (r = 1; r <= rmax; r++)
                 {
-                    GameObject Path_2 = GameObject.Instantiate(m_BackPlane_Res) as GameObject;
+                    GameObject Path_2 = GameObject.Instantiate(m_BackPlane_Res);
                     Path_2.transform.position = m_Manager.m_MapObj.transform.position + new Vector3(m_PathList[i].x,value + r * v);
                     m_BackPlaneList.Add(Path_2);
                     if (r== rmax)
@@ -303,7 +303,7 @@ public class GameEditorUIMapObjPath : BaseUnityObject
                 rmax = v * (valuemax - value);
                 for (r = 1; r <= rmax; r++)
                 {
-                    GameObject Path_2 = GameObject.Instantiate(m_BackPlane_Res) as GameObject;
+                    GameObject Path_2 = GameObject.Instantiate(m_BackPlane_Res);
                     Path_2.transform.position = m_Manager.m_MapObj.transform.position+ new Vector3(value + r * v,m_PathList[i].y);
                     m_BackPlaneList.Add(Path_2);
                     if (r== rmax)
@@ -346,7 +346,7 @@ public class GameEditorUIMapObjPath : BaseUnityObject
                 rmax = v * (valuemax - value);
                 for (r = 1; r <= rmax; r++)
                 {
-                    GameObject Path_2 = GameObject.Instantiate(m_BackPlane_Res) as GameObject;
+                    GameObject Path_2 = GameObject.Instantiate(m_BackPlane_Res);
                     Path_2.transform.position = m_Manager.m_MapObj.transform.position + new Vector3(m_PathList[i].x,value + r * v);
                     if (r == rmax)
                     {
@@ -380,7 +380,7 @@ public class GameEditorUIMapObjPath : BaseUnityObject
                 rmax = v * (valuemax - value);
                 for (r = 1; r <= rmax; r++)
                 {
-                    GameObject Path_2 = GameObject.Instantiate(m_BackPlane_Res) as GameObject;
+                    GameObject Path_2 = GameObject.Instantiate(m_BackPlane_Res);
                     Path_2.transform.position = m_Manager.m_MapObj.transform.position + new Vector3(value + r * v, m_PathList[i].y);
                     m_BackPlaneList.Add(Path_2);
                     if (m_BackPlaneDic.ContainsKey(i))
