@@ -848,7 +848,7 @@ namespace ZENDENOR
         //时间差运算
         public static TimeSpan GetTimeSpan(long timestamp1, long timestamp2)
         {
-            TimeSpan temp = new TimeSpan((long)((timestamp1 - timestamp2) * 10000000));
+            TimeSpan temp = new TimeSpan((timestamp1 - timestamp2) * 10000000);
             return temp;
         }
 

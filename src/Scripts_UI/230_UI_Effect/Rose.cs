@@ -46,11 +46,11 @@ public class Rose{
 	/// <returns></returns>
 	public static Vector2 Rose_Lerp(float angle ,float speed){
 
-		float hudu      = (float) (3.14f / (180 / angle));
-		float sinAngle  = (float) Mathf.Sin(hudu);
-		float cosAngle  = (float) Mathf.Cos(hudu);
-		float cos_p     = (float)(Mathf.Pow(sinAngle,2))/( Mathf.Pow(sinAngle,2) + Mathf.Pow(cosAngle,2));
-		float sin_p     = (float)(Mathf.Pow(cosAngle,2))/( Mathf.Pow(sinAngle,2) + Mathf.Pow(cosAngle,2));
+		float hudu      = 3.14f / (180 / angle);
+		float sinAngle  = Mathf.Sin(hudu);
+		float cosAngle  = Mathf.Cos(hudu);
+		float cos_p     = Mathf.Pow(sinAngle,2)/( Mathf.Pow(sinAngle,2) + Mathf.Pow(cosAngle,2));
+		float sin_p     = Mathf.Pow(cosAngle,2)/( Mathf.Pow(sinAngle,2) + Mathf.Pow(cosAngle,2));
 		float xx        = Mathf.Sqrt(Mathf.Pow(speed,2) * cos_p);
 		float yy        = Mathf.Sqrt(Mathf.Pow(speed,2) * sin_p);
 		
@@ -76,7 +76,7 @@ public class Rose{
 	public static float Remainder(float t , float o ){
 		float result = 0;
 		if(t >= 0){
-			result =  (float)(t % o);
+			result =  t % o;
 		}else if(t < 0 ){
 			result = t;
 			int l = 0;

@@ -648,19 +648,19 @@ public partial class GameGetDataManager : MonoBehaviour
 
                     DownloadLevelWords(m_CallBackTag_Word_Levelid, delegate (List<LevelWordsData> _datalist) {
                         
-                        if (((Behaviour)FuiController.ui_SavePop).enabled)
+                        if (FuiController.ui_SavePop.enabled)
                         {
                             FuiController.ui_SavePop.Flush(_datalist);
                         }
-                        if (((Behaviour)FuiController.ui_WinPop).enabled)
+                        if (FuiController.ui_WinPop.enabled)
                         {
                             FuiController.ui_WinPop.Flush(_datalist);
                         }
-                        if (((Behaviour)FuiController.ui_FailedPop).enabled)
+                        if (FuiController.ui_FailedPop.enabled)
                         {
                             FuiController.ui_FailedPop.Flush(_datalist);
                         }
-                        if (((Behaviour)FuiController.ui_TTTWinPop).enabled)
+                        if (FuiController.ui_TTTWinPop.enabled)
                         {
                             FuiController.ui_TTTWinPop.Flush(_datalist);
                         }
@@ -2018,9 +2018,9 @@ public void CheckoutOtherLevel(long id, CallBack_CheckoutLevelData cb) {
 		if (SceneManager.GetActiveScene().name == "MainScene") {
             _thisScene = 0;
 		} else if (SceneManager.GetActiveScene().name == "UIScene") {
-			if (((Behaviour)FuiController.ui_LevelMode).enabled == true) {
+			if (FuiController.ui_LevelMode.enabled == true) {
                 _thisScene = 1;
-			} else if (((Behaviour)FuiController.ui_CreateMode).enabled == true) {
+			} else if (FuiController.ui_CreateMode.enabled == true) {
                 _thisScene = 2;
 			}
 		}

@@ -254,8 +254,8 @@ namespace ZENDENOR
                 go.transform.Find("Text").GetComponent<Text>().text = " 发送者:" + ConvertGenericBinary.To32(em.source) +
                     "\n 时间:" + em.time.ToString("yyyy/MM/dd HH:mm:ss");
                 go.transform.localPosition = new Vector2(go.transform.localPosition.x, go.transform.localPosition.y - 60 - (emailList.content.childCount - 1) * 110);
-                ((GameObject)go).GetComponent<Button>().onClick.AddListener(() => {
-                    OnEmailButtonClick(((GameObject)go).name);
+                go.GetComponent<Button>().onClick.AddListener(() => {
+                    OnEmailButtonClick(go.name);
                 });
             }
             if (emailList.content.childCount <= 5)

@@ -17,7 +17,7 @@ public class GameMapObj_21_SingleManager : MapObjSingleManager
         moveSpeed = 0.9f / Speed; 
         gear_2 = transform.Find("Model");
         if(GamePlayManager.isInGame){
-                m_Effect = (GameEffectSingleManager)GameEffectController.CreateEffectById(this, GameEffectController.Tag.effect_DianJuZhuan);
+                m_Effect = GameEffectController.CreateEffectById(this, GameEffectController.Tag.effect_DianJuZhuan);
                 m_Effect.transform.SetParent(gear_2);
                 m_Effect.transform.localPosition = new Vector3(0 , 0.05f , 0);
         } 

@@ -115,12 +115,12 @@ public partial class FuiLevelModeManager
             _item.m_image.url = GameStringUrl.GetFUIPath(_confitmaxdex.Icon);
             _item.m_groupimage.url = GameStringUrl.GetFUIPath(_confitmaxdex2.Icon);
 
-            float _posX = (((float)_config.gametask_groupid) / (float)max_Num) * _Parent.width - _item.height * 0.25f;
+            float _posX = (((float)_config.gametask_groupid) / max_Num) * _Parent.width - _item.height * 0.25f;
             _item.x = _posX;
             _item.y = -8;
         }
 
-        m_RecommendUIMain.m_huodong_tiao.value = max_Num == 0 ? 0 : (GameData.liveness / (float)max_Num) * 100;
+        m_RecommendUIMain.m_huodong_tiao.value = max_Num == 0 ? 0 : (GameData.liveness / max_Num) * 100;
 
         this.Flush_Huodong();
     }

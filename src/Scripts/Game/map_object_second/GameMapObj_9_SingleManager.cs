@@ -33,7 +33,7 @@ public class GameMapObj_9_SingleManager : MapObjSingleManager {
 			else
 				Direction = -1;
 		}
-		_AnimatorManager.Play ((AnimatorTag_009)(AnimatorTag_009.Fire_Down + selfDir));
+		_AnimatorManager.Play (AnimatorTag_009.Fire_Down + selfDir);
     }
 
 	public override void ChangeState (BaseMapObject obj)
@@ -55,7 +55,7 @@ public class GameMapObj_9_SingleManager : MapObjSingleManager {
 			if (timeCount >= 1 / Speed) {
 				timeCount = 0.0f;
 				actionState = enMyState.enFire;
-				_AnimatorManager.Play ((AnimatorTag_009)(AnimatorTag_009.Fire_Down + selfDir));
+				_AnimatorManager.Play (AnimatorTag_009.Fire_Down + selfDir);
 				Invoke ("Fire", 0.4f / Speed);
 			}
 		} else {
@@ -84,7 +84,7 @@ public class GameMapObj_9_SingleManager : MapObjSingleManager {
 		else
 			tag = AnimatorTag_009.UpToLeft;
 
-		AnimatorTag_009 nextTag = tag + (int)selfDir * 2;
+		AnimatorTag_009 nextTag = tag + selfDir * 2;
 		_AnimatorManager.Play (nextTag);
 
 		selfDir += Direction;

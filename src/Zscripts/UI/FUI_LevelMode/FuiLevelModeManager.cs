@@ -336,7 +336,7 @@ public partial class FuiLevelModeManager : FuiBaseSingleManager
         m_DownButton = new SUI_main_button_down[m_Main.m_list_01.numItems];
         for (int i = 0; i < m_Main.m_list_01.numItems; i++)
         {
-            m_DownButton[i] = (((GComponent)m_Main.m_list_01).GetChildAt(i) as SUI_main_button_down);
+            m_DownButton[i] = (m_Main.m_list_01.GetChildAt(i) as SUI_main_button_down);
             m_DownButton[i].onClick.Add(MainChangePage);
             m_DownButton[i].onClick.Add(() =>
             {

@@ -102,7 +102,7 @@ public partial class FuiLevelModeManager : FuiBaseSingleManager
         switch (style)
         {
             case 0:
-                ((SUI_friend_ban_paiming)obj.asButton).onClick.Add((EventContext context) =>
+                obj.onClick.Add((EventContext context) =>
                 {
                     AudioManager.ButtonClick();
                     InitSaveData_List_Friends_Save_1_CallBack(dic, select, context);
@@ -164,7 +164,7 @@ public partial class FuiLevelModeManager : FuiBaseSingleManager
         switch (style)
         {
             case 0:
-                ((SUI_friend_ban_paiming)obj.asButton).onClick.Add((EventContext context) =>
+                obj.onClick.Add((EventContext context) =>
                 {
                     InitSaveData_List_Friends_Save_1_CallBack(dic, select, context);
                 });
@@ -507,7 +507,7 @@ public partial class FuiLevelModeManager : FuiBaseSingleManager
     private void InitHuodong()
     {
         m_HuodongMain = m_Main.m_huodong_main as SUI_huodong_main;
-        m_HuodongTitle = m_HuodongMain.m_huodong_button_main as SUI_huodong_button_main;
+        m_HuodongTitle = m_HuodongMain.m_huodong_button_main;
         m_HuodongTitleController = m_HuodongTitle.m_c1;
         m_Huodong_RecommendList = m_HuodongMain.m_huodong_main_02.m_list_03;
         m_Huodong_RecommendList.RemoveChildrenToPool();

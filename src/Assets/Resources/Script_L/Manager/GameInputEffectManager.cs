@@ -46,7 +46,7 @@ public class GameInputEffectManager : MonoBehaviour
         {
             GameInputEffectSingleManager effect = GameObject.Instantiate<GameObject>(m_Resources).GetComponent<GameInputEffectSingleManager>();
             effect.transform.SetParent(transform, false);
-            effect.m_StopCallBack = (InputEffectSingleCallBack)OnSingleStop;
+            effect.m_StopCallBack = OnSingleStop;
             m_Object_Playing.Add(effect);
             return effect;
         }

@@ -9,7 +9,7 @@ public class GameSceneData
         set
         {
             _MapDirData1 = value;
-            UnityEngine.Debug.Log((object)("_MapData :" + _MapDirData1.Name));
+            UnityEngine.Debug.Log("_MapData :" + _MapDirData1.Name);
         }
     }
 
@@ -65,7 +65,7 @@ public class GameSceneData
         {
             _PlayEnter = value;
             PlayEnter2 = _PlayEnter;
-            UnityEngine.Debug.Log((object)("Mart Enter : " + _PlayEnter));
+            UnityEngine.Debug.Log("Mart Enter : " + _PlayEnter);
         }
     }
 
@@ -86,7 +86,7 @@ public class GameSceneData
             if (isReadTempSave_Editor_)
             {
                 isReadTempSave_Editor_ = false;
-                UnityEngine.Debug.Log((object)"isReadTempSave_Editor_ is Read");
+                UnityEngine.Debug.Log("isReadTempSave_Editor_ is Read");
                 return true;
             }
             return false;
@@ -94,7 +94,7 @@ public class GameSceneData
         set
         {
             isReadTempSave_Editor_ = value;
-            UnityEngine.Debug.Log((object)"isReadTempSave_Editor_ is Change");
+            UnityEngine.Debug.Log("isReadTempSave_Editor_ is Change");
         }
     }
 

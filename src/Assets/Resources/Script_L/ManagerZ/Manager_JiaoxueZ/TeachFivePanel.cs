@@ -17,7 +17,7 @@ public class TeachFivePanel : FuiBaseSingleManager
     {
         TeachManager.GetInstance().m_teaching = true;
         m_teach = NetConfigManager._teachManager.GetTeachGroupData(12);
-        m_mainView = this.gameObject.AddComponent<UIPanel>() as UIPanel;
+        m_mainView = this.gameObject.AddComponent<UIPanel>();
         m_mainView.packageName = "Z_Jiaoxue";
         m_mainView.componentName = "Jiaoxue_main_04";
         m_mainView.fitScreen = FitScreen.FitSize;

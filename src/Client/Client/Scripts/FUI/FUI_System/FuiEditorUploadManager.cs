@@ -33,8 +33,8 @@ public class FuiEditorUploadManager : FuiBaseSingleManager
         m_AllMain = (SUI_ranking_ban_paiming_all)m_Main.m_ranking_ban_paiming_all;
         m_UpMain = m_AllMain.m_ranking_ban_paiming_01;
         m_DownMain = m_AllMain.m_ranking_ban_paiming_04;
-        m_t0 = m_DownMain.m_t0 as Transition;
-        m_t1 = m_DownMain.m_t1 as Transition;
+        m_t0 = m_DownMain.m_t0;
+        m_t1 = m_DownMain.m_t1;
 
         m_Main.m_bg.onClick.Add(() =>
         {
@@ -61,7 +61,7 @@ public class FuiEditorUploadManager : FuiBaseSingleManager
         m_DownMain.m_1.m_ranking_button2_bianji.onClick.Add(OnClick_Editor);
         m_DownMain.m_1.m_ranking_button2_xiangqing.onClick.Add(OnClick_Info);
        
-        m_NameText = m_AllMain.m_ranking_ban_paiming_01.m_font_04 as GTextInput;
+        m_NameText = m_AllMain.m_ranking_ban_paiming_01.m_font_04;
         m_NameText.onFocusIn.Add(OnChangeName_In);
         m_NameText.onFocusOut.Add(OnChangeName_Out);
     }

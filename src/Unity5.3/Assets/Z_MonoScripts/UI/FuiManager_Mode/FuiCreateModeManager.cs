@@ -1545,7 +1545,7 @@ public class FuiCreateModeManager : FuiBaseSingleManager
     {
         m_ShopMain = m_Main.m_Shop_main as SUI_Shop_main;
         m_ShopMain.m_c2.SetSelectedIndex(1);
-        m_ShopPopMain = FuiController.ui_ShopPop.m_ShopMain as SUI_Shop_main;
+        m_ShopPopMain = FuiController.ui_ShopPop.m_ShopMain;
         m_ShopMain.m_Shop_button_04.onClick.Add(() => { AudioManager.ButtonClick(); GameEventLog.UserOpt(GameEventLog.UserOpt_Type.Create_3_1); });
         m_ShopMain.m_Shop_button_05.onClick.Add(() => { AudioManager.ButtonClick(); GameEventLog.UserOpt(GameEventLog.UserOpt_Type.Create_3_2); });
         m_ShopMain.m_Shop_button_06.onClick.Add(() => { AudioManager.ButtonClick(); GameEventLog.UserOpt(GameEventLog.UserOpt_Type.Create_3_3); });

@@ -86,7 +86,7 @@ public class BaseMapObject : BaseUnityObject {
 	public static MapObjSingleManager CreateById(enMSObjID objid)
 	{
 		MapObjectConf oneData = ConfigManager.instance.
-			GetOnlyData<MapObjectConf>(objid + "") as MapObjectConf;
+			GetOnlyData<MapObjectConf>(objid + "");
 
 		GameObject prefab = Resources.Load("Prefabs/" + oneData.prefabName) as GameObject;
 		GameObject res = Instantiate(prefab);
@@ -422,11 +422,11 @@ public class BaseMapObject : BaseUnityObject {
 		if (myConf.islevitate == 0) {
 			GameEffectController.CreateEffectById(this, GameEffectController.Tag.effect_water_in);
 		} else {
-			GameEffectSingleManager mre = (GameEffectSingleManager)GameEffectController.CreateEffectById(this, GameEffectController.Tag.effect_water_on);
+			GameEffectSingleManager mre = GameEffectController.CreateEffectById(this, GameEffectController.Tag.effect_water_on);
 			mre.transform.SetParent(transform);
 			mre.transform.localPosition = Vector2.zero + Vector2.down * GameCommon.PerGridLength * 0.2f;
 
-			mre = (GameEffectSingleManager)GameEffectController.CreateEffectById(GameEffectController.Tag.WaterAniEffect);
+			mre = GameEffectController.CreateEffectById(GameEffectController.Tag.WaterAniEffect);
 			mre.transform.SetParent(transform);
 			mre.transform.localPosition = Vector2.zero + Vector2.down * GameCommon.PerGridLength * 0.2f;
 			mre.SetOrder(sprite.sortingOrder);
