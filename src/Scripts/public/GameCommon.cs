@@ -217,8 +217,7 @@ public class GameCommon
 
 	public static void SetObjOrder(BaseMapObject obj, int changeorder, ChildrendOrder i)
 	{
-		int order = changeorder;
-		obj.sprite.sortingOrder = order;
+		obj.sprite.sortingOrder = changeorder;
 		obj.SetChildrenOrder();
 	}
 
@@ -233,8 +232,7 @@ public class GameCommon
 
 	public static int GetObjDefaultOrder(float layerIndex, float posy)
 	{
-		float tempLayerIndex = layerIndex;
-		return -(int)(posy-0.5f)*5+(int)((tempLayerIndex-1)*60);		
+		return -(int)(posy-0.5f)*5+(int)((layerIndex-1)*60);		
 	}
 
 	public static bool IsInSamePosition(BaseMapObject obj1,BaseMapObject obj2)
@@ -340,8 +338,7 @@ public class GameCommon
 	
 	public static MapObjSingleManager CreateMapObjById(string id)
 	{
-        MapObjSingleManager _type = CreateMapObjById((enMSObjID)Enum.Parse(typeof(enMSObjID), id));
-		return _type;	
+        return CreateMapObjById((enMSObjID)Enum.Parse(typeof(enMSObjID), id));	
 	}
 	
 	public static MapObjSingleManager CreateMapObjById(enMSObjID id)

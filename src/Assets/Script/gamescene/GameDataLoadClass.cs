@@ -1267,13 +1267,11 @@ public partial class GameGetDataManager : MonoBehaviour
     {
         string _path = MapEditor.GetLevelPathByTag(level_id, enPlayMode_Path.Create);
 
-        bool _flag = System.IO.File.Exists(_path);
-        bool _js = _flag;
+        bool _js = System.IO.File.Exists(_path);
         if (_js)
         {
             string _newMD5 = "\"" + NetTools.GetHashFromFile(_path) + "\"";
-            bool _flag2 = GameNetData.selfLevelMD5Dict.ContainsKey(local_id);
-            if (_flag2)
+            if (GameNetData.selfLevelMD5Dict.ContainsKey(local_id))
             {
                 CheckoutLevelData _data = GameNetData.selfLevelMD5Dict[local_id];
                 string _oldMD5 = _data.MD5;

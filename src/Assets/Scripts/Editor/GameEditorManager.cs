@@ -563,15 +563,13 @@ public class GameEditorManager : BaseUnityObject
     }
     private void RemoveMapObjList(MapObjSingleManager obj, bool delete)
     {
-        bool y = true;
-
         Debug.Log(obj.myConf.GetId() + delete);
         
         m_UndoManager.Register(obj, UndoTag.Delete, obj.transform.position);
 
         m_MapObjList.Remove(obj);
 
-        if (delete == y)
+        if (delete)
         {  
             if(obj.myConf.GetId() == "Prop_004")
             {

@@ -44,8 +44,7 @@ namespace ZENDENOR
         public override void Deserialize(DataStream reader)
         {
             base.Deserialize(reader);
-            int a = reader.ReadSInt32();
-            status = (EmailReturn)a;
+            status = (EmailReturn)reader.ReadSInt32();
             type = (EmailType)reader.ReadSInt32();
             targetUID = reader.ReadSInt64();
         }

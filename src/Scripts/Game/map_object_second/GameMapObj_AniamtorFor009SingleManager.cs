@@ -49,8 +49,7 @@ using UnityEngine;
 	    {
 			if (m_Animator == null)
 			{
-				Animator _Animator = manager.transform.Find("Model").GetComponent<Animator>();
-				m_Animator = _Animator;
+				m_Animator = manager.transform.Find("Model").GetComponent<Animator>();
 				if (m_Animator == null)
 					return ;
 			}

@@ -19,9 +19,8 @@ public class GameMapObj_AnimatorFor032SingleManager : GameMapObj_AnimatorManager
 	{
 		if (m_Animator == null)
 		{
-			Animator _Animator = manager.transform.Find ("Model").GetComponent<Animator>();
+			m_Animator = manager.transform.Find ("Model").GetComponent<Animator>();
 			m_Sprite = manager.transform.Find("Sprite").GetComponent<SpriteRenderer>();
-			m_Animator = _Animator;
 			if (m_Animator == null)
 				return ;
 		}

@@ -314,7 +314,6 @@ public class MapObjSingleManager : BaseMapObject
     /// </summary>
     public  void RegisterMapObjDic_tp(Vector3 _next)
     {
-        Vector3 _curvec = _next;
         Vector3 _newVec = GameCommon.PointToPoint(transform.position);
 
         if (GamePlayManager.GetInstance().MapObjDic.ContainsKey(OldVec))
@@ -324,7 +323,7 @@ public class MapObjSingleManager : BaseMapObject
             GamePlayManager.GetInstance().MapObjDic[NewVec].Remove(this);
 
         OldVec = _newVec;
-        NewVec = _curvec;
+        NewVec = _next;
         if (GamePlayManager.GetInstance().MapObjDic.ContainsKey(NewVec))
         {
             GamePlayManager.GetInstance().MapObjDic[NewVec].Add(this);

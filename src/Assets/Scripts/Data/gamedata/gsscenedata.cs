@@ -16,26 +16,24 @@ public class GameSceneData
     public static void MarkSaveId(long levelid, int speid = 0, enPlayMode_Path _tag = enPlayMode_Path.History)
     {
         string str1 = levelid + string.Empty;
-        _MapDirData data1 = new _MapDirData
+        _MapData = new _MapDirData
         {
             mp = new MapProperty { filename = str1, lvname = str1, mapid = str1 },
             Name = str1,
             SpeName = speid + string.Empty,
             ModeTag = _tag
         };
-        _MapData = data1;
     }
 
     public static void MarkStorySaveId(string levelid, int speid)
     {
-        _MapDirData data1 = new _MapDirData
+        _MapData = new _MapDirData
         {
             mp = new MapProperty { filename = levelid, lvname = levelid, mapid = levelid },
             Name = levelid,
             SpeName = speid + string.Empty,
             ModeTag = enPlayMode_Path.Story
         };
-        _MapData = data1;
     }
 
     public static void MarkTempSave()
@@ -75,8 +73,7 @@ public class GameSceneData
 
     public static enPlayEnter OnLoadInputPlayEnter()
     {
-        enPlayEnter playEnter = PlayEnter;
-        return playEnter;
+        return PlayEnter;
     }
 
     public static bool isReadTempSave_Editor

@@ -102,12 +102,11 @@ public class GameEditorMapObjSprite : BaseUnityObject, IPointerDownHandler, IPoi
 
 	public void SetSelect(bool select)
 	{
-		bool flag = true;
 		if (!select)
 		{
 			this.m_Bg_.enabled = false;
 		}
-		else if (select == flag)
+		else if (select)
 		{
 			this.m_Bg_.enabled = true;
 		}

@@ -331,8 +331,7 @@ public class BaseMapObject : BaseUnityObject {
 		MoveTo.StopAllMove(transform);
 		RemovePriorMapObjDic();
 
-		Vector3 targetPosition = oldPosition;
-		MoveTo mt = MoveTo.Move(this, moveSpeed, transform.position, targetPosition);
+		MoveTo mt = MoveTo.Move(this, moveSpeed, transform.position, oldPosition);
 		mt.SetMoveFinishedDelegate(MoveFinished);
 
 		RegisterMapObjDic();
