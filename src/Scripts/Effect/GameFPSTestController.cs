@@ -50,12 +50,12 @@ public class GameFPSTestController : MonoBehaviour
         if (m_showFPS)
         {
             m_frames++;
-            var llamaTime = Time.realtimeSinceStartup;
-            if (llamaTime > m_lastInterval + m_upInterval)
+            var now = Time.realtimeSinceStartup;
+            if (now > m_lastInterval + m_upInterval)
             {
-                m_fps = m_frames / (llamaTime - m_lastInterval);
+                m_fps = m_frames / (now - m_lastInterval);
                 m_frames = 0;
-                m_lastInterval = llamaTime;
+                m_lastInterval = now;
             }
             m_totalMemory = Profiler.GetTotalAllocatedMemory() / 1024 / 1024;
             m_totalRevservedMemory = Profiler.GetTotalReservedMemory() / 1024 / 1024;

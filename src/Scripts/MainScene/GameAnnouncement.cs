@@ -98,9 +98,9 @@ public class GameAnnouncement : MonoBehaviour
     {
         if (!Application.isEditor)
         {
-            AndroidJavaClass up = new AndroidJavaClass("android.content.Intent");
+            AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");
             AndroidJavaObject intent = new AndroidJavaObject("android.content.Intent");
-            intent.Call<AndroidJavaObject>("setAction", up.GetStatic<string>("ACTION_VIEW"));
+            intent.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_VIEW"));
             AndroidJavaClass uri = new AndroidJavaClass("android.net.Uri");
             AndroidJavaObject content = uri.CallStatic<AndroidJavaObject>("parse", "market://details?id=" + NetConfigManager.config_urlManager.GetData(1016002).url);
             intent.Call<AndroidJavaObject>("setData", content);

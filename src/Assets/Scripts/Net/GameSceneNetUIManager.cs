@@ -103,10 +103,10 @@ namespace ZENDENOR
                 case ServerResponese.DownloadLevelPraiseRankResp:
                     {
                         //评价等级排行榜返回
-                        List<LevelRankData> damageList = (List<LevelRankData>)parameter;
-                        for (int i = 0; i < damageList.Count; i++)
+                        List<LevelRankData> praiseRankList = (List<LevelRankData>)parameter;
+                        for (int i = 0; i < praiseRankList.Count; i++)
                         {
-                            Debug.Log(damageList[i].level_id + " -- " + damageList[i].level_name + " -- " + damageList[i].challenge_count);
+                            Debug.Log(praiseRankList[i].level_id + " -- " + praiseRankList[i].level_name + " -- " + praiseRankList[i].challenge_count);
                         }
                         break;
                     }

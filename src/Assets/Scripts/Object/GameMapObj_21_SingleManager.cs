@@ -96,10 +96,10 @@ public class GameMapObj_21_SingleManager : MapObjSingleManager
                     if (!isAtk && !res)
                     {
                         AudioManager.Instance.Play("object_collision");
-                        GameEffectSingleManager editor = GameEffectController.CreateEffectById(this, GameEffectController.Tag.effect_Hit_02);
-                        editor.transform.position = gear_2.transform.position;
-                        editor.transform.eulerAngles = new Vector3(0, 0, gear_2.transform.eulerAngles.z + 90);
-                        Object.Destroy(editor.gameObject, 2);
+                        GameEffectSingleManager effect = GameEffectController.CreateEffectById(this, GameEffectController.Tag.effect_Hit_02);
+                        effect.transform.position = gear_2.transform.position;
+                        effect.transform.eulerAngles = new Vector3(0, 0, gear_2.transform.eulerAngles.z + 90);
+                        Object.Destroy(effect.gameObject, 2);
                     }
                     else if (!isAtk) 
                     {

@@ -70,8 +70,8 @@ public class GameMapObj_Items : MapObjSingleManager
             LIStatus = GamePlayManager.GetPassLevelData();
             if (LIStatus != null)
             {
-                int DsList = LIStatus.diamondStatus;
-                if (DsList == 1)
+                int diamondStatus = LIStatus.diamondStatus;
+                if (diamondStatus == 1)
                 {
                     sprite.color = new Color(sprite.color.r * 0.5f, sprite.color.g * 0.5f, sprite.color.b * 0.5f, 0.5f);
                     GameObject.Destroy(m_Effect.gameObject);

@@ -124,10 +124,10 @@ public partial class FuiLevelModeManager : FuiBaseSingleManager
     {
         if (!isOpen && !m_WorldFirstInit)
         {
-            Config_chapter _poor = NetConfigManager.chapterManager.GetData(3001007);
-            if (_poor != null)
+            Config_chapter lockChapter = NetConfigManager.chapterManager.GetData(3001007);
+            if (lockChapter != null)
             {
-                string lockpath = _poor.level_lock;
+                string lockpath = lockChapter.level_lock;
                 isOpen = GameGetDataManager.GetInstance().GetPassLevel(enPlayMode_Path.Story, lockpath) != null;
             }
 
@@ -183,11 +183,11 @@ public partial class FuiLevelModeManager : FuiBaseSingleManager
 
     void SetWorldLevelList()
     {
-        Config_chapter _poor = NetConfigManager.chapterManager.GetData(3001007);
+        Config_chapter lockChapter = NetConfigManager.chapterManager.GetData(3001007);
         isOpen = false;
-        if (_poor != null)
+        if (lockChapter != null)
         {
-            string lockpath = _poor.level_lock;
+            string lockpath = lockChapter.level_lock;
             isOpen = GameGetDataManager.GetInstance().GetPassLevel(enPlayMode_Path.Story, lockpath) != null;
         }
 

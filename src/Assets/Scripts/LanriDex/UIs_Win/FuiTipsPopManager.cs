@@ -9,9 +9,9 @@ public class FuiTipsPopManager : FuiBaseSingleManager
     public SUI_tongyong_ban_tanchu_main m_Main;
     private GTextField m_TitleText;
     private GRichTextField m_NoticeText;
-    private GTextField m_LifeButtonText;
+    private GTextField m_LeftButtonText;
     private GTextField m_RightButtonText;
-    private GButton m_LifeButton;
+    private GButton m_LeftButton;
     private GButton m_RightButton;
     private CallBack_0 m_TrueCallBack;
     private CallBack_0 m_BackCallBack;
@@ -41,11 +41,11 @@ public class FuiTipsPopManager : FuiBaseSingleManager
         m_Controller = m_Main.m_tongyong_ban_tanchu_1.m_c1;
         m_TitleText = m_Main.m_tongyong_ban_tanchu_1.m_font_01;
         m_NoticeText = m_Main.m_tongyong_ban_tanchu_1.m_font_02;
-        m_LifeButtonText = m_Main.m_tongyong_ban_tanchu_1.m_email_button_06.m_font_02;
+        m_LeftButtonText = m_Main.m_tongyong_ban_tanchu_1.m_email_button_06.m_font_02;
         m_RightButtonText = m_Main.m_tongyong_ban_tanchu_1.m_email_button_12.m_font_02;
-        m_LifeButton = m_Main.m_tongyong_ban_tanchu_1.m_email_button_06;
+        m_LeftButton = m_Main.m_tongyong_ban_tanchu_1.m_email_button_06;
         m_RightButton = m_Main.m_tongyong_ban_tanchu_1.m_email_button_12;
-        m_LifeButton.onClick.Add(OnClick_False);
+        m_LeftButton.onClick.Add(OnClick_False);
         m_RightButton.onClick.Add(OnClick_True);
         m_Main.m_tongyong_ban_tanchu_1.m_friend_button_close01.onClick.Add(() =>
         {
@@ -67,7 +67,7 @@ public class FuiTipsPopManager : FuiBaseSingleManager
         m_Controller.SetSelectedIndex(1);
         m_TitleText.text = GetString(title);
         m_NoticeText.text = GetString(notice);
-        m_LifeButtonText.text = GetString(backbt);
+        m_LeftButtonText.text = GetString(backbt);
         m_RightButtonText.text = GetString(truebt);
         m_TrueCallBack = yes;
         m_BackCallBack = cancel;

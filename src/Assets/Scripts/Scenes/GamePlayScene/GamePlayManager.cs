@@ -92,7 +92,7 @@ public class GamePlayManager : BaseUnityObject {
 
         m_UIWorld.Logic_Update();
     }
-    #region evvaren++
+    #region Load
     public static void Load() {
         Debug.Log("加载存档 _ :  " + GameSceneData._MapData.mp.filename);
         GameSceneController.ExchangeScene(GameSceneController.SceneTag.PlayScene);
@@ -176,7 +176,7 @@ public class GamePlayManager : BaseUnityObject {
         }
         return goldid;
     }
-    #endregion evvaren--
+    #endregion
 
     #region Get
     public static enPlayMode_Path GetPassLevelMode() {
@@ -435,14 +435,14 @@ public class GamePlayManager : BaseUnityObject {
         }
     }
     public bool GameRay(UnityLayer tag) {
-        LayerMask sominanLayer = new LayerMask();
-        sominanLayer = 1 << LayerMask.NameToLayer(tag.ToString());
+        LayerMask layerMask = new LayerMask();
+        layerMask = 1 << LayerMask.NameToLayer(tag.ToString());
         m_2DCast = new RaycastHit2D();
 
         Vector3 pos = Input.mousePosition;
         Vector3 ScreenPos = m_cameraManager.gameCamera.ScreenToWorldPoint(pos);
         Vector3 dir = new Vector3(0, 0, 10.0f);
-        m_2DCast = Physics2D.Raycast(ScreenPos, dir, 100f, sominanLayer);
+        m_2DCast = Physics2D.Raycast(ScreenPos, dir, 100f, layerMask);
         if(m_2DCast.transform == null) {
             return false;
         }

@@ -253,9 +253,9 @@ public class FuiChitManager : FuiBaseSingleManager
     {
         SUI_Chit_ban_01 item = m_ObjList[i];
         WorldChatMesg data = m_DataList[i];
-        long grilTime = long.Parse(data.time);
+        long msgTime = long.Parse(data.time);
 
-        long timedistance = (time - grilTime) / (60 * 1000);
+        long timedistance = (time - msgTime) / (60 * 1000);
         string mes = "minutes";
                 if (timedistance > 60)
                 {
