@@ -17,7 +17,7 @@ static class Create
     public static string[] Tutorial(int slot) { return Steps.Commands(Steps.EditorTutorial(slot), Steps.CreateTutorial); }
 }
 
-/// <summary>Jobs 23 (level slots) and 31 (test-play from the editor and back), each on a new device.</summary>
+/// <summary>Level slots and test-play from the editor and back, each on a new device.</summary>
 public class CreateSlotsTests
 {
     [Fact]
@@ -89,7 +89,7 @@ public class CreateSlotsTests
     }
 }
 
-/// <summary>Jobs 24 (history, collections, search, random) and 30 (save and upload), each on a new device, with another player's level.</summary>
+/// <summary>History, collections, search and random levels; save and upload; each on a new device, with another player's level.</summary>
 public class CreateSaveAndSearchTests
 {
     [Fact]

@@ -19,7 +19,7 @@ static class Economy
     }
 }
 
-/// <summary>Jobs 13, 14, 19, 20, 22: login award and daily tasks, hero skins, shop, settings, played through the player stand-in.</summary>
+/// <summary>Login award and daily tasks, hero skins, shop, settings, played through the player stand-in.</summary>
 public class EconomyTests
 {
     [Fact]

@@ -85,7 +85,7 @@ public static class EditorSteps
     }
 }
 
-/// <summary>Jobs 25 and 26: the editor's palette (a locked item bought and placed) and placing objects by the layer rules.</summary>
+/// <summary>The editor's palette (a locked item bought and placed) and placing objects by the layer rules.</summary>
 public class EditorPaletteTests
 {
     [Fact]
@@ -138,7 +138,7 @@ public class EditorPaletteTests
     }
 }
 
-/// <summary>Job 28: edit objects with the selected object's panel, each read back from the saved level.</summary>
+/// <summary>Edit objects with the selected object's panel, each read back from the saved level.</summary>
 public class EditorObjectTests
 {
     [Fact]
@@ -183,7 +183,7 @@ public class EditorObjectTests
     }
 }
 
-/// <summary>Jobs 27 and 29: move, block-select, erase and delete; undo/redo and the save prompt on leaving.</summary>
+/// <summary>Move, block-select, erase and delete; undo/redo and the save prompt on leaving.</summary>
 public class EditorChangeTests
 {
     [Fact]

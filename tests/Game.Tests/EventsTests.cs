@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Jobs 15, 16: recommended levels and the liveness chest, sky tower, played through the player stand-in.</summary>
+/// <summary>Recommended levels and the liveness chest, sky tower, played through the player stand-in.</summary>
 public class EventsTests
 {
     [Fact]
@@ -55,7 +55,7 @@ public class EventsTests
 
 }
 
-/// <summary>Jobs 17, 18: redeem, invite and feedback codes, video reward, played through the player stand-in.</summary>
+/// <summary>Redeem, invite and feedback codes, video reward, played through the player stand-in.</summary>
 public class CodesAndVideoTests
 {
     [Fact]

@@ -4,9 +4,9 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
-/// Jobs 8, 11, 12 between two friends, played through the player stand-in: a level card shared by mail, a private mail, the mailbox;
-/// and job 9, leaderboards: jobs 8 and 9 both like the published level, and a card shows a like over the count the game last
-/// downloaded, so they run one after the other here.
+/// Between two friends, played through the player stand-in: a level card shared by mail, a private mail, the mailbox;
+/// and the leaderboards: the card tests and the leaderboard test both like the published level, and a card shows a like over
+/// the count the game last downloaded, so they run one after the other here.
 /// </summary>
 public class FriendTests
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Jobs 32-35: playing story levels, the WinPop, dying and reviving, the in-level bar, through the player stand-in.</summary>
+/// <summary>Playing story levels, the WinPop, dying and reviving, the in-level bar, through the player stand-in.</summary>
 public class PlayTests
 {
     [Fact]
@@ -77,7 +77,7 @@ public class PlayTests
     }
 }
 
-/// <summary>Job 32: the story levels from the first to The Lab's first, each won with its mechanics, one after another by Next.</summary>
+/// <summary>The story levels from the first to The Lab's first, each won with its mechanics, one after another by Next.</summary>
 public class MechanicsTests
 {
     [Fact]

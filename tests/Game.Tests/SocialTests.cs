@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
 
-/// <summary>Jobs 10, 21: friends, world chat, played through the player stand-in on devices of their own.</summary>
+/// <summary>Friends, world chat, played through the player stand-in on devices of their own.</summary>
 public class SocialTests
 {
     public const string Friends = "click LevelMode/list_01/#4",

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Xunit;
 
-/// <summary>Jobs 1-5: start, intro story, tourist login, character creation, title screen, played through the player stand-in.</summary>
+/// <summary>Start, intro story, tourist login, character creation, title screen, played through the player stand-in.</summary>
 public class StartTests
 {
     [Fact]

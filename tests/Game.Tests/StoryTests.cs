@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Xunit;
 
-/// <summary>Job 6: story chapters and levels, through the player stand-in.</summary>
+/// <summary>Story chapters and levels, through the player stand-in.</summary>
 public class StoryTests
 {
     [Fact]
@@ -33,7 +33,7 @@ public class StoryTests
     }
 }
 
-/// <summary>Job 7: world levels, through the player stand-in.</summary>
+/// <summary>World levels, through the player stand-in.</summary>
 public class WorldTests
 {
     [Fact]
