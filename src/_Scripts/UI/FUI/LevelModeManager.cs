@@ -615,7 +615,7 @@ public partial class FuiLevelModeManager : FuiBaseSingleManager
             if (i == 3 && !isShowAd)
                 _j +=1;
             int _index = _j;
-            m_HuodongTitle.m_list_01.GetChildAt(i).onClick.Add(() => { HuodongChangePage_(_index); });
+            m_HuodongTitle.m_list_01.GetChildAt(i).onClick.Set(() => { AudioManager.ButtonClick(); HuodongChangePage_(_index); });
             _j += 1;
         }
     }
